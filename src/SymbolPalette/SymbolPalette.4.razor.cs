@@ -1,0 +1,45 @@
+using Microsoft.AspNetCore.Components;
+using System.Text.Json;
+using Syncfusion.Blazor;
+using Syncfusion.Blazor.SymbolPalette.Wasm;
+using Syncfusion.Blazor.Diagrams.Wasm;
+
+
+
+namespace WasmNativeImplementation.Pages.SymbolPalette
+{
+    public partial class SymbolPalette:ComponentBase
+    {
+
+        /// <summary>
+        /// Palette symbols get a 10-unit margin on all four sides, so each symbol is drawn inside
+        /// its palette cell with equal spacing around it.
+        /// </summary>
+        SymbolMargin SymbolMargin = new SymbolMargin { Left = 10, Right = 10, Top = 10, Bottom = 10 };
+
+        /// <summary>
+        /// Nodes and connectors start as empty collections, so the canvas renders with no shapes
+        /// until items are added.
+        /// </summary>
+        DiagramObjectCollection<Node> Dnodes = new DiagramObjectCollection<Node>();
+
+        DiagramObjectCollection<Connector> Dconnectors =
+        new DiagramObjectCollection<Connector>();
+
+        /// <summary>
+        /// Each shape set below starts empty and only shows in the palette once it is put into a
+        /// palette group.
+        /// </summary>
+        DiagramObjectCollection<Palette> Palettes = new DiagramObjectCollection<Palette>();
+        DiagramObjectCollection<Node> nodes = new DiagramObjectCollection<Node>();
+        DiagramObjectCollection<NodeBase> Tnodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> T6nodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> T2nodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> T3nodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> T4nodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> T5nodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> Gnodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> T7nodes = new DiagramObjectCollection<NodeBase>();
+
+    }
+}
