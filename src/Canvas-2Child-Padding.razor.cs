@@ -7,7 +7,6 @@ namespace WasmNativeImplementation.Pages
     /// <summary>
     /// Canvas holding two boxes, laid out by padding and margins.
     /// </summary>
-    [Route("/Canvas-2Child-Padding")]
     public class Canvas_2Child_Padding : ComponentBase
     {
 		DiagramObjectCollection<ICommonElement> basicElements = new DiagramObjectCollection<ICommonElement>();

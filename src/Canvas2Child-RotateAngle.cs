@@ -6,7 +6,6 @@ namespace WasmNativeImplementation.Pages
 	/// <summary>
 	/// The hyphen in the route becomes a double underscore in the class name; rename both together.
 	/// </summary>
-	[global::Microsoft.AspNetCore.Components.RouteAttribute("/Canvas2Child-RotateAngle")]
 	public class Canvas2Child__RotateAngle : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998

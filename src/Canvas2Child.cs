@@ -6,7 +6,6 @@ namespace WasmNativeImplementation.Pages
 	/// <summary>
 	/// Route and class name are kept in step with the file name.
 	/// </summary>
-	[global::Microsoft.AspNetCore.Components.RouteAttribute("/Canvas2Child")]
 	public class Canvas2Child : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998

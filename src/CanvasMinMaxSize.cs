@@ -6,7 +6,6 @@ namespace WasmNativeImplementation.Pages
 	/// <summary>
 	/// Route and class name follow the file name; rename them together.
 	/// </summary>
-	[global::Microsoft.AspNetCore.Components.RouteAttribute("/CanvasMinMaxSize")]
 	public class CanvasMinMaxSize : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998

@@ -7,7 +7,6 @@ namespace WasmNativeImplementation.Pages
 	/// The route is the page address; the file name and the URL must change together or links to
 	/// this demo stop resolving.
 	/// </summary>
-	[global::Microsoft.AspNetCore.Components.RouteAttribute("/Canvas-Size-5Child")]
 	public class Canvas_Size_5Child : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998

@@ -7,7 +7,6 @@ namespace WasmNativeImplementation.Pages
 	/// The lowercase, hyphenated route maps to the class Child_absolute_position; keep them in
 	/// step.
 	/// </summary>
-	[global::Microsoft.AspNetCore.Components.RouteAttribute("/child-absolute-position")]
 	public class Child_absolute_position : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998

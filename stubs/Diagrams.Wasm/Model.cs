@@ -1,0 +1,139 @@
+// Stand-in for the outside diagram library (namespace Syncfusion.Blazor.Diagrams.Wasm), written from
+// the project's calls: plain model classes that the diagram component draws from.
+using System.Collections.ObjectModel;
+using System.Text.Json.Serialization;
+
+namespace Syncfusion.Blazor.Diagrams.Wasm
+{
+    /// <summary>A node, a connector or any other object the diagram hands to the page's callbacks.</summary>
+    public interface IDiagramObject
+    {
+    }
+
+    /// <summary>A basic element: drawn by the diagram itself or as a node's template.</summary>
+    public interface ICommonElement
+    {
+        ShapeStyle Style { get; set; }
+    }
+
+    public class DiagramObjectCollection<T> : ObservableCollection<T>
+    {
+    }
+
+    public class Point
+    {
+        public double X { get; set; }
+        public double Y { get; set; }
+    }
+
+    public class Size
+    {
+        public double Width { get; set; }
+        public double Height { get; set; }
+    }
+
+    public class Thickness
+    {
+        public double Left { get; set; }
+        public double Right { get; set; }
+        public double Top { get; set; }
+        public double Bottom { get; set; }
+    }
+
+    public class Margin
+    {
+        public double Left { get; set; }
+        public double Right { get; set; }
+        public double Top { get; set; }
+        public double Bottom { get; set; }
+    }
+
+    public class ShapeStyle
+    {
+        public string Fill { get; set; } = "white";
+        public string StrokeColor { get; set; } = "black";
+        public double StrokeWidth { get; set; } = 1;
+        public string StrokeDashArray { get; set; }
+    }
+
+    public enum HorizontalAlignment { Auto, Left, Center, Right, Stretch }
+    public enum VerticalAlignment { Auto, Top, Center, Bottom, Stretch }
+    public enum RelativeMode { Object, Canvas }
+    public enum UnitMode { Absolute }
+    public enum Orientation { Horizontal, Vertical }
+
+    /// <summary>A rectangle of a given or stretched size; the base of every basic element.</summary>
+    public class DiagramElement : ICommonElement
+    {
+        public double OffsetX { get; set; }
+        public double OffsetY { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public double MinWidth { get; set; }
+        public double MinHeight { get; set; }
+        public double MaxWidth { get; set; }
+        public double MaxHeight { get; set; }
+        public double RotateAngle { get; set; }
+        public Point Pivot { get; set; } = new Point() { X = 0.5, Y = 0.5 };
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public RelativeMode RelativeMode { get; set; }
+        public Margin Margin { get; set; } = new Margin();
+        public ShapeStyle Style { get; set; } = new ShapeStyle();
+
+        /// <summary>Position of the element's top-left corner inside its parent's bounds, when set.</summary>
+        [JsonIgnore]
+        public Point PositionInParent { get; private set; }
+
+        public void SetOffsetWithRespectToBounds(double x, double y, UnitMode mode)
+        {
+            PositionInParent = new Point() { X = x, Y = y };
+        }
+    }
+
+    /// <summary>An element holding children.</summary>
+    public class Container : DiagramElement
+    {
+        public ObservableCollection<ICommonElement> Children { get; set; } = new DiagramObjectCollection<ICommonElement>();
+        public Thickness Padding { get; set; } = new Thickness();
+    }
+
+    /// <summary>Places each child by its margin and alignment; sized by its children when no size is given.</summary>
+    public class Canvas : Container
+    {
+    }
+
+    /// <summary>Stacks its children one after another.</summary>
+    public class StackPanel : Container
+    {
+        public Orientation Orientation { get; set; } = Orientation.Vertical;
+    }
+
+    public class TextElement : DiagramElement
+    {
+        public string Content { get; set; }
+    }
+
+    public class NodeBase : IDiagramObject
+    {
+        public string ID { get; set; }
+    }
+
+    public class Node : NodeBase
+    {
+        public double OffsetX { get; set; }
+        public double OffsetY { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public ShapeStyle Style { get; set; } = new ShapeStyle();
+        public DiagramObjectCollection<ShapeAnnotation> Annotations { get; set; } = new DiagramObjectCollection<ShapeAnnotation>();
+    }
+
+    /// <summary>A node's label; Offset is a fraction of the node's bounds.</summary>
+    public class ShapeAnnotation
+    {
+        public string Content { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public Point Offset { get; set; } = new Point() { X = 0.5, Y = 0.5 };
+    }
+}

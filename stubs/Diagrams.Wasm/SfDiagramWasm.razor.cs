@@ -1,0 +1,80 @@
+// Stand-in for the outside diagram component, written from the project's calls: its parameters,
+// the page callbacks it raises and the plain effects of the members the pages call.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Components;
+
+namespace Syncfusion.Blazor.Diagrams.Wasm
+{
+    public partial class SfDiagramWasm
+    {
+        [Parameter] public string ID { get; set; }
+        [Parameter] public string Width { get; set; } = "100%";
+        [Parameter] public string Height { get; set; } = "100%";
+        [Parameter] public DiagramObjectCollection<ICommonElement> BasicElements { get; set; }
+        [Parameter] public DiagramObjectCollection<Node> Nodes { get; set; }
+        [Parameter] public EventCallback<DiagramObjectCollection<Node>> NodesChanged { get; set; }
+        [Parameter] public EventCallback<IDiagramObject> NodeDefaults { get; set; }
+        [Parameter] public EventCallback<IDiagramObject> ConnectorDefaults { get; set; }
+        [Parameter] public Func<IDiagramObject, ICommonElement> SetNodeTemplate { get; set; }
+        [Parameter] public RenderFragment ChildContent { get; set; }
+
+        readonly ConditionalWeakTable<IDiagramObject, object> defaulted = new ConditionalWeakTable<IDiagramObject, object>();
+        readonly ConditionalWeakTable<Node, ICommonElement> templates = new ConditionalWeakTable<Node, ICommonElement>();
+
+        protected override async Task OnParametersSetAsync()
+        {
+            // Each node gets the page's defaults once, the first time the diagram sees it.
+            foreach (var node in Nodes?.ToArray() ?? Array.Empty<Node>())
+            {
+                if (defaulted.TryGetValue(node, out _)) continue;
+                defaulted.Add(node, null);
+                await NodeDefaults.InvokeAsync(node);
+            }
+        }
+
+        ICommonElement Template(Node node)
+        {
+            if (SetNodeTemplate == null) return null;
+            if (!templates.TryGetValue(node, out var template))
+            {
+                template = SetNodeTemplate(node);
+                templates.Add(node, template);
+            }
+            return template;
+        }
+
+        class DiagramData
+        {
+            public List<Node> Nodes { get; set; } = new List<Node>();
+        }
+
+        /// <summary>The nodes as JSON.</summary>
+        public string SaveDiagram()
+        {
+            return JsonSerializer.Serialize(new DiagramData { Nodes = new List<Node>(Nodes ?? new DiagramObjectCollection<Node>()) });
+        }
+
+        /// <summary>Refills the page's collections from a string of <see cref="SaveDiagram"/>; null does nothing.</summary>
+        public async Task LoadDiagram(string data)
+        {
+            if (data == null) return;
+            var saved = JsonSerializer.Deserialize<DiagramData>(data);
+            if (Nodes != null)
+            {
+                Nodes.Clear();
+                foreach (var node in saved.Nodes)
+                {
+                    defaulted.Add(node, null);
+                    Nodes.Add(node);
+                }
+                await NodesChanged.InvokeAsync(Nodes);
+            }
+            StateHasChanged();
+        }
+    }
+}
