@@ -1,6 +1,8 @@
 // Stand-in for the outside diagram library (namespace Syncfusion.Blazor.Diagrams.Wasm), written from
 // the project's calls: plain model classes that the diagram component draws from.
+using System;
 using System.Collections.ObjectModel;
+using System.Text.Json;
 using System.Text.Json.Serialization;
 
 namespace Syncfusion.Blazor.Diagrams.Wasm
@@ -117,6 +119,16 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public class NodeBase : IDiagramObject
     {
         public string ID { get; set; }
+
+        /// <summary>A deep copy of the same kind, under a fresh ID.</summary>
+        public object Clone()
+        {
+            var clone = (NodeBase)JsonSerializer.Deserialize(JsonSerializer.Serialize(this, GetType()), GetType());
+            clone.ID = NewID();
+            return clone;
+        }
+
+        internal static string NewID() => Guid.NewGuid().ToString("N").Substring(0, 8);
     }
 
     public class Node : NodeBase
@@ -135,5 +147,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public string Content { get; set; }
         public VerticalAlignment VerticalAlignment { get; set; }
         public Point Offset { get; set; } = new Point() { X = 0.5, Y = 0.5 };
+    }
+
+    /// <summary>The diagram's current selection.</summary>
+    public class Selector
+    {
+        public ObservableCollection<Node> Nodes { get; set; } = new ObservableCollection<Node>();
     }
 }

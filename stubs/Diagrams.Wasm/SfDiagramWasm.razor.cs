@@ -22,6 +22,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public EventCallback<IDiagramObject> ConnectorDefaults { get; set; }
         [Parameter] public Func<IDiagramObject, ICommonElement> SetNodeTemplate { get; set; }
         [Parameter] public RenderFragment ChildContent { get; set; }
+        [Parameter] public Selector SelectedItems { get; set; } = new Selector();
 
         readonly ConditionalWeakTable<IDiagramObject, object> defaulted = new ConditionalWeakTable<IDiagramObject, object>();
         readonly ConditionalWeakTable<Node, ICommonElement> templates = new ConditionalWeakTable<Node, ICommonElement>();
@@ -46,6 +47,46 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 templates.Add(node, template);
             }
             return template;
+        }
+
+        /// <summary>Adds the nodes to the page's collection, in order.</summary>
+        public Task AddDiagramElements(DiagramObjectCollection<NodeBase> items)
+        {
+            foreach (var item in items)
+            {
+                if (item is Node node) Nodes.Add(node);
+            }
+            StateHasChanged();
+            return Task.CompletedTask;
+        }
+
+        List<NodeBase> copied = new List<NodeBase>();
+
+        /// <summary>Keeps copies of the selected nodes for <see cref="Paste"/>.</summary>
+        public void Copy()
+        {
+            copied = SelectedItems.Nodes.Select(node => (NodeBase)node.Clone()).ToList();
+        }
+
+        /// <summary>Copies the selected nodes, then removes them.</summary>
+        public void Cut()
+        {
+            Copy();
+            foreach (var node in SelectedItems.Nodes.ToArray()) Nodes.Remove(node);
+            SelectedItems.Nodes.Clear();
+            StateHasChanged();
+        }
+
+        /// <summary>Adds a fresh copy of what was copied, 10 further right and down on each paste.</summary>
+        public Task Paste()
+        {
+            var pasted = new DiagramObjectCollection<NodeBase>();
+            foreach (var item in copied)
+            {
+                if (item is Node node) { node.OffsetX += 10; node.OffsetY += 10; }
+                pasted.Add((NodeBase)item.Clone());
+            }
+            return AddDiagramElements(pasted);
         }
 
         class DiagramData
