@@ -154,4 +154,25 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     {
         public ObservableCollection<Node> Nodes { get; set; } = new ObservableCollection<Node>();
     }
+
+    /// <summary>Raised when a palette symbol is dragged into the diagram; Element is the copy that a drop adds.</summary>
+    public class DragEnterEventArgs
+    {
+        public IDiagramObject Element { get; set; }
+    }
+
+    public class DragOverEventArgs
+    {
+    }
+
+    public class DragLeaveEventArgs
+    {
+    }
+
+    /// <summary>Raised before a dragged symbol is added at Position; Cancel keeps it out.</summary>
+    public class DropEventArgs
+    {
+        public Point Position { get; set; }
+        public bool Cancel { get; set; }
+    }
 }

@@ -23,6 +23,10 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public Func<IDiagramObject, ICommonElement> SetNodeTemplate { get; set; }
         [Parameter] public RenderFragment ChildContent { get; set; }
         [Parameter] public Selector SelectedItems { get; set; } = new Selector();
+        [Parameter] public EventCallback<DragEnterEventArgs> DragEnter { get; set; }
+        [Parameter] public EventCallback<DragOverEventArgs> DragOver { get; set; }
+        [Parameter] public EventCallback<DragLeaveEventArgs> DragLeave { get; set; }
+        [Parameter] public EventCallback<DropEventArgs> Drop { get; set; }
 
         readonly ConditionalWeakTable<IDiagramObject, object> defaulted = new ConditionalWeakTable<IDiagramObject, object>();
         readonly ConditionalWeakTable<Node, ICommonElement> templates = new ConditionalWeakTable<Node, ICommonElement>();
@@ -36,6 +40,37 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 defaulted.Add(node, null);
                 await NodeDefaults.InvokeAsync(node);
             }
+        }
+
+        /// <summary>The copy of a palette symbol being dragged, while a drag is on.</summary>
+        NodeBase dragged;
+
+        internal void StartDrag(NodeBase element)
+        {
+            dragged = element;
+            StateHasChanged();
+        }
+
+        internal void EndDrag()
+        {
+            dragged = null;
+            StateHasChanged();
+        }
+
+        async Task OnDrop(Microsoft.AspNetCore.Components.Web.DragEventArgs e)
+        {
+            var element = dragged;
+            dragged = null;
+            var args = new DropEventArgs() { Position = new Point() { X = e.OffsetX, Y = e.OffsetY } };
+            await Drop.InvokeAsync(args);
+            if (args.Cancel) return;
+            if (element is Node node)
+            {
+                node.OffsetX = args.Position.X;
+                node.OffsetY = args.Position.Y;
+            }
+            await AddDiagramElements(new DiagramObjectCollection<NodeBase>() { element });
+            await OnParametersSetAsync(); // the page's defaults for the new element
         }
 
         ICommonElement Template(Node node)
