@@ -36,12 +36,6 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
         }
         //Mapping the methods of dragover
         void DragOver(DragOverEventArgs args) { }
-        Size SymbolPreview;
-        private double symbolSizeWidth;
-        private double symbolSizeHeight;
-        private SfSymbolPaletteWasm PaletteInstance;
-        private string paletteWidth;
-        private string paletteHeight;
         /// <summary>
         /// Adds three symbols to the palette with ID "Flow Shapes". Calling this again adds further
         /// items that reuse the same symbol IDs.

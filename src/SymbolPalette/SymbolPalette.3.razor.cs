@@ -4,8 +4,6 @@ using Microsoft.AspNetCore.Components;
 
 namespace WasmNativeImplementation.Pages.SymbolPalette
 {
-	[Route("/SymbolPalette")]
-
 	public partial class SymbolPalette : ComponentBase
 	{
 		// Symbol Palette initialization

@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Components;
 using System.Text.Json;
-using Syncfusion.Blazor;
 using Syncfusion.Blazor.SymbolPalette.Wasm;
 using Syncfusion.Blazor.Diagrams.Wasm;
 

@@ -7,10 +7,6 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 {
     public partial class SymbolPalette : ComponentBase
     {
-        private SfDiagramWasm DInstance;
-
-        private SfSymbolPaletteWasm PaletteInstance;
-
         private SymbolInfo GetSymbolInfo(IDiagramObject symbol)
         {
             SymbolInfo symbolInfo = new SymbolInfo();
@@ -43,7 +39,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
         /// <summary>
         /// Assumes every node created is a Node; the cast is not checked.
         /// </summary>
-        private void NodeDefaults(NodeBase obj)
+        private void NodeDefaults(IDiagramObject obj)
         {
             (obj as Node).Style.Fill = "green";
         }

@@ -139,7 +139,137 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public double Height { get; set; }
         public ShapeStyle Style { get; set; } = new ShapeStyle();
         public DiagramObjectCollection<ShapeAnnotation> Annotations { get; set; } = new DiagramObjectCollection<ShapeAnnotation>();
+        public DiagramObjectCollection<PointPort> Ports { get; set; } = new DiagramObjectCollection<PointPort>();
+        public Shape Shape { get; set; } = new Shape();
     }
+
+    /// <summary>A node made of the nodes whose IDs it lists.</summary>
+    public class Group : Node
+    {
+        public string[] Children { get; set; }
+    }
+
+    public class Connector : NodeBase
+    {
+        public Segments Type { get; set; }
+        public Point SourcePoint { get; set; } = new Point();
+        public Point TargetPoint { get; set; } = new Point();
+        public ShapeStyle Style { get; set; } = new ShapeStyle();
+    }
+
+    public enum Segments { Straight, Orthogonal, Bezier }
+
+    /// <summary>A connection point; Offset is a fraction of the node's bounds.</summary>
+    public class PointPort
+    {
+        public string ID { get; set; }
+        public PortVisibility Visibility { get; set; }
+        public Point Offset { get; set; } = new Point() { X = 0.5, Y = 0.5 };
+        public double Width { get; set; }
+        public double Height { get; set; }
+    }
+
+    public enum PortVisibility { Hidden, Visible, Hover }
+
+    /// <summary>The kind of a node's shape; the subclasses say which one of that kind.</summary>
+    [JsonDerivedType(typeof(Shape), nameof(Shape))]
+    [JsonDerivedType(typeof(FlowShape), nameof(FlowShape))]
+    [JsonDerivedType(typeof(BasicShape), nameof(BasicShape))]
+    [JsonDerivedType(typeof(Path), nameof(Path))]
+    [JsonDerivedType(typeof(Image), nameof(Image))]
+    [JsonDerivedType(typeof(BpmnShape), nameof(BpmnShape))]
+    public class Shape
+    {
+        public Shapes Type { get; set; }
+    }
+
+    public enum Shapes { Basic, Flow, Path, Image, Native, HTML, Bpmn }
+
+    public class FlowShape : Shape
+    {
+        public FlowShapes Shape { get; set; }
+    }
+
+    public enum FlowShapes
+    {
+        Process, Decision, Document, PreDefinedProcess, Terminator, PaperTap, DirectData, SequentialData, Sort, MultiDocument, Collate,
+        SummingJunction, Or, InternalStorage, Extract, ManualOperation, Merge, OffPageReference, SequentialAccessStorage, Annotation,
+        Annotation2, Data, Card
+    }
+
+    public class BasicShape : Shape
+    {
+        public BasicShapes Shape { get; set; }
+    }
+
+    public enum BasicShapes { Rectangle, Ellipse, Triangle, Parallelogram, Pentagon, Hexagon, Heptagon, Octagon, Star, Plus }
+
+    public class Path : Shape
+    {
+        public string Data { get; set; }
+    }
+
+    public class Image : Shape
+    {
+        public string Source { get; set; }
+    }
+
+    public class BpmnShape : Shape
+    {
+        public BpmnShapes Shape { get; set; }
+        public BpmnSubEvent Events { get; set; }
+        public BpmnActivity Activity { get; set; }
+        public BpmnGateway Gateway { get; set; }
+    }
+
+    public enum BpmnShapes { Event, Activity, Gateway }
+
+    public class BpmnSubEvent
+    {
+        public BpmnEvents Event { get; set; }
+    }
+
+    public enum BpmnEvents { Start, NonInterruptingIntermediate, End, ConditionalEvent, MultipleTrigger, EscalationTrigger }
+
+    public class BpmnActivity
+    {
+        public BpmnActivities Activity { get; set; }
+        public BpmnSubProcess SubProcess { get; set; }
+    }
+
+    public enum BpmnActivities { None, Task, SubProcess }
+
+    public class BpmnSubProcess
+    {
+        public bool Collapsed { get; set; }
+        public BpmnBoundary Boundary { get; set; }
+        public BpmnSubProcessTypes Type { get; set; }
+        public BpmnTransactionSubProcess Transaction { get; set; }
+    }
+
+    public enum BpmnBoundary { Default, Event }
+
+    public enum BpmnSubProcessTypes { None, Transaction }
+
+    /// <summary>The events on the edge of a transaction sub-process.</summary>
+    public class BpmnTransactionSubProcess
+    {
+        public BpmnTransactionEvent Failure { get; set; } = new BpmnTransactionEvent();
+        public BpmnTransactionEvent Success { get; set; } = new BpmnTransactionEvent();
+        public BpmnTransactionEvent Cancel { get; set; } = new BpmnTransactionEvent();
+    }
+
+    public class BpmnTransactionEvent
+    {
+        public bool Visible { get; set; } = true;
+    }
+
+    public class BpmnGateway
+    {
+        public BpmnGateways Type { get; set; }
+    }
+
+    public enum BpmnGateways { None, Exclusive }
 
     /// <summary>A node's label; Offset is a fraction of the node's bounds.</summary>
     public class ShapeAnnotation

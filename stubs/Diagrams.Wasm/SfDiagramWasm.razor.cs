@@ -18,6 +18,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public DiagramObjectCollection<ICommonElement> BasicElements { get; set; }
         [Parameter] public DiagramObjectCollection<Node> Nodes { get; set; }
         [Parameter] public EventCallback<DiagramObjectCollection<Node>> NodesChanged { get; set; }
+        [Parameter] public DiagramObjectCollection<Connector> Connectors { get; set; }
         [Parameter] public EventCallback<IDiagramObject> NodeDefaults { get; set; }
         [Parameter] public EventCallback<IDiagramObject> ConnectorDefaults { get; set; }
         [Parameter] public Func<IDiagramObject, ICommonElement> SetNodeTemplate { get; set; }
@@ -69,6 +70,14 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 node.OffsetX = args.Position.X;
                 node.OffsetY = args.Position.Y;
             }
+            else if (element is Connector connector)
+            {
+                foreach (var point in new[] { connector.SourcePoint, connector.TargetPoint })
+                {
+                    point.X += args.Position.X;
+                    point.Y += args.Position.Y;
+                }
+            }
             await AddDiagramElements(new DiagramObjectCollection<NodeBase>() { element });
             await OnParametersSetAsync(); // the page's defaults for the new element
         }
@@ -90,6 +99,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             foreach (var item in items)
             {
                 if (item is Node node) Nodes.Add(node);
+                if (item is Connector connector) Connectors.Add(connector);
             }
             StateHasChanged();
             return Task.CompletedTask;
