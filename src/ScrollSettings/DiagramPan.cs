@@ -69,8 +69,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddMarkupContent(0, "<style>\r\n    #diagram-space {\r\n        width: 70%;\r\n        float: left;\r\n    }\r\n\r\n    #properties {\r\n        width: 25%;\r\n        float: right;\r\n    }\r\n</style>\r\n");
 
             // This Save/Load pair calls Save and Load, which store and restore the diagram through
-            // the data field. The Save/Load buttons in the properties panel call OnSave and OnLoad
-            // instead.
+            // the data field, as do the Save/Load buttons in the properties panel.
             builder.OpenElement(1, "input");
             builder.AddAttribute(2, "type", "button");
             builder.AddAttribute(3, "value", "Save");
@@ -128,12 +127,12 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddAttribute(42, "id", "properties");
 
             builder.OpenElement(44, "button");
-            builder.AddAttribute(45, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnSave));
+            builder.AddAttribute(45, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Save));
             builder.AddContent(46, "Save");
             builder.CloseElement();
 
             builder.OpenElement(48, "button");
-            builder.AddAttribute(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnLoad));
+            builder.AddAttribute(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Load));
             builder.AddContent(50, "Load");
             builder.CloseElement();
             builder.AddMarkupContent(51, "<br>");

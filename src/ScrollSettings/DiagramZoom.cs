@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
-using Syncfusion.Blazor;
 using Syncfusion.Blazor.Diagrams.Wasm;
 using System.Text.Json;
 using Microsoft.JSInterop;
@@ -68,6 +67,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
                 childBuilder.CloseComponent();
                 childBuilder.AddMarkupContent(29, "\r\n    ");
             }));
+            builder.AddAttribute(29, "Nodes", nodes);
             // The button handlers call into this reference. They work only after the first render
             // has completed and set it.
             builder.AddComponentReferenceCapture(30, value => diagram = (SfDiagramWasm)value);
@@ -188,8 +188,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
         private Rect scrollableArea { get; set; } = new Rect();
         private bool canAutoScroll { get; set; } = false;
         /// <summary>
-        /// Seeds three nodes before the first render. The collection is not passed to the diagram
-        /// in the render tree shown.
+        /// Seeds three nodes before the first render.
         /// </summary>
         protected override void OnInitialized()
         {

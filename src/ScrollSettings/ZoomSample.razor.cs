@@ -214,10 +214,12 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
 
         void OnSave()
         {
+            json = diagram.SaveDiagram();
         }
 
         async void OnLoad()
         {
+            await diagram.LoadDiagram(json);
         }
 
         /// <summary>

@@ -24,8 +24,26 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
     public class Point
     {
+        public Point()
+        {
+        }
+
+        public Point(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+
         public double X { get; set; }
         public double Y { get; set; }
+    }
+
+    /// <summary>A rectangle, equal to another of the same place and size.</summary>
+    public record Rect(double X, double Y, double Width, double Height)
+    {
+        public Rect() : this(0, 0, 0, 0)
+        {
+        }
     }
 
     public class Size
@@ -63,6 +81,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public enum RelativeMode { Object, Canvas }
     public enum UnitMode { Absolute }
     public enum Orientation { Horizontal, Vertical }
+    public enum ScrollLimit { Diagram, Infinity }
+    public enum GridType { Lines }
+    public enum DiagramTools { MultipleSelect }
 
     /// <summary>A rectangle of a given or stretched size; the base of every basic element.</summary>
     public class DiagramElement : ICommonElement

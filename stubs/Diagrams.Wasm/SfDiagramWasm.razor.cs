@@ -17,6 +17,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public string Height { get; set; } = "100%";
         [Parameter] public DiagramObjectCollection<ICommonElement> BasicElements { get; set; }
         [Parameter] public DiagramObjectCollection<Node> Nodes { get; set; }
+        [Parameter] public DiagramTools Tool { get; set; }
         [Parameter] public EventCallback<DiagramObjectCollection<Node>> NodesChanged { get; set; }
         [Parameter] public DiagramObjectCollection<Connector> Connectors { get; set; }
         [Parameter] public EventCallback<IDiagramObject> NodeDefaults { get; set; }
@@ -31,9 +32,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         readonly ConditionalWeakTable<IDiagramObject, object> defaulted = new ConditionalWeakTable<IDiagramObject, object>();
         readonly ConditionalWeakTable<Node, ICommonElement> templates = new ConditionalWeakTable<Node, ICommonElement>();
+        readonly Dictionary<Type, ComponentBase> settings = new Dictionary<Type, ComponentBase>();
+        bool settingsDrawn;
 
         protected override async Task OnParametersSetAsync()
         {
+            settingsDrawn = false;
             // Each node gets the page's defaults once, the first time the diagram sees it.
             foreach (var node in Nodes?.ToArray() ?? Array.Empty<Node>())
             {
@@ -80,6 +84,34 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             }
             await AddDiagramElements(new DiagramObjectCollection<NodeBase>() { element });
             await OnParametersSetAsync(); // the page's defaults for the new element
+        }
+
+        /// <summary>
+        /// A settings child took its values, which it gets only after the diagram drew: the diagram keeps it and
+        /// draws once more.
+        /// </summary>
+        internal void Refresh(ComponentBase child)
+        {
+            settings[child.GetType()] = child;
+            if (settingsDrawn) return;
+            settingsDrawn = true;
+            StateHasChanged();
+        }
+
+        T Setting<T>() where T : ComponentBase => settings.TryGetValue(typeof(T), out var child) ? (T)child : null;
+
+        /// <summary>Multiplies the zoom by the factor about the focus point.</summary>
+        public void Zoom(double factor, Point focusPoint)
+        {
+            _ = Setting<ScrollSettings>()?.Zoom(factor, focusPoint);
+            StateHasChanged();
+        }
+
+        /// <summary>Moves the view by the offsets.</summary>
+        public void Pan(double horizontalOffset, double verticalOffset, Point focusedPoint)
+        {
+            _ = Setting<ScrollSettings>()?.Pan(horizontalOffset, verticalOffset);
+            StateHasChanged();
         }
 
         ICommonElement Template(Node node)

@@ -11,7 +11,7 @@ namespace WasmNativeImplementation.Tests
 {
     public class BasicElementsTests
     {
-        static IRenderedComponent<IComponent> Render(BunitContext ctx, Type page) =>
+        internal static IRenderedComponent<IComponent> Render(BunitContext ctx, Type page) =>
             ctx.Render<IComponent>(b => { b.OpenComponent(0, page); b.CloseComponent(); });
 
         [Theory]

@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using Bunit;
+using Syncfusion.Blazor.Diagrams.Wasm;
+using WasmNativeImplementation.Pages.ScrollSettings;
+using Xunit;
+
+namespace WasmNativeImplementation.Tests
+{
+    public class ScrollSettingsTests
+    {
+        static string View(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> cut) => cut.Find(".e-view").GetAttribute("transform");
+
+        [Fact]
+        public void OffsetAndZoomInputsMoveTheViewWithinTheZoomBounds()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<ScrollSettingsSample>();
+            var inputs = cut.FindAll("input[type=number]");
+            // the starting zoom 2 is kept within MaxZoom 1.5
+            Assert.Equal("translate(1000 300) scale(1.5)", View(cut));
+            inputs[0].Change("400");
+            inputs[1].Change("50");
+            inputs[2].Change("1.2");
+            Assert.Equal("translate(400 50) scale(1.2)", View(cut));
+            inputs[4].Change("1");
+            Assert.Equal("translate(400 50) scale(1)", View(cut));
+            inputs[2].Change("0.1");
+            Assert.Equal("translate(400 50) scale(0.2)", View(cut));
+        }
+
+        [Fact]
+        public void ZoomAndPanButtonsMoveTheViewAndTheGridAndTheFieldsFollow()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<DiagramZoom>();
+            Assert.Equal(3, cut.FindAll(".e-node").Count);
+            cut.FindAll("button").First(b => b.TextContent == "Zoom").Click();
+            // x2 about (200,200), kept within MaxZoom 1.5: (200,200) stays where it was
+            Assert.Equal("translate(-1100 200) scale(1.5)", View(cut));
+            Assert.Contains("background-size:30px 30px;background-position:-1100px 200px", cut.Find(".e-diagram").GetAttribute("style"));
+            cut.FindAll("button").Last(b => b.TextContent == "Pan").Click();
+            Assert.StartsWith("translate(-1121.33", View(cut));
+            var inputs = cut.FindAll("input[type=number]");
+            Assert.StartsWith("-1121.33", inputs[0].GetAttribute("value"));
+            Assert.Equal("1.5", inputs[2].GetAttribute("value"));
+        }
+
+        [Theory]
+        [InlineData(typeof(ScrollSettingsSample))]
+        [InlineData(typeof(DiagramPan))]
+        [InlineData(typeof(DiagramZoom))]
+        [InlineData(typeof(ZoomSample))]
+        public void SaveThenLoadRestoresTheDiagram(Type page)
+        {
+            using var ctx = new BunitContext();
+            var cut = BasicElementsTests.Render(ctx, page);
+            var nodes = cut.FindComponent<SfDiagramWasm>().Instance.Nodes;
+            cut.FindAll("button").First(b => b.TextContent == "Save").Click();
+            nodes[0].OffsetX = 5;
+            nodes.RemoveAt(1);
+            cut.FindAll("button").First(b => b.TextContent == "Load").Click();
+            Assert.Equal(3, nodes.Count);
+            Assert.Equal(new[] { "node1", "node2", "node3" }, cut.FindAll(".e-node").Select(n => n.Id));
+            Assert.NotEqual(5, nodes[0].OffsetX);
+        }
+
+        [Fact]
+        public void ScrollJsButtonAsksThePageScriptToScrollTheBox()
+        {
+            using var ctx = new BunitContext();
+            ctx.JSInterop.SetupVoid("onChangeScrollValues", "parentDiv", 200, 200);
+            var cut = ctx.Render<Scroll>();
+            cut.Find("input[value=scroll-Js]").Click();
+            ctx.JSInterop.VerifyInvoke("onChangeScrollValues");
+        }
+    }
+}
