@@ -96,7 +96,7 @@ namespace WasmNativeImplementation.Pages.Layout
             builder.AddAttribute(3, "ParentId", "Category");
             builder.CloseComponent();
 
-            builder.OpenComponent<ScrollSettings>(4);
+            builder.OpenComponent<Syncfusion.Blazor.Diagrams.Wasm.ScrollSettings>(4);
             builder.CloseComponent();
 
             builder.OpenComponent<Syncfusion.Blazor.Diagrams.Wasm.Layout>(5);

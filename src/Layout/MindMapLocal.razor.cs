@@ -94,9 +94,10 @@ namespace WasmNativeImplementation.Pages.layout
 			builder.AddAttribute(38, "ChildContent", (RenderFragment)(layoutBuilder =>
 			{
 				layoutBuilder.AddMarkupContent(39, "\r\n        ");
-				layoutBuilder.OpenComponent<Layout>(40);
+				layoutBuilder.OpenComponent<Syncfusion.Blazor.Diagrams.Wasm.Layout>(40);
 				layoutBuilder.AddAttribute(41, "Type", LayoutType.MindMap);
 				layoutBuilder.AddAttribute(42, "Root", root);
+				layoutBuilder.AddAttribute(58, "GetBranch", new Func<IDiagramObject, BranchTypes>(GetBranch));
 				layoutBuilder.AddAttribute(43, "HorizontalSpacing", HorizontalSpacing);
 				// The Changed callbacks write values the Layout reports back into the fields, so
 				// the next render does not push stale values back to it.

@@ -10,7 +10,6 @@ using Microsoft.AspNetCore.Components.Routing;
 
 namespace WasmNativeImplementation.Pages.layout
 {
-    [Route("/MindMapDatasource")]
     public partial class MindMapDataSource : ComponentBase
     {
         private int HorizontalSpacing = 40;

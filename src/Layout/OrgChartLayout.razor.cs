@@ -54,7 +54,7 @@ namespace WasmNativeImplementation.Pages.layout
                new HierarchicalDetails(){ Id = "8",Role= "Development Supervisor",Manager="6",Color = "#2E95D8"},
                new HierarchicalDetails(){ Id = "9",  Role= "Drafting Supervisor",Manager="6",Color = "#2E95D8"},
             new HierarchicalDetails(){ Id = "10",Role= "Operation Manager",Manager="1",ChartType="right", Color = "#1859B7"},
-               new HierarchicalDetails(){ Id = "11",Role= "Statistic Department",Manager="10", Color = "#2E95D8"},
+               new HierarchicalDetails(){ Id = "13",Role= "Statistic Department",Manager="10", Color = "#2E95D8"},
                new HierarchicalDetails(){ Id = "12",Role= "Logistic Department",Manager="10", Color = "#2E95D8"},
             new HierarchicalDetails(){ Id = "16",Role= "Marketing Manager",Manager="1",ChartType="right", Color = "#1859B7"},
                new HierarchicalDetails(){ Id = "17",Role= "Oversea sales Manager",Manager="16", Color = "#2E95D8"},
@@ -119,7 +119,7 @@ namespace WasmNativeImplementation.Pages.layout
             // Each value passed in is paired with a Changed callback, so whenever the layout
             // reports a change, the matching field here is updated and the next render sends the
             // same value back.
-            builder.OpenComponent<Layout>(4);
+            builder.OpenComponent<Syncfusion.Blazor.Diagrams.Wasm.Layout>(4);
             builder.AddAttribute(5, "Type", LayoutType.OrganizationalChart);
             builder.AddAttribute(6, "FixedNode", FixedNode);
             // The layout calls this for each parent node so the sub-tree arrangement can be

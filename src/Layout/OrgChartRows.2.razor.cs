@@ -9,7 +9,6 @@ using Syncfusion.Blazor.Diagrams.Wasm.Internal;
 
 namespace WasmNativeImplementation.Pages.layout
 {
-    [Route("/OrgChartRows")]
     public class OrgChartRows: ComponentBase
     {
         
@@ -113,7 +112,7 @@ namespace WasmNativeImplementation.Pages.layout
             builder.AddAttribute(31, "ConnectorDefaults", EventCallback.Factory.Create<IDiagramObject>(this, ConnectorDefaults));
             builder.AddAttribute(32, "ChildContent", (RenderFragment)(diagramContent =>
             {
-                diagramContent.OpenComponent<Layout>(33);
+                diagramContent.OpenComponent<Syncfusion.Blazor.Diagrams.Wasm.Layout>(33);
                 diagramContent.AddAttribute(34, "Type", LayoutType.OrganizationalChart);
                 diagramContent.AddAttribute(35, "GetLayoutInfo", new Func<IDiagramObject, TreeInfo, TreeInfo>(GetLayoutInfo));
                 diagramContent.AddAttribute(36, "HorizontalSpacing", HorizontalSpacing);

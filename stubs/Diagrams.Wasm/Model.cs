@@ -4,6 +4,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using System.Threading.Tasks;
 
 namespace Syncfusion.Blazor.Diagrams.Wasm
 {
@@ -20,6 +21,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
     public class DiagramObjectCollection<T> : ObservableCollection<T>
     {
+        public Task AddAsync(T item)
+        {
+            Add(item);
+            return Task.CompletedTask;
+        }
     }
 
     public class Point
@@ -162,6 +168,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public DiagramObjectCollection<ShapeAnnotation> Annotations { get; set; } = new DiagramObjectCollection<ShapeAnnotation>();
         public DiagramObjectCollection<PointPort> Ports { get; set; } = new DiagramObjectCollection<PointPort>();
         public Shape Shape { get; set; } = new Shape();
+        /// <summary>The data-source row the node was made from.</summary>
+        public object Data { get; set; }
     }
 
     /// <summary>A node made of the nodes whose IDs it lists.</summary>
@@ -176,9 +184,27 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public Point SourcePoint { get; set; } = new Point();
         public Point TargetPoint { get; set; } = new Point();
         public ShapeStyle Style { get; set; } = new ShapeStyle();
+        public string SourceID { get; set; }
+        public string TargetID { get; set; }
+        public string SourcePortID { get; set; }
+        public string TargetPortID { get; set; }
+        public Decorator SourceDecorator { get; set; } = new Decorator();
+        public Decorator TargetDecorator { get; set; } = new Decorator() { Shape = DecoratorShapes.Arrow };
+
+        internal SfDiagramWasm Parent;
+
+        /// <summary>The diagram that holds the connector.</summary>
+        public object GetParent() => Parent;
     }
 
     public enum Segments { Straight, Orthogonal, Bezier }
+    public enum DecoratorShapes { None, Arrow, OpenArrow, Custom }
+
+    public class Decorator
+    {
+        public DecoratorShapes Shape { get; set; }
+        public string PathData { get; set; }
+    }
 
     /// <summary>A connection point; Offset is a fraction of the node's bounds.</summary>
     public class PointPort
@@ -223,7 +249,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public BasicShapes Shape { get; set; }
     }
 
-    public enum BasicShapes { Rectangle, Ellipse, Triangle, Parallelogram, Pentagon, Hexagon, Heptagon, Octagon, Star, Plus }
+    public enum BasicShapes { Rectangle, Ellipse, RoundedRectangle, Triangle, Parallelogram, Pentagon, Hexagon, Heptagon, Octagon, Star, Plus }
 
     public class Path : Shape
     {
@@ -298,6 +324,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public string Content { get; set; }
         public VerticalAlignment VerticalAlignment { get; set; }
         public Point Offset { get; set; } = new Point() { X = 0.5, Y = 0.5 };
+        public TextShapeStyle Style { get; set; } = new TextShapeStyle();
+    }
+
+    public class TextShapeStyle
+    {
+        public string Color { get; set; } = "black";
     }
 
     /// <summary>The diagram's current selection.</summary>

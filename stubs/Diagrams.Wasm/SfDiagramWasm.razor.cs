@@ -1,7 +1,9 @@
 // Stand-in for the outside diagram component, written from the project's calls: its parameters,
 // the page callbacks it raises and the plain effects of the members the pages call.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
@@ -34,18 +36,89 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         readonly ConditionalWeakTable<Node, ICommonElement> templates = new ConditionalWeakTable<Node, ICommonElement>();
         readonly Dictionary<Type, ComponentBase> settings = new Dictionary<Type, ComponentBase>();
         bool settingsDrawn;
+        internal DataSourceSettings DataSourceSettings;
+        internal Layout Layout;
+        bool updating;
 
-        protected override async Task OnParametersSetAsync()
+        protected override Task OnParametersSetAsync()
         {
             settingsDrawn = false;
-            // Each node gets the page's defaults once, the first time the diagram sees it.
+            return ApplyDefaults();
+        }
+
+        /// <summary>Each node, then each connector, gets the page's defaults once, the first time the diagram sees it.</summary>
+        async Task ApplyDefaults()
+        {
             foreach (var node in Nodes?.ToArray() ?? Array.Empty<Node>())
             {
                 if (defaulted.TryGetValue(node, out _)) continue;
                 defaulted.Add(node, null);
                 await NodeDefaults.InvokeAsync(node);
             }
+            foreach (var connector in Connectors?.ToArray() ?? Array.Empty<Connector>())
+            {
+                connector.Parent = this;
+                if (defaulted.TryGetValue(connector, out _)) continue;
+                defaulted.Add(connector, null);
+                await ConnectorDefaults.InvokeAsync(connector);
+            }
         }
+
+        /// <summary>Makes the nodes and connectors again from the data source: a node per row, a connector per row whose parent is there.</summary>
+        public async Task RefreshDataSource()
+        {
+            var settings = DataSourceSettings;
+            if (settings?.DataSource is not IEnumerable rows) return;
+            Nodes ??= new DiagramObjectCollection<Node>();
+            Connectors ??= new DiagramObjectCollection<Connector>();
+            Nodes.Clear();
+            Connectors.Clear();
+            foreach (var row in rows)
+                Nodes.Add(new Node() { ID = settings.Field(row, settings.Id), Data = row });
+            foreach (var row in rows)
+            {
+                string id = settings.Field(row, settings.Id), parent = settings.Field(row, settings.ParentId);
+                if (Nodes.Any(n => n.ID == parent))
+                    Connectors.Add(new Connector() { ID = parent + "-" + id, SourceID = parent, TargetID = id });
+            }
+            await ApplyDefaults();
+            // a node the defaults leave without a size gets the size of an element that has none
+            foreach (var node in Nodes)
+            {
+                if (node.Width == 0) node.Width = ElementArranger.DefaultSize;
+                if (node.Height == 0) node.Height = ElementArranger.DefaultSize;
+            }
+            await DoLayout();
+        }
+
+        /// <summary>Gives new objects their defaults and places the nodes by the layout, if there is one.</summary>
+        public async Task DoLayout()
+        {
+            await ApplyDefaults();
+            if (Layout != null && Nodes?.Count > 0)
+                new TreeArranger(Layout, Nodes, Connectors ?? new DiagramObjectCollection<Connector>()).Arrange(Pixels(Width), Pixels(Height));
+            if (!updating) StateHasChanged();
+        }
+
+        static double Pixels(string size) =>
+            double.TryParse(size?.Replace("px", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : 0;
+
+        /// <summary>Draws the diagram once, at <see cref="EndUpdate"/>.</summary>
+        public void BeginUpdate()
+        {
+            updating = true;
+        }
+
+        public Task EndUpdate()
+        {
+            updating = false;
+            StateHasChanged();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>The node or connector with the given ID.</summary>
+        public IDiagramObject GetObject(string id) =>
+            (IDiagramObject)Nodes?.FirstOrDefault(n => n.ID == id) ?? Connectors?.FirstOrDefault(c => c.ID == id);
 
         /// <summary>The copy of a palette symbol being dragged, while a drag is on.</summary>
         NodeBase dragged;
