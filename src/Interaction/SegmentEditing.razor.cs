@@ -216,7 +216,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 EventValue += "\n args.NewValue.SourceID:" + args.NewValue.SourceID +
                     "\n args.NewValue.SourcePortID:" + args.NewValue.SourcePortID +
                     "\n args.NewValue.TargetID:" + args.NewValue.TargetID +
-                    "\n args.NewValue.TargetID:" + args.NewValue.TargetID;
+                    "\n args.NewValue.TargetPortID:" + args.NewValue.TargetPortID;
             }
             if (args.OldValue != null)
             {
@@ -224,7 +224,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 EventValue += "\n args.OldValue.SourceID:" + args.OldValue.SourceID +
                     "\n args.OldValue.SourcePortID:" + args.OldValue.SourcePortID +
                     "\n args.OldValue.TargetID:" + args.OldValue.TargetID +
-                    "\n args.OldValue.TargetID:" + args.OldValue.TargetID;
+                    "\n args.OldValue.TargetPortID:" + args.OldValue.TargetPortID;
             }
         }
         void OnSourcePointChange(EndChangeEventArgs args)

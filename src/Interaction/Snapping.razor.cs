@@ -23,6 +23,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// A flags value, combined and cleared with bitwise operators by the checkbox handlers.
         /// </summary>
         private SnapConstraints Constraints = SnapConstraints.All;
+        private string data;
         /// <summary>
         /// The sequence numbers passed to the builder must stay fixed literals, each used once per
         /// fragment. The renderer diffs frames by these numbers, so renumbering or reusing one can
@@ -385,9 +386,11 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
         private void OnSave()
         {
+            data = diagram.SaveDiagram();
         }
 		private async Task OnLoad()
         {
+            await diagram.LoadDiagram(data);
         }
     }
 }

@@ -89,7 +89,6 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public enum Orientation { Horizontal, Vertical }
     public enum ScrollLimit { Diagram, Infinity }
     public enum GridType { Lines }
-    public enum DiagramTools { MultipleSelect }
 
     /// <summary>A rectangle of a given or stretched size; the base of every basic element.</summary>
     public class DiagramElement : ICommonElement
@@ -164,6 +163,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public double OffsetY { get; set; }
         public double Width { get; set; }
         public double Height { get; set; }
+        public double RotateAngle { get; set; }
         public ShapeStyle Style { get; set; } = new ShapeStyle();
         public DiagramObjectCollection<ShapeAnnotation> Annotations { get; set; } = new DiagramObjectCollection<ShapeAnnotation>();
         public DiagramObjectCollection<PointPort> Ports { get; set; } = new DiagramObjectCollection<PointPort>();
@@ -190,6 +190,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public string TargetPortID { get; set; }
         public Decorator SourceDecorator { get; set; } = new Decorator();
         public Decorator TargetDecorator { get; set; } = new Decorator() { Shape = DecoratorShapes.Arrow };
+        public DiagramObjectCollection<ConnectorSegment> Segments { get; set; } = new DiagramObjectCollection<ConnectorSegment>();
 
         internal SfDiagramWasm Parent;
 
@@ -197,13 +198,28 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public object GetParent() => Parent;
     }
 
-    public enum Segments { Straight, Orthogonal, Bezier }
+    public enum Segments { Straight, Orthogonal, Bezier, Polyline }
     public enum DecoratorShapes { None, Arrow, OpenArrow, Custom }
 
     public class Decorator
     {
         public DecoratorShapes Shape { get; set; }
         public string PathData { get; set; }
+    }
+
+    public class ConnectorSegment
+    {
+        public Segments Type { get; set; }
+    }
+
+    public class StraightSegment : ConnectorSegment
+    {
+        public Point Point { get; set; }
+    }
+
+    public class BezierSegment : ConnectorSegment
+    {
+        public Point Point { get; set; }
     }
 
     /// <summary>A connection point; Offset is a fraction of the node's bounds.</summary>
@@ -333,9 +349,15 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     }
 
     /// <summary>The diagram's current selection.</summary>
-    public class Selector
+    public class Selector : IDiagramObject
     {
         public ObservableCollection<Node> Nodes { get; set; } = new ObservableCollection<Node>();
+        public ObservableCollection<Connector> Connectors { get; set; } = new ObservableCollection<Connector>();
+        public double OffsetX { get; set; }
+        public double OffsetY { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public double RotateAngle { get; set; }
     }
 
     /// <summary>Raised when a palette symbol is dragged into the diagram; Element is the copy that a drop adds.</summary>

@@ -3,6 +3,7 @@
 using System;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
 
 namespace Syncfusion.Blazor.Diagrams.Wasm
 {
@@ -53,12 +54,17 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         }
     }
 
-    /// <summary>The grid of the diagram.</summary>
+    /// <summary>The grid of the diagram: its constraints say which lines show.</summary>
     public class SnapSettings : ComponentBase
     {
         [CascadingParameter] SfDiagramWasm Parent { get; set; }
         [Parameter] public GridType GridType { get; set; }
+        [Parameter] public SnapConstraints Constraints { get; set; } = SnapConstraints.All;
+        [Parameter] public EventCallback<SnapConstraints> ConstraintsChanged { get; set; }
+        [Parameter] public RenderFragment ChildContent { get; set; }
 
         protected override void OnParametersSet() => Parent.Refresh(this);
+
+        protected override void BuildRenderTree(RenderTreeBuilder builder) => builder.AddContent(0, ChildContent);
     }
 }

@@ -19,7 +19,6 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public string Height { get; set; } = "100%";
         [Parameter] public DiagramObjectCollection<ICommonElement> BasicElements { get; set; }
         [Parameter] public DiagramObjectCollection<Node> Nodes { get; set; }
-        [Parameter] public DiagramTools Tool { get; set; }
         [Parameter] public EventCallback<DiagramObjectCollection<Node>> NodesChanged { get; set; }
         [Parameter] public DiagramObjectCollection<Connector> Connectors { get; set; }
         [Parameter] public EventCallback<IDiagramObject> NodeDefaults { get; set; }
@@ -43,6 +42,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         protected override Task OnParametersSetAsync()
         {
             settingsDrawn = false;
+            WatchCollections();
             return ApplyDefaults();
         }
 
@@ -103,15 +103,18 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         static double Pixels(string size) =>
             double.TryParse(size?.Replace("px", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : 0;
 
-        /// <summary>Draws the diagram once, at <see cref="EndUpdate"/>.</summary>
+        /// <summary>Draws the diagram once, at <see cref="EndUpdate"/>; the changes made until then make one undo step.</summary>
         public void BeginUpdate()
         {
             updating = true;
+            if (Recording) updateStart = Snapshot();
         }
 
         public Task EndUpdate()
         {
             updating = false;
+            if (updateStart != null) Record(updateStart.Restore, Snapshot().Restore);
+            updateStart = null;
             StateHasChanged();
             return Task.CompletedTask;
         }
