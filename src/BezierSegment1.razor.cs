@@ -9,7 +9,6 @@ namespace WasmNativeImplementation.Pages
     /// Page with four port-bearing boxes and four unattached Bezier connectors, each defined a
     /// different way.
     /// </summary>
-    [Route("/BezierSegment1")]
     public class BezierSegment1 : ComponentBase
     {
 		private DiagramObjectCollection<Connector> connectors = new DiagramObjectCollection<Connector>();

@@ -4,7 +4,6 @@ using Syncfusion.Blazor.Diagrams.Wasm;
 
 namespace WasmNativeImplementation.Pages
 {
-    [Route("/MultipleConnectorOrthoSegment/PointToPoint")]
     public class MultiConOrthSeg : ComponentBase
     {
         DiagramObjectCollection<Connector> connectors = new DiagramObjectCollection<Connector>();

@@ -8,7 +8,6 @@ using Syncfusion.Blazor.Diagrams.Wasm;
 
 namespace WasmNativeImplementation.Pages
 {
-    [Route("/OrthoSegment/PortToPort")]
     public class OrthSeg_PortToPort : ComponentBase
     {
         DiagramObjectCollection<Connector> connectors = new DiagramObjectCollection<Connector>();

@@ -4,7 +4,6 @@ using System;
 using System.Text.Json;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
-using Syncfusion.Blazor;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Syncfusion.Blazor.Diagrams.Wasm;

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Syncfusion.Blazor.Diagrams.Wasm;
-using Syncfusion.Blazor.Inputs;
 using System;
 using System.Threading.Tasks;
 

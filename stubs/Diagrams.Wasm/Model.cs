@@ -80,6 +80,24 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public string StrokeColor { get; set; } = "black";
         public double StrokeWidth { get; set; } = 1;
         public string StrokeDashArray { get; set; }
+        public double Opacity { get; set; } = 1;
+    }
+
+    /// <summary>A label's style: Fill and StrokeColor are its box, Color its text.</summary>
+    public class TextShapeStyle : ShapeStyle
+    {
+        public TextShapeStyle()
+        {
+            Fill = "transparent";
+            StrokeColor = "none";
+        }
+
+        public string Color { get; set; } = "black";
+        public double FontSize { get; set; } = 12;
+        public TextAlign TextAlign { get; set; }
+        public TextWrap TextWrapping { get; set; }
+        public TextOverflow TextOverflow { get; set; }
+        public TextDecoration TextDecoration { get; set; }
     }
 
     public enum HorizontalAlignment { Auto, Left, Center, Right, Stretch }
@@ -89,6 +107,10 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public enum Orientation { Horizontal, Vertical }
     public enum ScrollLimit { Diagram, Infinity }
     public enum GridType { Lines }
+    public enum TextAlign { Center, Left, Right, Justify }
+    public enum TextWrap { WrapWithOverflow, Wrap, NoWrap }
+    public enum TextOverflow { Wrap, Clip, Ellipsis }
+    public enum TextDecoration { None, Overline, Underline, LineThrough }
 
     /// <summary>A rectangle of a given or stretched size; the base of every basic element.</summary>
     public class DiagramElement : ICommonElement
@@ -172,54 +194,23 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public object Data { get; set; }
     }
 
+    /// <summary>A label of a node or a connector.</summary>
+    public class Annotation
+    {
+        public string ID { get; set; }
+        public string Content { get; set; }
+        public bool Visibility { get; set; } = true;
+        public double? Width { get; set; }
+        public double? Height { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public TextShapeStyle Style { get; set; } = new TextShapeStyle();
+    }
+
     /// <summary>A node made of the nodes whose IDs it lists.</summary>
     public class Group : Node
     {
         public string[] Children { get; set; }
-    }
-
-    public class Connector : NodeBase
-    {
-        public Segments Type { get; set; }
-        public Point SourcePoint { get; set; } = new Point();
-        public Point TargetPoint { get; set; } = new Point();
-        public ShapeStyle Style { get; set; } = new ShapeStyle();
-        public string SourceID { get; set; }
-        public string TargetID { get; set; }
-        public string SourcePortID { get; set; }
-        public string TargetPortID { get; set; }
-        public Decorator SourceDecorator { get; set; } = new Decorator();
-        public Decorator TargetDecorator { get; set; } = new Decorator() { Shape = DecoratorShapes.Arrow };
-        public DiagramObjectCollection<ConnectorSegment> Segments { get; set; } = new DiagramObjectCollection<ConnectorSegment>();
-
-        internal SfDiagramWasm Parent;
-
-        /// <summary>The diagram that holds the connector.</summary>
-        public object GetParent() => Parent;
-    }
-
-    public enum Segments { Straight, Orthogonal, Bezier, Polyline }
-    public enum DecoratorShapes { None, Arrow, OpenArrow, Custom }
-
-    public class Decorator
-    {
-        public DecoratorShapes Shape { get; set; }
-        public string PathData { get; set; }
-    }
-
-    public class ConnectorSegment
-    {
-        public Segments Type { get; set; }
-    }
-
-    public class StraightSegment : ConnectorSegment
-    {
-        public Point Point { get; set; }
-    }
-
-    public class BezierSegment : ConnectorSegment
-    {
-        public Point Point { get; set; }
     }
 
     /// <summary>A connection point; Offset is a fraction of the node's bounds.</summary>
@@ -228,8 +219,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public string ID { get; set; }
         public PortVisibility Visibility { get; set; }
         public Point Offset { get; set; } = new Point() { X = 0.5, Y = 0.5 };
-        public double Width { get; set; }
-        public double Height { get; set; }
+        public double Width { get; set; } = 12;
+        public double Height { get; set; } = 12;
+        public ShapeStyle Style { get; set; } = new ShapeStyle();
     }
 
     public enum PortVisibility { Hidden, Visible, Hover }
@@ -335,17 +327,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public enum BpmnGateways { None, Exclusive }
 
     /// <summary>A node's label; Offset is a fraction of the node's bounds.</summary>
-    public class ShapeAnnotation
+    public class ShapeAnnotation : Annotation
     {
-        public string Content { get; set; }
-        public VerticalAlignment VerticalAlignment { get; set; }
         public Point Offset { get; set; } = new Point() { X = 0.5, Y = 0.5 };
-        public TextShapeStyle Style { get; set; } = new TextShapeStyle();
-    }
-
-    public class TextShapeStyle
-    {
-        public string Color { get; set; } = "black";
     }
 
     /// <summary>The diagram's current selection.</summary>

@@ -189,7 +189,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         void SetSelection(IEnumerable<IDiagramObject> items)
         {
             var old = new ObservableCollection<IDiagramObject>(Selection);
-            var now = new ObservableCollection<IDiagramObject>(items.Distinct());
+            // a connector whose constraints lack Select is left out
+            var now = new ObservableCollection<IDiagramObject>(items.Distinct().Where(item => !(item is Connector connector) || connector.Constraints.HasFlag(ConnectorConstraints.Select)));
             if (old.SequenceEqual(now)) return;
             var args = new SelectionChangeEventArgs
             {

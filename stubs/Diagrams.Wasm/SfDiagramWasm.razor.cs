@@ -21,6 +21,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public DiagramObjectCollection<Node> Nodes { get; set; }
         [Parameter] public EventCallback<DiagramObjectCollection<Node>> NodesChanged { get; set; }
         [Parameter] public DiagramObjectCollection<Connector> Connectors { get; set; }
+        [Parameter] public EventCallback<DiagramObjectCollection<Connector>> ConnectorsChanged { get; set; }
         [Parameter] public EventCallback<IDiagramObject> NodeDefaults { get; set; }
         [Parameter] public EventCallback<IDiagramObject> ConnectorDefaults { get; set; }
         [Parameter] public Func<IDiagramObject, ICommonElement> SetNodeTemplate { get; set; }
@@ -245,12 +246,17 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         class DiagramData
         {
             public List<Node> Nodes { get; set; } = new List<Node>();
+            public List<Connector> Connectors { get; set; } = new List<Connector>();
         }
 
-        /// <summary>The nodes as JSON.</summary>
+        /// <summary>The nodes and connectors as JSON.</summary>
         public string SaveDiagram()
         {
-            return JsonSerializer.Serialize(new DiagramData { Nodes = new List<Node>(Nodes ?? new DiagramObjectCollection<Node>()) });
+            return JsonSerializer.Serialize(new DiagramData
+            {
+                Nodes = new List<Node>(Nodes ?? new DiagramObjectCollection<Node>()),
+                Connectors = new List<Connector>(Connectors ?? new DiagramObjectCollection<Connector>())
+            });
         }
 
         /// <summary>Refills the page's collections from a string of <see cref="SaveDiagram"/>; null does nothing.</summary>
@@ -268,6 +274,17 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 }
                 await NodesChanged.InvokeAsync(Nodes);
             }
+            if (Connectors != null)
+            {
+                Connectors.Clear();
+                foreach (var connector in saved.Connectors)
+                {
+                    defaulted.Add(connector, null);
+                    Connectors.Add(connector);
+                }
+                await ConnectorsChanged.InvokeAsync(Connectors);
+            }
+            ClearSelection();
             StateHasChanged();
         }
     }
