@@ -84,14 +84,16 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
             builder.OpenComponent<SfDiagramWasm>(33);
             builder.AddAttribute(34, "Width", "1000px");
             builder.AddAttribute(35, "Height", "800px");
-            builder.AddAttribute(36, "Connectors", connectors);
+            builder.AddAttribute(36, "Nodes", nodes);
+            builder.AddAttribute(37, "NodesChanged", EventCallback.Factory.Create<DiagramObjectCollection<Node>>(this, value => nodes = value));
+            builder.AddAttribute(38, "Connectors", connectors);
             // This callback copies the diagram's connector collection back into the field. Without
             // it, the next render would pass the older collection back to the diagram.
-            builder.AddAttribute(37, "ConnectorsChanged", EventCallback.Factory.Create<DiagramObjectCollection<Connector>>(this, new Action<DiagramObjectCollection<Connector>>(value => connectors = value)));
+            builder.AddAttribute(39, "ConnectorsChanged", EventCallback.Factory.Create<DiagramObjectCollection<Connector>>(this, new Action<DiagramObjectCollection<Connector>>(value => connectors = value)));
             // The reference is only set once rendering has run. It is unset during OnInitialized
             // and the first BuildRenderTree, so it may only be used from event handlers or after a
             // render.
-            builder.AddComponentReferenceCapture(38, value => diagram = (SfDiagramWasm)value);
+            builder.AddComponentReferenceCapture(40, value => diagram = (SfDiagramWasm)value);
             builder.CloseComponent();
             builder.CloseElement();
         }

@@ -42,6 +42,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public Point SourcePoint { get; set; } = new Point();
         public Point TargetPoint { get; set; } = new Point();
         public Segments Type { get; set; }
+        public ConnectorShape Shape { get; set; }
         public DiagramObjectCollection<ConnectorSegment> Segments { get; set; } = new DiagramObjectCollection<ConnectorSegment>();
         public double CornerRadius { get; set; }
         public double SourcePadding { get; set; }

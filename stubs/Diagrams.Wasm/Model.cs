@@ -190,8 +190,18 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public DiagramObjectCollection<ShapeAnnotation> Annotations { get; set; } = new DiagramObjectCollection<ShapeAnnotation>();
         public DiagramObjectCollection<PointPort> Ports { get; set; } = new DiagramObjectCollection<PointPort>();
         public Shape Shape { get; set; } = new Shape();
+        public Margin Margin { get; set; } = new Margin();
+        public NodeConstraints Constraints { get; set; } = NodeConstraints.Default;
+        public Shadow Shadow { get; set; } = new Shadow();
         /// <summary>The data-source row the node was made from.</summary>
         public object Data { get; set; }
+    }
+
+    public enum NodeConstraints { Default }
+
+    public class Shadow
+    {
+        public double Angle { get; set; }
     }
 
     /// <summary>A label of a node or a connector.</summary>
@@ -236,6 +246,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public class Shape
     {
         public Shapes Type { get; set; }
+
+        /// <summary>The name of the kind that the diagram writes on the node, if any.</summary>
+        internal virtual string KindName => null;
     }
 
     public enum Shapes { Basic, Flow, Path, Image, Native, HTML, Bpmn }
@@ -268,63 +281,6 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     {
         public string Source { get; set; }
     }
-
-    public class BpmnShape : Shape
-    {
-        public BpmnShapes Shape { get; set; }
-        public BpmnSubEvent Events { get; set; }
-        public BpmnActivity Activity { get; set; }
-        public BpmnGateway Gateway { get; set; }
-    }
-
-    public enum BpmnShapes { Event, Activity, Gateway }
-
-    public class BpmnSubEvent
-    {
-        public BpmnEvents Event { get; set; }
-    }
-
-    public enum BpmnEvents { Start, NonInterruptingIntermediate, End, ConditionalEvent, MultipleTrigger, EscalationTrigger }
-
-    public class BpmnActivity
-    {
-        public BpmnActivities Activity { get; set; }
-        public BpmnSubProcess SubProcess { get; set; }
-    }
-
-    public enum BpmnActivities { None, Task, SubProcess }
-
-    public class BpmnSubProcess
-    {
-        public bool Collapsed { get; set; }
-        public BpmnBoundary Boundary { get; set; }
-        public BpmnSubProcessTypes Type { get; set; }
-        public BpmnTransactionSubProcess Transaction { get; set; }
-    }
-
-    public enum BpmnBoundary { Default, Event }
-
-    public enum BpmnSubProcessTypes { None, Transaction }
-
-    /// <summary>The events on the edge of a transaction sub-process.</summary>
-    public class BpmnTransactionSubProcess
-    {
-        public BpmnTransactionEvent Failure { get; set; } = new BpmnTransactionEvent();
-        public BpmnTransactionEvent Success { get; set; } = new BpmnTransactionEvent();
-        public BpmnTransactionEvent Cancel { get; set; } = new BpmnTransactionEvent();
-    }
-
-    public class BpmnTransactionEvent
-    {
-        public bool Visible { get; set; } = true;
-    }
-
-    public class BpmnGateway
-    {
-        public BpmnGateways Type { get; set; }
-    }
-
-    public enum BpmnGateways { None, Exclusive }
 
     /// <summary>A node's label; Offset is a fraction of the node's bounds.</summary>
     public class ShapeAnnotation : Annotation

@@ -65,6 +65,58 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             }
         }
 
+        /// <summary>The nodes that a BPMN sub-process lists in its Processes.</summary>
+        IEnumerable<Node> Processes(Node node) =>
+            node.Shape is BpmnShape { Shape: BpmnShapes.Activity } shape && shape.Activity.Activity == BpmnActivities.SubProcess && Nodes != null
+                ? Nodes.Where(child => child != node && shape.Activity.SubProcess.Processes.Contains(child.ID)) : Enumerable.Empty<Node>();
+
+        /// <summary>Each sub-process child's ID, with the centre of its sub-process when it was last placed.</summary>
+        readonly Dictionary<string, Point> placed = new Dictionary<string, Point>();
+
+        /// <summary>
+        /// Places a node that a sub-process lists by its margin from the sub-process's top-left corner, then moves
+        /// it along with the sub-process; a node taken out of the list stays where it is. Loaded nodes stay where
+        /// they were saved.
+        /// </summary>
+        void PlaceProcesses(bool loaded = false)
+        {
+            if (loaded) placed.Clear();
+            var children = new HashSet<string>();
+            foreach (var parent in Nodes?.ToArray() ?? Array.Empty<Node>())
+            {
+                foreach (var child in Processes(parent))
+                {
+                    if (placed.TryGetValue(child.ID, out var at))
+                    {
+                        child.OffsetX += parent.OffsetX - at.X;
+                        child.OffsetY += parent.OffsetY - at.Y;
+                    }
+                    else if (!loaded)
+                    {
+                        child.OffsetX = parent.OffsetX - parent.Width / 2 + child.Margin.Left + child.Width / 2;
+                        child.OffsetY = parent.OffsetY - parent.Height / 2 + child.Margin.Top + child.Height / 2;
+                    }
+                    placed[child.ID] = new Point(parent.OffsetX, parent.OffsetY);
+                    children.Add(child.ID);
+                }
+            }
+            foreach (var id in placed.Keys.Except(children).ToList()) placed.Remove(id);
+        }
+
+        /// <summary>A node's top-left corner and size as drawn: a sub-process takes in the nodes it lists.</summary>
+        (double X, double Y, double Width, double Height) DrawnBounds(Node node)
+        {
+            double left = node.OffsetX - node.Width / 2, top = node.OffsetY - node.Height / 2, right = left + node.Width, bottom = top + node.Height;
+            foreach (var (x, y, w, h) in Processes(node).Select(DrawnBounds))
+            {
+                left = Math.Min(left, x);
+                top = Math.Min(top, y);
+                right = Math.Max(right, x + w);
+                bottom = Math.Max(bottom, y + h);
+            }
+            return (left, top, right - left, bottom - top);
+        }
+
         /// <summary>Makes the nodes and connectors again from the data source: a node per row, a connector per row whose parent is there.</summary>
         public async Task RefreshDataSource()
         {
@@ -272,6 +324,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                     defaulted.Add(node, null);
                     Nodes.Add(node);
                 }
+                PlaceProcesses(loaded: true);
                 await NodesChanged.InvokeAsync(Nodes);
             }
             if (Connectors != null)
