@@ -228,10 +228,12 @@ namespace WasmNativeImplementation.Pages
 
         void OnSave()
         {
+            json = diagram.SaveDiagram();
         }
 
         async void OnLoad()
         {
+            await diagram.LoadDiagram(json);
         }
     }
 }

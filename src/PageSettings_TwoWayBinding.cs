@@ -420,9 +420,11 @@ namespace WasmNativeImplementation.Pages
 
         private void OnSave()
         {
+            json = diagram.SaveDiagram();
         }
         private async void OnLoad()
         {
+            await diagram.LoadDiagram(json);
         }
     }
 }

@@ -6,7 +6,6 @@ using System;
 
 namespace WasmNativeImplementation.Pages
 {
-    [Route("/PageSettings")]
     public class PageSettingsSample : ComponentBase
     {
         private SfDiagramWasm diagram;
@@ -438,10 +437,12 @@ namespace WasmNativeImplementation.Pages
 
         private void OnSave()
         {
+            json = diagram.SaveDiagram();
         }
 
         private async void OnLoad()
         {
+            await diagram.LoadDiagram(json);
         }
     }
 }

@@ -4,8 +4,6 @@ namespace WasmNativeImplementation.Pages.GridLines
     {
         using Syncfusion.Blazor.Diagrams.Wasm;
         using System;
-        using Syncfusion.Blazor.Diagrams.Internal;
-        using Syncfusion.Blazor.Popups;
         using System.Web;
         using Microsoft.AspNetCore.Components.Web;
         using Microsoft.AspNetCore.Components;

@@ -111,6 +111,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public enum TextWrap { WrapWithOverflow, Wrap, NoWrap }
     public enum TextOverflow { Wrap, Clip, Ellipsis }
     public enum TextDecoration { None, Overline, Underline, LineThrough }
+    public enum PageOrientation { Landscape, Portrait }
+    public enum Scale { None, Meet, Slice }
+    public enum ImageAlignment { None, XMinYMin, XMinYMid, XMinYMax, XMidYMin, XMidYMid, XMidYMax, XMaxYMin, XMaxYMid, XMaxYMax }
 
     /// <summary>A rectangle of a given or stretched size; the base of every basic element.</summary>
     public class DiagramElement : ICommonElement

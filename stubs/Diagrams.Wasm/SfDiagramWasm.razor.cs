@@ -35,14 +35,14 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         readonly ConditionalWeakTable<IDiagramObject, object> defaulted = new ConditionalWeakTable<IDiagramObject, object>();
         readonly ConditionalWeakTable<Node, ICommonElement> templates = new ConditionalWeakTable<Node, ICommonElement>();
         readonly Dictionary<Type, ComponentBase> settings = new Dictionary<Type, ComponentBase>();
-        bool settingsDrawn;
+        readonly HashSet<ComponentBase> settingsDrawn = new HashSet<ComponentBase>();
         internal DataSourceSettings DataSourceSettings;
         internal Layout Layout;
         bool updating;
 
         protected override Task OnParametersSetAsync()
         {
-            settingsDrawn = false;
+            settingsDrawn.Clear();
             WatchCollections();
             return ApplyDefaults();
         }
@@ -217,14 +217,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         /// <summary>
         /// A settings child took its values, which it gets only after the diagram drew: the diagram keeps it and
-        /// draws once more.
+        /// draws once more (once for each child, until the page hands the diagram new parameters).
         /// </summary>
         internal void Refresh(ComponentBase child)
         {
             settings[child.GetType()] = child;
-            if (settingsDrawn) return;
-            settingsDrawn = true;
-            StateHasChanged();
+            if (settingsDrawn.Add(child)) StateHasChanged();
         }
 
         T Setting<T>() where T : ComponentBase => settings.TryGetValue(typeof(T), out var child) ? (T)child : null;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace WasmNativeImplementation.Tests
 {
-    public class ScrollSettingsTests
+    public class ScrollAndPageSettingsTests
     {
         static string View(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> cut) => cut.Find(".e-view").GetAttribute("transform");
 
@@ -46,11 +46,53 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal("1.5", inputs[2].GetAttribute("value"));
         }
 
+        static string Rect(AngleSharp.Dom.IElement rect) => string.Join(",", new[] { "x", "y", "width", "height" }.Select(rect.GetAttribute));
+
+        [Fact]
+        public void PageControlsChangeTheDrawnPage()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Pages.GridLines.PageSettingsSample>();
+            // 300x300 pages, as many as the content reaches (500,500); dashed breaks, the image, margins of 10
+            Assert.Equal(new[] { "0,0,300,300", "0,300,300,300", "300,0,300,300", "300,300,300,300" }, cut.FindAll(".e-page").Select(Rect));
+            Assert.Equal("0,0,600,600", Rect(cut.Find(".e-page-border")));
+            Assert.Equal("10,10,280,280", Rect(cut.Find(".e-page-margin")));
+            Assert.Equal("#999", cut.Find(".e-page").GetAttribute("stroke"));
+            Assert.Equal("xMinYMin slice", cut.Find(".e-pages image").GetAttribute("preserveAspectRatio"));
+
+            var numbers = cut.FindAll("input[type=number]");
+            var selects = cut.FindAll("select");
+            var boxes = cut.FindAll("input[type=checkbox]");
+            numbers[1].Change("100");   // height: a landscape page, 300 wide
+            Assert.Equal("0,0,300,100", Rect(cut.Find(".e-page")));
+            selects[0].Change("Portrait");
+            Assert.Equal("0,0,100,300", Rect(cut.Find(".e-page")));
+            Assert.Equal("0,0,500,600", Rect(cut.Find(".e-page-border")));
+            boxes[0].Change(false);     // one page only
+            Assert.Equal("0,0,100,300", Rect(cut.Find(".e-page-border")));
+            boxes[1].Change(false);     // no page breaks
+            Assert.Equal("none", cut.Find(".e-page").GetAttribute("stroke"));
+            numbers[2].Change("20");    // left and bottom margins
+            numbers[5].Change("40");
+            Assert.Equal("20,10,70,250", Rect(cut.Find(".e-page-margin")));
+            selects[1].Change("Blue");
+            selects[3].Change("Meet");
+            selects[4].Change("XMidYMax");
+            Assert.Equal("Blue", cut.Find(".e-page").GetAttribute("fill"));
+            Assert.Equal("xMidYMax meet", cut.Find(".e-pages image").GetAttribute("preserveAspectRatio"));
+            selects[2].Change("");
+            Assert.Empty(cut.FindAll(".e-pages image"));
+        }
+
         [Theory]
         [InlineData(typeof(ScrollSettingsSample))]
         [InlineData(typeof(DiagramPan))]
         [InlineData(typeof(DiagramZoom))]
         [InlineData(typeof(ZoomSample))]
+        [InlineData(typeof(Pages.GridLines.PageSettingsSample))]
+        [InlineData(typeof(Pages.PageSettingsSample))]
+        [InlineData(typeof(Pages.PageSettingsSample1))]
+        [InlineData(typeof(Pages.PageSettings_TwoWayBinding))]
         public void SaveThenLoadRestoresTheDiagram(Type page)
         {
             using var ctx = new BunitContext();
