@@ -235,9 +235,17 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public double Width { get; set; } = 12;
         public double Height { get; set; } = 12;
         public ShapeStyle Style { get; set; } = new ShapeStyle();
+        public PortConstraints Constraints { get; set; } = PortConstraints.Default;
+        public PortShapes Shape { get; set; }
+        public string PathData { get; set; }
     }
 
     public enum PortVisibility { Hidden, Visible, Hover }
+
+    public enum PortShapes { Square, Path, Custom }
+
+    [Flags]
+    public enum PortConstraints { None = 0, Draw = 1, InConnect = 2, OutConnect = 4, Default = InConnect | OutConnect }
 
     /// <summary>The kind of a node's shape; the subclasses say which one of that kind.</summary>
     [JsonDerivedType(typeof(Shape), nameof(Shape))]
