@@ -200,8 +200,6 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public object Data { get; set; }
     }
 
-    public enum NodeConstraints { Default }
-
     public class Shadow
     {
         public double Angle { get; set; }
@@ -241,6 +239,26 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     }
 
     public enum PortVisibility { Hidden, Visible, Hover }
+
+    [Flags]
+    public enum NodeConstraints
+    {
+        None = 0,
+        ResizeNorthEast = 1 << 0,
+        ResizeEast = 1 << 1,
+        ResizeSouthEast = 1 << 2,
+        ResizeSouth = 1 << 3,
+        ResizeSouthWest = 1 << 4,
+        ResizeWest = 1 << 5,
+        ResizeNorthWest = 1 << 6,
+        ResizeNorth = 1 << 7,
+        AspectRatio = 1 << 8,
+        AllowDrop = 1 << 9,
+        Default = ResizeNorthEast | ResizeEast | ResizeSouthEast | ResizeSouth | ResizeSouthWest | ResizeWest | ResizeNorthWest | ResizeNorth,
+    }
+
+    [Flags]
+    public enum SelectorConstraints { None = 0, UserHandle = 1 }
 
     public enum PortShapes { Square, Path, Custom }
 
@@ -309,6 +327,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public double Width { get; set; }
         public double Height { get; set; }
         public double RotateAngle { get; set; }
+        public SelectorConstraints Constraints { get; set; }
     }
 
     /// <summary>Raised when a palette symbol is dragged into the diagram; Element is the copy that a drop adds.</summary>

@@ -164,5 +164,36 @@ namespace WasmNativeImplementation.Tests
             cut.Find("#Connector1").Click();
             Assert.Empty(selected.Connectors);
         }
+
+        [Fact]
+        public void ConstraintBoxesActOnTheClickedConnectorOrNode()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Connector_Constraints>();
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            ConnectorConstraints Flags() => diagram.Connectors.Single(c => c.ID == "Connector1").Constraints;
+            Assert.Equal(2, cut.FindAll(".e-symbol").Count);
+            cut.Find("#Connector1").Click();
+            cut.Find("input[value=Bridging]").Change(true);
+            Assert.True(Flags().HasFlag(ConnectorConstraints.Bridging));
+            cut.Find("input[value=Drag]").Change(false);
+            Assert.False(Flags().HasFlag(ConnectorConstraints.Drag));
+            cut.Find("#node5").Click();
+            cut.Find("input[value=NodeAllowDrop]").Change(true);
+            Assert.True(diagram.Nodes.Single(n => n.ID == "node5").Constraints.HasFlag(NodeConstraints.AllowDrop));
+            Assert.False(diagram.Nodes.Single(n => n.ID == "node5").Constraints.HasFlag(NodeConstraints.ResizeEast));
+            // None wipes every flag: the connector can no longer be selected
+            cut.Find("#Connector1").Click();
+            cut.Find("input[value=None]").Change(true);
+            Assert.Equal(ConnectorConstraints.None, Flags());
+            cut.Find(".e-diagram svg").Click();
+            cut.Find("#Connector1").Click();
+            Assert.Empty(diagram.SelectedItems.Connectors);
+            // a palette symbol dropped on the diagram is added there
+            cut.Find(".e-symbol").DragStart();
+            cut.Find(".e-diagram-droparea").Drop(new Microsoft.AspNetCore.Components.Web.DragEventArgs { OffsetX = 500, OffsetY = 600 });
+            Assert.Equal(9, diagram.Nodes.Count);
+            Assert.Equal(500, diagram.Nodes[^1].OffsetX);
+        }
     }
 }
