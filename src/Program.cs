@@ -1,5 +1,7 @@
+using System.Net.Http;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
+using Microsoft.Extensions.DependencyInjection;
 using WasmNativeImplementation.Pages;
 
 namespace WasmNativeImplementation
@@ -10,6 +12,7 @@ namespace WasmNativeImplementation
         {
             var builder = WebAssemblyHostBuilder.CreateDefault(args);
             builder.RootComponents.Add<App>("#app");
+            builder.Services.AddScoped(sp => new HttpClient());
             await builder.Build().RunAsync();
         }
     }

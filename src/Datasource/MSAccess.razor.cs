@@ -1,4 +1,3 @@
-using Syncfusion.Blazor.Data;
 using Syncfusion.Blazor.Diagrams.Wasm;
 using System.Collections.Generic;
 using System.ComponentModel;

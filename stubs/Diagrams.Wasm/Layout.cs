@@ -1,6 +1,7 @@
 // Stand-in for the outside diagram library, written from the project's calls: the settings components
 // that bind a data source to the diagram and lay out its nodes automatically.
 using System;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -19,19 +20,33 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public object DataSource { get; set; }
         [Parameter] public string Id { get; set; }
         [Parameter] public string ParentId { get; set; }
+        /// <summary>A data manager that hands the rows on.</summary>
+        [Parameter] public RenderFragment ChildContent { get; set; }
 
         object bound;
 
         protected override async Task OnParametersSetAsync()
         {
+            Parent.DataSourceSettings = this;
             // A new list rebuilds the diagram; a list changed in place waits for RefreshDataSource.
             if (ReferenceEquals(DataSource, bound)) return;
             bound = DataSource;
-            Parent.DataSourceSettings = this;
             await Parent.RefreshDataSource();
         }
 
-        internal string Field(object row, string name) => row.GetType().GetProperty(name)?.GetValue(row)?.ToString();
+        /// <summary>Rows handed on by a data manager: the diagram is made from them.</summary>
+        internal Task Bind(object rows)
+        {
+            DataSource = rows;
+            return OnParametersSetAsync();
+        }
+
+        protected override void BuildRenderTree(RenderTreeBuilder builder) => builder.AddContent(0, ChildContent);
+
+        /// <summary>The row's field as text; a JSON row's member, null when it is null.</summary>
+        internal string Field(object row, string name) => row is JsonElement json
+            ? (json.TryGetProperty(name, out var value) && value.ValueKind != JsonValueKind.Null ? value.ToString() : null)
+            : row.GetType().GetProperty(name)?.GetValue(row)?.ToString();
     }
 
     /// <summary>Places the diagram's nodes; runs at first and again whenever one of its values changes.</summary>

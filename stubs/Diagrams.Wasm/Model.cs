@@ -1,6 +1,7 @@
 // Stand-in for the outside diagram library (namespace Syncfusion.Blazor.Diagrams.Wasm), written from
 // the project's calls: plain model classes that the diagram component draws from.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Text.Json;
 using System.Text.Json.Serialization;
@@ -21,6 +22,10 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
     public class DiagramObjectCollection<T> : ObservableCollection<T>
     {
+        public DiagramObjectCollection() { }
+
+        public DiagramObjectCollection(IEnumerable<T> items) : base(items) { }
+
         public Task AddAsync(T item)
         {
             Add(item);
