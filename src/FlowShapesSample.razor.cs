@@ -1,10 +1,7 @@
 using System;
 using System.Net.Http;
 using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
-using Syncfusion.Blazor;
 using WasmNativeImplementation;
-using Syncfusion.Blazor.Data;
-using Syncfusion.Blazor.Charts;
 using Syncfusion.Blazor.Diagrams.Wasm;
 
 using Microsoft.AspNetCore.Components;
@@ -15,7 +12,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace WasmNativeImplementation.Pages
 {
-    [Route("/FlowShapesSample")]
     public class FlowShapesSample : ComponentBase
     {
         /// <summary>

@@ -35,8 +35,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             if (loop)
             {
                 // A loop leaves the node's top and comes back into its right side.
-                s = (new Point(source.OffsetX, source.OffsetY - source.Height / 2), Direction.Top);
-                t = (new Point(source.OffsetX + source.Width / 2, source.OffsetY), Direction.Right);
+                var (w, h) = SfDiagramWasm.NodeSize(source);
+                s = (new Point(source.OffsetX, source.OffsetY - h / 2), Direction.Top);
+                t = (new Point(source.OffsetX + w / 2, source.OffsetY), Direction.Right);
             }
             else
             {
@@ -89,7 +90,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         static PointPort FindPort(Node node, string id) => id == null ? null : node.Ports?.FirstOrDefault(p => p.ID == id);
 
         public static Point PortPoint(Node node, PointPort port) =>
-            new Point(node.OffsetX + (port.Offset.X - 0.5) * node.Width, node.OffsetY + (port.Offset.Y - 0.5) * node.Height);
+            new Point(node.OffsetX + (port.Offset.X - 0.5) * SfDiagramWasm.NodeSize(node).Width, node.OffsetY + (port.Offset.Y - 0.5) * SfDiagramWasm.NodeSize(node).Height);
 
         /// <summary>The point an end aims at: its port, its node's centre or its free point.</summary>
         static Point Reference(Node node, string portId, Point free)
@@ -103,6 +104,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         static (Point, Direction?) Dock(Node node, string portId, Point free, Point toward, Segments type, double padding, Direction? leave = null)
         {
             if (node == null) return (free ?? new Point(), null);
+            var (w, h) = SfDiagramWasm.NodeSize(node);
             var port = FindPort(node, portId);
             Point point;
             Direction side;
@@ -117,16 +119,16 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             }
             else
             {
-                side = leave ?? (Math.Abs(dx) * node.Height >= Math.Abs(dy) * node.Width
+                side = leave ?? (Math.Abs(dx) * h >= Math.Abs(dy) * w
                     ? (dx >= 0 ? Direction.Right : Direction.Left) : (dy >= 0 ? Direction.Bottom : Direction.Top));
                 if (type == Segments.Orthogonal || (dx == 0 && dy == 0))
                 {
-                    point = Move(new Point(node.OffsetX, node.OffsetY), side, side == Direction.Left || side == Direction.Right ? node.Width / 2 : node.Height / 2);
+                    point = Move(new Point(node.OffsetX, node.OffsetY), side, side == Direction.Left || side == Direction.Right ? w / 2 : h / 2);
                 }
                 else
                 {
                     // Where the line from the centre towards the other end leaves the node's bounds.
-                    double scale = Math.Min(dx == 0 ? double.MaxValue : node.Width / 2 / Math.Abs(dx), dy == 0 ? double.MaxValue : node.Height / 2 / Math.Abs(dy));
+                    double scale = Math.Min(dx == 0 ? double.MaxValue : w / 2 / Math.Abs(dx), dy == 0 ? double.MaxValue : h / 2 / Math.Abs(dy));
                     point = new Point(node.OffsetX + dx * scale, node.OffsetY + dy * scale);
                 }
             }

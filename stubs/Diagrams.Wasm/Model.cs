@@ -3,8 +3,10 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using System.Text.Json.Serialization.Metadata;
 using System.Threading.Tasks;
 
 namespace Syncfusion.Blazor.Diagrams.Wasm
@@ -86,6 +88,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public double StrokeWidth { get; set; } = 1;
         public string StrokeDashArray { get; set; }
         public double Opacity { get; set; } = 1;
+        public Gradient Gradient { get; set; }
     }
 
     /// <summary>A label's style: Fill and StrokeColor are its box, Color its text.</summary>
@@ -99,11 +102,45 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         public string Color { get; set; } = "black";
         public double FontSize { get; set; } = 12;
+        public string FontFamily { get; set; } = "Arial";
+        public bool Bold { get; set; }
+        public bool Italic { get; set; }
         public TextAlign TextAlign { get; set; }
         public TextWrap TextWrapping { get; set; }
         public TextOverflow TextOverflow { get; set; }
         public TextDecoration TextDecoration { get; set; }
     }
+
+    /// <summary>A fill that blends its stops; coordinates and stop offsets are percentages of the shape.</summary>
+    public class Gradient
+    {
+        public GradientType Type { get; set; }
+        public DiagramObjectCollection<GradientStop> Stops { get; set; } = new DiagramObjectCollection<GradientStop>();
+    }
+
+    public class LinearGradient : Gradient
+    {
+        public double X1 { get; set; }
+        public double X2 { get; set; }
+        public double Y1 { get; set; }
+        public double Y2 { get; set; }
+    }
+
+    public class RadialGradient : Gradient
+    {
+        public double Cx { get; set; }
+        public double Cy { get; set; }
+        public double Fx { get; set; }
+        public double Fy { get; set; }
+    }
+
+    public class GradientStop
+    {
+        public string Color { get; set; }
+        public double Offset { get; set; }
+    }
+
+    public enum GradientType { Linear, Radial }
 
     public enum HorizontalAlignment { Auto, Left, Center, Right, Stretch }
     public enum VerticalAlignment { Auto, Top, Center, Bottom, Stretch }
@@ -113,12 +150,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public enum ScrollLimit { Diagram, Infinity }
     public enum GridType { Lines }
     public enum TextAlign { Center, Left, Right, Justify }
-    public enum TextWrap { WrapWithOverflow, Wrap, NoWrap }
+    public enum TextWrap { WrapWithOverflow, Wrap, NoWrap, Normal }
     public enum TextOverflow { Wrap, Clip, Ellipsis }
     public enum TextDecoration { None, Overline, Underline, LineThrough }
     public enum PageOrientation { Landscape, Portrait }
-    public enum Scale { None, Meet, Slice }
-    public enum ImageAlignment { None, XMinYMin, XMinYMid, XMinYMax, XMidYMin, XMidYMid, XMidYMax, XMaxYMin, XMaxYMid, XMaxYMax }
+    public enum Scale { None, Meet, Slice, Clip }
+    public enum ImageAlignment { None, XMinYMin, XMinYMid, XMinYMax, XMidYMin, XMidYMid, XMidYMax, XMaxYMin, XMaxYMid, XMaxYMax, Center, North, NorthEast, NorthWest }
 
     /// <summary>A rectangle of a given or stretched size; the base of every basic element.</summary>
     public class DiagramElement : ICommonElement
@@ -172,6 +209,21 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public string Content { get; set; }
     }
 
+    /// <summary>An image drawn in its box, placed and scaled as ImageAlign and ImageScale say.</summary>
+    public class ImageElement : DiagramElement
+    {
+        public string ID { get; set; }
+        public string Source { get; set; }
+        public ImageAlignment ImageAlign { get; set; }
+        public Scale ImageScale { get; set; }
+    }
+
+    /// <summary>An SVG path drawn into its box.</summary>
+    public class PathElement : DiagramElement
+    {
+        public string Data { get; set; }
+    }
+
     public class NodeBase : IDiagramObject
     {
         public string ID { get; set; }
@@ -179,20 +231,40 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         /// <summary>A deep copy of the same kind, under a fresh ID.</summary>
         public object Clone()
         {
-            var clone = (NodeBase)JsonSerializer.Deserialize(JsonSerializer.Serialize(this, GetType()), GetType());
+            var clone = (NodeBase)JsonSerializer.Deserialize(JsonSerializer.Serialize(this, GetType(), Json), GetType(), Json);
             clone.ID = NewID();
             return clone;
         }
 
         internal static string NewID() => Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>JSON that keeps the kind of each value: a Group stays a Group, a FlowShape a FlowShape.</summary>
+        internal static readonly JsonSerializerOptions Json = new JsonSerializerOptions()
+        {
+            TypeInfoResolver = new DefaultJsonTypeInfoResolver() { Modifiers = { KeepKinds } }
+        };
+
+        static void KeepKinds(JsonTypeInfo info)
+        {
+            if (info.Kind != JsonTypeInfoKind.Object) return;
+            var kinds = typeof(NodeBase).Assembly.GetTypes().Where(t => t != info.Type && info.Type.IsAssignableFrom(t) && !t.IsAbstract).ToList();
+            if (kinds.Count == 0) return;
+            info.PolymorphismOptions = new JsonPolymorphismOptions();
+            foreach (var kind in kinds) info.PolymorphismOptions.DerivedTypes.Add(new JsonDerivedType(kind, kind.Name));
+        }
     }
 
+    /// <summary>A shape at its offset (its centre); a size left null is the default size.</summary>
     public class Node : NodeBase
     {
         public double OffsetX { get; set; }
         public double OffsetY { get; set; }
-        public double Width { get; set; }
-        public double Height { get; set; }
+        public double? Width { get; set; }
+        public double? Height { get; set; }
+        public double? MinWidth { get; set; }
+        public double? MinHeight { get; set; }
+        public double? MaxWidth { get; set; }
+        public double? MaxHeight { get; set; }
         public double RotateAngle { get; set; }
         public ShapeStyle Style { get; set; } = new ShapeStyle();
         public DiagramObjectCollection<ShapeAnnotation> Annotations { get; set; } = new DiagramObjectCollection<ShapeAnnotation>();
@@ -221,12 +293,23 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public HorizontalAlignment HorizontalAlignment { get; set; }
         public VerticalAlignment VerticalAlignment { get; set; }
         public TextShapeStyle Style { get; set; } = new TextShapeStyle();
+        public Hyperlink Hyperlink { get; set; }
     }
 
-    /// <summary>A node made of the nodes whose IDs it lists.</summary>
+    public class Hyperlink
+    {
+        public string Link { get; set; }
+    }
+
+    /// <summary>A node around the nodes whose IDs it names; drawn behind them, without fill of its own.</summary>
     public class Group : Node
     {
-        public string[] Children { get; set; }
+        public Group()
+        {
+            Style.Fill = "transparent";
+        }
+
+        public string[] Children { get; set; } = new string[0];
     }
 
     /// <summary>A connection point; Offset is a fraction of the node's bounds.</summary>
@@ -270,13 +353,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     [Flags]
     public enum PortConstraints { None = 0, Draw = 1, InConnect = 2, OutConnect = 4, Default = InConnect | OutConnect }
 
-    /// <summary>The kind of a node's shape; the subclasses say which one of that kind.</summary>
-    [JsonDerivedType(typeof(Shape), nameof(Shape))]
-    [JsonDerivedType(typeof(FlowShape), nameof(FlowShape))]
-    [JsonDerivedType(typeof(BasicShape), nameof(BasicShape))]
-    [JsonDerivedType(typeof(Path), nameof(Path))]
-    [JsonDerivedType(typeof(Image), nameof(Image))]
-    [JsonDerivedType(typeof(BpmnShape), nameof(BpmnShape))]
+    /// <summary>The kind of a node's shape; a node with no shape is a rectangle. HTML draws the node template.</summary>
     public class Shape
     {
         public Shapes Type { get; set; }
@@ -290,22 +367,31 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public class FlowShape : Shape
     {
         public FlowShapes Shape { get; set; }
+
+        internal override string KindName => Shape.ToString();
     }
 
     public enum FlowShapes
     {
         Process, Decision, Document, PreDefinedProcess, Terminator, PaperTap, DirectData, SequentialData, Sort, MultiDocument, Collate,
         SummingJunction, Or, InternalStorage, Extract, ManualOperation, Merge, OffPageReference, SequentialAccessStorage, Annotation,
-        Annotation2, Data, Card
+        Annotation2, Data, Card, Delay, Preparation, Display, ManualInput, LoopLimit, StoredData, Database
     }
 
     public class BasicShape : Shape
     {
         public BasicShapes Shape { get; set; }
+
+        internal override string KindName => Shape == BasicShapes.Rectangle || Shape == BasicShapes.Ellipse ? null : Shape.ToString();
     }
 
-    public enum BasicShapes { Rectangle, Ellipse, RoundedRectangle, Triangle, Parallelogram, Pentagon, Hexagon, Heptagon, Octagon, Star, Plus }
+    public enum BasicShapes
+    {
+        Rectangle, Ellipse, RoundedRectangle, Triangle, Parallelogram, Pentagon, Hexagon, Heptagon, Octagon, Star, Plus, Trapezoid, Decagon,
+        RightTriangle, Cylinder, Diamond
+    }
 
+    /// <summary>An SVG path, drawn into the node's bounds.</summary>
     public class Path : Shape
     {
         public string Data { get; set; }

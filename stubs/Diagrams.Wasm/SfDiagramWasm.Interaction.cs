@@ -309,11 +309,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             if (obj is Connector connector) points = points.Concat(Points(connector));
             if (obj is Node node && !(obj is Group))
             {
-                points = points.Concat(new[]
-                {
-                    new Point(node.OffsetX - node.Width / 2, node.OffsetY - node.Height / 2),
-                    new Point(node.OffsetX + node.Width / 2, node.OffsetY + node.Height / 2),
-                });
+                var (w, h) = NodeSize(node);
+                points = points.Concat(new[] { new Point(node.OffsetX - w / 2, node.OffsetY - h / 2), new Point(node.OffsetX + w / 2, node.OffsetY + h / 2) });
             }
             return points;
         }

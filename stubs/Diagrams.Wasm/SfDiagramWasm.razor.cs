@@ -93,8 +93,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                     }
                     else if (!loaded)
                     {
-                        child.OffsetX = parent.OffsetX - parent.Width / 2 + child.Margin.Left + child.Width / 2;
-                        child.OffsetY = parent.OffsetY - parent.Height / 2 + child.Margin.Top + child.Height / 2;
+                        child.OffsetX = parent.OffsetX - NodeSize(parent).Width / 2 + child.Margin.Left + NodeSize(child).Width / 2;
+                        child.OffsetY = parent.OffsetY - NodeSize(parent).Height / 2 + child.Margin.Top + NodeSize(child).Height / 2;
                     }
                     placed[child.ID] = new Point(parent.OffsetX, parent.OffsetY);
                     children.Add(child.ID);
@@ -103,10 +103,16 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             foreach (var id in placed.Keys.Except(children).ToList()) placed.Remove(id);
         }
 
-        /// <summary>A node's top-left corner and size as drawn: a sub-process takes in the nodes it lists.</summary>
+        /// <summary>A node's top-left corner and size as drawn: a group's take in its children, a sub-process's the nodes it lists.</summary>
         (double X, double Y, double Width, double Height) DrawnBounds(Node node)
         {
-            double left = node.OffsetX - node.Width / 2, top = node.OffsetY - node.Height / 2, right = left + node.Width, bottom = top + node.Height;
+            if (node is Group)
+            {
+                var bounds = Bounds(node);
+                return (bounds.OffsetX - bounds.Width / 2, bounds.OffsetY - bounds.Height / 2, bounds.Width, bounds.Height);
+            }
+            var (width, height) = NodeSize(node);
+            double left = node.OffsetX - width / 2, top = node.OffsetY - height / 2, right = left + width, bottom = top + height;
             foreach (var (x, y, w, h) in Processes(node).Select(DrawnBounds))
             {
                 left = Math.Min(left, x);
@@ -138,8 +144,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             // a node the defaults leave without a size gets the size of an element that has none
             foreach (var node in Nodes)
             {
-                if (node.Width == 0) node.Width = ElementArranger.DefaultSize;
-                if (node.Height == 0) node.Height = ElementArranger.DefaultSize;
+                node.Width ??= ElementArranger.DefaultSize;
+                node.Height ??= ElementArranger.DefaultSize;
             }
             await DoLayout();
         }
@@ -241,6 +247,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             StateHasChanged();
         }
 
+        /// <summary>A node's size: one with none has the size of an element that has none; within its limits.</summary>
+        internal static (double Width, double Height) NodeSize(Node node) =>
+            (Clamp(node.Width ?? ElementArranger.DefaultSize, node.MinWidth, node.MaxWidth), Clamp(node.Height ?? ElementArranger.DefaultSize, node.MinHeight, node.MaxHeight));
+
+        static double Clamp(double value, double? min, double? max) => Math.Max(Math.Min(value, max ?? double.MaxValue), min ?? 0);
+
         ICommonElement Template(Node node)
         {
             if (SetNodeTemplate == null) return null;
@@ -306,14 +318,14 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             {
                 Nodes = new List<Node>(Nodes ?? new DiagramObjectCollection<Node>()),
                 Connectors = new List<Connector>(Connectors ?? new DiagramObjectCollection<Connector>())
-            });
+            }, NodeBase.Json);
         }
 
         /// <summary>Refills the page's collections from a string of <see cref="SaveDiagram"/>; null does nothing.</summary>
         public async Task LoadDiagram(string data)
         {
             if (data == null) return;
-            var saved = JsonSerializer.Deserialize<DiagramData>(data);
+            var saved = JsonSerializer.Deserialize<DiagramData>(data, NodeBase.Json);
             if (Nodes != null)
             {
                 Nodes.Clear();

@@ -84,8 +84,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 Shift(fixedX - fixedNode.OffsetX, fixedY - fixedNode.OffsetY);
                 return;
             }
-            double left = nodes.Min(n => n.OffsetX - n.Width / 2), top = nodes.Min(n => n.OffsetY - n.Height / 2);
-            double width = nodes.Max(n => n.OffsetX + n.Width / 2) - left, height = nodes.Max(n => n.OffsetY + n.Height / 2) - top;
+            double left = nodes.Min(n => n.OffsetX - SfDiagramWasm.NodeSize(n).Width / 2), top = nodes.Min(n => n.OffsetY - SfDiagramWasm.NodeSize(n).Height / 2);
+            double width = nodes.Max(n => n.OffsetX + SfDiagramWasm.NodeSize(n).Width / 2) - left, height = nodes.Max(n => n.OffsetY + SfDiagramWasm.NodeSize(n).Height / 2) - top;
             var m = layout.Margin;
             double mLeft = m?.Left ?? 0, mTop = m?.Top ?? 0, mRight = m?.Right ?? 0, mBottom = m?.Bottom ?? 0;
             double across = layout.HorizontalAlignment switch
@@ -112,7 +112,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             }
         }
 
-        (double Across, double Along) Size(Node node) => vertical ? (node.Width, node.Height) : (node.Height, node.Width);
+        (double Across, double Along) Size(Node node) => vertical ? SfDiagramWasm.NodeSize(node) : (SfDiagramWasm.NodeSize(node).Height, SfDiagramWasm.NodeSize(node).Width);
 
         Node Find(string id) => nodes.FirstOrDefault(n => n.ID == id && !placed.Contains(n));
 

@@ -79,7 +79,8 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal("M600 200 L650 150", Path(cut, "connector1"));
             cut.Find("input[value=AddCustomPath]").Click();
             cut.Find("input[value=AddPathConnector]").Click();
-            Assert.Contains("400,250,200,100", Drawing.Rects(cut));
+            var path = cut.Find("#node1 svg");   // the path drawn into the node's box
+            Assert.Equal("400,250,200,100", string.Join(",", new[] { "x", "y", "width", "height" }.Select(path.GetAttribute)));
             Assert.Equal("M200 400 L400 333.3333333333333", Path(cut, "connector5"));
             cut.Find("input[value=AddText]").Click();
             Assert.Equal("PathElement", cut.Find("#pathNode text").TextContent.Trim());

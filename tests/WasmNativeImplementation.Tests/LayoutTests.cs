@@ -19,11 +19,16 @@ namespace WasmNativeImplementation.Tests
         static IRenderedComponent<IComponent> Render(BunitContext ctx, Type page) =>
             ctx.Render<IComponent>(b => { b.OpenComponent(0, page); b.CloseComponent(); });
 
+        /// <summary>Each node's shape (a rect, an ellipse or a path in its box) as a box.</summary>
         static List<Box> Boxes(IRenderedComponent<IComponent> cut) => cut.FindAll(".e-node").Select(g =>
         {
-            var r = g.QuerySelector("rect");
+            var r = g.FirstElementChild;
+            var paint = r.LocalName == "svg" ? r.FirstElementChild : r;
+            if (r.LocalName == "ellipse")
+                return new Box(g.Id, Drawing.Attr(r, "cx") - Drawing.Attr(r, "rx"), Drawing.Attr(r, "cy") - Drawing.Attr(r, "ry"),
+                    2 * Drawing.Attr(r, "rx"), 2 * Drawing.Attr(r, "ry"), paint.GetAttribute("fill"), paint.GetAttribute("stroke"));
             return new Box(g.Id, Drawing.Attr(r, "x"), Drawing.Attr(r, "y"), Drawing.Attr(r, "width"), Drawing.Attr(r, "height"),
-                r.GetAttribute("fill"), r.GetAttribute("stroke"));
+                paint.GetAttribute("fill"), paint.GetAttribute("stroke"));
         }).ToList();
 
         static Box Of(IRenderedComponent<IComponent> cut, string id) => Boxes(cut).First(b => b.Id == id);
