@@ -21,7 +21,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         DiagramObjectCollection<PointPort> NodePorts2 = new DiagramObjectCollection<PointPort>();
         string EventValue = string.Empty;
-        ScrollSettings? ScrollSettings;
+        Syncfusion.Blazor.Diagrams.Wasm.ScrollSettings? ScrollSettings;
         SfSymbolPaletteWasm? PaletteInstance;
         SnapSettings? snapSettings;
         double verticalOffset { get; set; } = 2;
@@ -126,7 +126,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 content.AddComponentReferenceCapture(30, component => snapSettings = (SnapSettings)component);
                 content.CloseComponent();
 
-                content.OpenComponent<ScrollSettings>(31);
+                content.OpenComponent<Syncfusion.Blazor.Diagrams.Wasm.ScrollSettings>(31);
                 // The offsets, zoom limits and auto-scroll values round-trip through the matching
                 // *Changed callbacks. Each one writes the component's latest value back into its
                 // field.
@@ -146,7 +146,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 content.AddAttribute(45, "CanAutoScrollChanged", EventCallback.Factory.Create<bool>(this, value => canAutoScroll = value));
                 // "this." is needed because the field ScrollSettings has the same name as the
                 // component type.
-                content.AddComponentReferenceCapture(46, component => this.ScrollSettings = (ScrollSettings)component);
+                content.AddComponentReferenceCapture(46, component => this.ScrollSettings = (Syncfusion.Blazor.Diagrams.Wasm.ScrollSettings)component);
                 content.CloseComponent();
             }));
             // diagram is null until after the first render. Every handler below dereferences it

@@ -3,9 +3,6 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components.Web;
 using Syncfusion.Blazor;
 using Syncfusion.Blazor.Diagrams.Wasm;
-using Syncfusion.Blazor.Buttons;
-using Syncfusion.Blazor.Inputs;
-using Syncfusion.Blazor.Spinner;
 using Microsoft.AspNetCore.Components;
 
 namespace WasmNativeImplementation.Pages.Interaction

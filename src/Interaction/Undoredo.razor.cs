@@ -15,7 +15,6 @@ namespace WasmNativeImplementation.Pages.Interaction
     using Microsoft.JSInterop;
     using Syncfusion.Blazor;
     using Syncfusion.Blazor.Diagrams.Wasm;
-    using Syncfusion.Blazor.Popups;
     using Syncfusion.Blazor.Diagrams.Wasm;
     using WasmNativeImplementation.Shared;
     using Syncfusion.Blazor.SymbolPalette.Wasm;
@@ -945,7 +944,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         private void onCustomRedo(HistoryEntry entry)
         {
-            EventValue += "RedoObject:" + ((Dictionary<string, object>)(entry.RedoObject as Node).AddInfo)[(entry.RedoObject as Node).ID]?.ToString();
+            EventValue += "RedoObject:" + ((Dictionary<string, object>)(entry.RedoObject as Node).AddInfo)[(entry.UndoObject as Node).ID]?.ToString();
             Syncfusion.Blazor.Diagrams.Wasm.Node node = (entry.UndoObject as Node).Clone() as Node;
             ((Dictionary<string, object>)(entry.UndoObject as Node).AddInfo)[(entry.UndoObject as Node).ID] = "Description";
             entry.RedoObject = node;

@@ -28,6 +28,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         ConnectToNearByNode = 1 << 11,
         ConnectToNearByPort = 1 << 12,
         ConnectToNearByElement = ConnectToNearByNode | ConnectToNearByPort,
+        InheritPortConstraints = 1 << 13,
         Interaction = Select | Drag | DragSourceEnd | DragTargetEnd | DragSegmentThumb,
         Default = Interaction | Delete | InheritBridging | PointerEvents,
     }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Microsoft.AspNetCore.Components;
 
@@ -18,6 +19,20 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public object UndoObject { get; set; }
         public object RedoObject { get; set; }
         internal List<(Action Undo, Action Redo)> Changes { get; } = new List<(Action Undo, Action Redo)>();
+    }
+
+    /// <summary>A change the history recorded, as a history change event tells it; no page listens to one here.</summary>
+    public class HistoryChangeArgs
+    {
+        public string Action { get; set; }
+        public DiagramAction Cause { get; set; }
+        public HistoryChange Change { get; set; }
+    }
+
+    public class HistoryChange
+    {
+        public string Type { get; set; }
+        public Selector NewValue { get; set; }
     }
 
     /// <summary>The page's callbacks on the diagram's history: which entries to keep, and how to undo and redo its own entries.</summary>
@@ -120,12 +135,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         /// <summary>Lists and the library's model objects are followed; values, strings and arrays are kept as they are.</summary>
         static Memento Of(object value) =>
-            value is IList && !(value is Array) || value != null && !value.GetType().IsValueType && value.GetType().Namespace == typeof(Memento).Namespace
+            value is IList && !(value is Array) || value != null && !value.GetType().IsValueType && !(value is IComponent) && value.GetType().Namespace == typeof(Memento).Namespace
                 ? new Memento(value) : null;
 
         public void Restore()
         {
-            if (target is IList list)
+            if (target is IList list && !list.Cast<object>().SequenceEqual(items.Select(i => i.Item)))
             {
                 list.Clear();
                 foreach (var (item, _) in items) list.Add(item);

@@ -275,6 +275,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public Shadow Shadow { get; set; } = new Shadow();
         /// <summary>The data-source row the node was made from.</summary>
         public object Data { get; set; }
+        public bool Visible { get; set; } = true;
+        /// <summary>What the page keeps on the node: its own entries by key.</summary>
+        public Dictionary<string, object> AddInfo { get; set; }
     }
 
     public class Shadow
@@ -342,11 +345,10 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         ResizeNorth = 1 << 7,
         AspectRatio = 1 << 8,
         AllowDrop = 1 << 9,
-        Default = ResizeNorthEast | ResizeEast | ResizeSouthEast | ResizeSouth | ResizeSouthWest | ResizeWest | ResizeNorthWest | ResizeNorth,
+        InConnect = 1 << 10,
+        Resize = ResizeNorthEast | ResizeEast | ResizeSouthEast | ResizeSouth | ResizeSouthWest | ResizeWest | ResizeNorthWest | ResizeNorth,
+        Default = Resize | InConnect,
     }
-
-    [Flags]
-    public enum SelectorConstraints { None = 0, UserHandle = 1 }
 
     public enum PortShapes { Square, Path, Custom }
 
@@ -411,6 +413,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     /// <summary>The diagram's current selection.</summary>
     public class Selector : IDiagramObject
     {
+        public SelectorConstraints Constraints { get; set; } = SelectorConstraints.Default;
         public ObservableCollection<Node> Nodes { get; set; } = new ObservableCollection<Node>();
         public ObservableCollection<Connector> Connectors { get; set; } = new ObservableCollection<Connector>();
         public double OffsetX { get; set; }
@@ -418,7 +421,17 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public double Width { get; set; }
         public double Height { get; set; }
         public double RotateAngle { get; set; }
-        public SelectorConstraints Constraints { get; set; }
+    }
+
+    [Flags]
+    public enum SelectorConstraints
+    {
+        None = 0, UserHandle = 1, ConnectorSourceThumb = 2, ConnectorTargetThumb = 4, Rotate = 8,
+        ResizeNorth = 16, ResizeNorthEast = 32, ResizeEast = 64, ResizeSouthEast = 128,
+        ResizeSouth = 256, ResizeSouthWest = 512, ResizeWest = 1024, ResizeNorthWest = 2048,
+        ResizeAll = ResizeNorth | ResizeNorthEast | ResizeEast | ResizeSouthEast | ResizeSouth | ResizeSouthWest | ResizeWest | ResizeNorthWest,
+        All = ConnectorSourceThumb | ConnectorTargetThumb | Rotate | UserHandle | ResizeAll,
+        Default = All,
     }
 
     /// <summary>Raised when a palette symbol is dragged into the diagram; Element is the copy that a drop adds.</summary>

@@ -110,7 +110,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public HistoryManager HistoryManager { get; } = new HistoryManager();
         internal CommandManager CommandManager { get; set; }
         Memento updateStart;
-        IList watchedNodes, watchedConnectors;
+        readonly HashSet<INotifyCollectionChanged> watched = new HashSet<INotifyCollectionChanged>();
 
         /// <summary>Changes are recorded only while the constraints allow undo and redo.</summary>
         bool Recording => Constraints.HasFlag(DiagramConstraints.UndoRedo);
@@ -130,19 +130,16 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         public void EndGroupAction() => HistoryManager.EndGroupAction();
 
-        /// <summary>Records the adds to and removes from the node and connector collections; a removed item leaves the selection.</summary>
+        /// <summary>Records the adds to and removes from the node and connector collections, their ports and labels; a removed item leaves the selection.</summary>
         void WatchCollections()
         {
-            Watch(ref watchedNodes, Nodes);
-            Watch(ref watchedConnectors, Connectors);
-        }
-
-        void Watch(ref IList watched, IList list)
-        {
-            if (watched == list) return;
-            if (watched != null) ((INotifyCollectionChanged)watched).CollectionChanged -= OnCollectionChanged;
-            if (list != null) ((INotifyCollectionChanged)list).CollectionChanged += OnCollectionChanged;
-            watched = list;
+            var lists = new IList[] { Nodes, Connectors }
+                .Concat(Nodes?.SelectMany(node => new IList[] { node.Ports, node.Annotations }) ?? Enumerable.Empty<IList>())
+                .Concat(Connectors?.Select(connector => connector.Annotations) ?? Enumerable.Empty<IList>());
+            foreach (var list in lists.OfType<INotifyCollectionChanged>())
+            {
+                if (watched.Add(list)) list.CollectionChanged += OnCollectionChanged;
+            }
         }
 
         void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -150,7 +147,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             var list = (IList)sender;
             Action insert = () => { int i = e.NewStartingIndex; foreach (var item in e.NewItems) list.Insert(i++, item); };
             Action remove = () => { foreach (var item in e.NewItems) list.Remove(item); };
-            if (e.Action == NotifyCollectionChangedAction.Add) Record(remove, insert);
+            if (e.Action == NotifyCollectionChangedAction.Add)
+            {
+                Record(remove, insert);
+                WatchCollections();
+            }
             if (e.Action != NotifyCollectionChangedAction.Remove) return;
             insert = () => { int i = e.OldStartingIndex; foreach (var item in e.OldItems) list.Insert(i++, item); };
             remove = () => { foreach (var item in e.OldItems) list.Remove(item); };
@@ -306,7 +307,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         IEnumerable<Point> Corners(IDiagramObject obj)
         {
             var points = Parts(obj).SelectMany(Corners);
-            if (obj is Connector connector) points = points.Concat(Points(connector));
+            if (obj is Connector connector) points = points.Concat(ConnectorRouter.Route(connector, Nodes ?? new DiagramObjectCollection<Node>()).Points);
             if (obj is Node node && !(obj is Group))
             {
                 var (w, h) = NodeSize(node);

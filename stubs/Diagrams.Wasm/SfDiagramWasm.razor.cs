@@ -267,11 +267,13 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         /// <summary>Adds the nodes to the page's collection, in order.</summary>
         public Task AddDiagramElements(DiagramObjectCollection<NodeBase> items)
         {
+            StartGroupAction();
             foreach (var item in items)
             {
                 if (item is Node node) Nodes.Add(node);
                 if (item is Connector connector) Connectors.Add(connector);
             }
+            EndGroupAction();
             StateHasChanged();
             return Task.CompletedTask;
         }
@@ -288,7 +290,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public void Cut()
         {
             Copy();
+            StartGroupAction();
             foreach (var node in SelectedItems.Nodes.ToArray()) Nodes.Remove(node);
+            EndGroupAction();
             SelectedItems.Nodes.Clear();
             StateHasChanged();
         }

@@ -104,5 +104,85 @@ namespace WasmNativeImplementation.Tests
             Button(cut, "Load").Click();
             Assert.Equal(100, nodes[0].OffsetX);
         }
+
+        [Fact]
+        public void ResizeSelectedItemWidensTheSelectionUnlessTheEventIsCancelled()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Resizing>();
+            var node7 = Diagram(cut).Nodes.Single(n => n.ID == "node7");
+            cut.Find("g#node7").Click();
+            cut.Find("input[value=ResizeSelectedItem]").Click();
+            Assert.Equal((120, 75, 300), (node7.Width, node7.Height, node7.OffsetX));
+            Assert.Contains("args.NewSizeValue:120,75args.oldSizeValue:100,75", cut.Find("#eventtracker").TextContent);
+            cut.FindAll("input[type=checkbox]")[0].Change(true);   // IsCancelEvent
+            cut.Find("input[value=ResizeSelectedItem]").Click();
+            Assert.Equal(120, node7.Width);
+            Assert.Contains("args.Cancel:True", cut.Find("#eventtracker").TextContent);
+        }
+
+        [Fact]
+        public void UndoAndRedoRevertAndReapplyTheLastStep()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Undoredo>();
+            var nodes = Diagram(cut).Nodes;
+            Button(cut, "Add").Click();
+            Button(cut, "Undo").Click();
+            Assert.DoesNotContain(nodes, n => n.ID == "node21");
+            Button(cut, "Redo").Click();
+            Assert.Contains(nodes, n => n.ID == "node21");
+            Button(cut, "Redo").Click();                             // nothing left to redo
+
+            // a label, the fill and the drag of the selected node are one step each
+            var node5 = nodes.Single(n => n.ID == "node5");
+            cut.Find("g#node5").Click();
+            Button(cut, "AddAnnotation").Click();
+            Button(cut, "FillColor").Click();
+            Button(cut, "DragSelectedItem").Click();
+            Assert.Equal(("green", 130.0), (node5.Style.Fill, node5.OffsetX));
+            Button(cut, "Undo").Click();
+            Assert.Equal(("green", 120.0), (node5.Style.Fill, node5.OffsetX));
+            Button(cut, "Undo").Click();
+            Assert.Equal(("white", "transparent"), (node5.Style.Fill, node5.Annotations[0].Style.Fill));
+            Button(cut, "Undo").Click();
+            Assert.Equal(2, node5.Annotations.Count);
+            Button(cut, "UndoStackCount").Click();
+            Button(cut, "RedoStackCount").Click();
+            Assert.Equal("UndoStacKCount:\n1RedoStacKCount:\n3", cut.Find("#eventtracker").TextContent);
+        }
+
+        [Fact]
+        public void StartGroupToEndGroupUndoesAsOneStep()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Undoredo>();
+            var nodes = Diagram(cut).Nodes;
+            int count = nodes.Count;
+            Button(cut, "StartGroup").Click();
+            Button(cut, "AddNodewithAnnotation").Click();
+            cut.Find("g#node211").Click();
+            Button(cut, "RotateSelectedItem").Click();                // a group of its own, inside this one
+            Button(cut, "AddNodewithPort").Click();
+            Button(cut, "EndGroup").Click();
+            Assert.Equal(count + 2, nodes.Count);
+            Button(cut, "Undo").Click();
+            Assert.Equal(count, nodes.Count);
+            Button(cut, "Redo").Click();
+            Assert.Equal(20, nodes.Single(n => n.ID == "node211").RotateAngle);
+            Assert.Contains(nodes, n => n.ID == "node134");
+        }
+
+        [Fact]
+        public void CustomEntryRunsThePagesUndoAndRedo()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Undoredo>();
+            Button(cut, "CustomEntry").Click();
+            Button(cut, "Undo").Click();
+            Button(cut, "Redo").Click();
+            Button(cut, "Undo").Click();
+            Assert.Equal("UndoObject:StartRedoObject:DescriptionUndoObject:Start", cut.Find("#eventtracker").TextContent);
+        }
     }
 }
