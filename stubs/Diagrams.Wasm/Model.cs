@@ -151,7 +151,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public enum GridType { Lines }
     public enum TextAlign { Center, Left, Right, Justify }
     public enum TextWrap { WrapWithOverflow, Wrap, NoWrap, Normal }
-    public enum TextOverflow { Wrap, Clip, Ellipsis }
+    public enum TextOverflow { Wrap, Clip, Ellipsis, Hidden }
     public enum TextDecoration { None, Overline, Underline, LineThrough }
     public enum PageOrientation { Landscape, Portrait }
     public enum Scale { None, Meet, Slice, Clip }
@@ -414,6 +414,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public class Selector : IDiagramObject
     {
         public SelectorConstraints Constraints { get; set; } = SelectorConstraints.Default;
+        public DiagramObjectCollection<UserHandle> UserHandles { get; set; } = new DiagramObjectCollection<UserHandle>();
         public ObservableCollection<Node> Nodes { get; set; } = new ObservableCollection<Node>();
         public ObservableCollection<Connector> Connectors { get; set; } = new ObservableCollection<Connector>();
         public double OffsetX { get; set; }
@@ -422,6 +423,22 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public double Height { get; set; }
         public double RotateAngle { get; set; }
     }
+
+    /// <summary>A handle shown on a side of the selection.</summary>
+    public class UserHandle
+    {
+        public string Name { get; set; }
+        public string PathData { get; set; }
+        public string PathColor { get; set; }
+        public string BackgroundColor { get; set; }
+        public bool Visible { get; set; } = true;
+        public Side Side { get; set; }
+        public double Offset { get; set; }
+        public double Size { get; set; }
+        public Margin Margin { get; set; } = new Margin();
+    }
+
+    public enum Side { Top, Bottom, Left, Right }
 
     [Flags]
     public enum SelectorConstraints

@@ -184,5 +184,28 @@ namespace WasmNativeImplementation.Tests
             Button(cut, "Undo").Click();
             Assert.Equal("UndoObject:StartRedoObject:DescriptionUndoObject:Start", cut.Find("#eventtracker").TextContent);
         }
+
+        [Fact]
+        public void ConstraintBoxesSetTheFlagsAndDragMovesTheSelectedNode()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Diagram_Constraints>();
+            var diagram = Diagram(cut);
+            cut.Find("input[value=UndoRedo]").Change(true);
+            cut.Find("input[value=Zoom]").Change(false);
+            Assert.Equal(DiagramConstraints.Default & ~DiagramConstraints.Zoom | DiagramConstraints.UndoRedo, diagram.Constraints);
+            cut.Find("input[value=Tool]").Change(true);
+            Assert.Equal(DiagramTools.ZoomPan, diagram.Tool);
+            cut.Find("input[value=ShowVerticalLines]").Change(false);
+            Assert.DoesNotContain("90deg", cut.Find(".e-diagram").GetAttribute("style"));
+
+            cut.Find("g#node2").Click();
+            cut.Find("input[value=Draw]").Change(true);
+            Assert.All(diagram.SelectedItems.Nodes[0].Ports, port => Assert.True(port.Constraints.HasFlag(PortConstraints.Draw)));
+            cut.Find("input[value=Rotate]").Change(false);
+            Assert.False(diagram.SelectedItems.Constraints.HasFlag(SelectorConstraints.Rotate));
+            cut.Find("input[value=DragSelectedItem]").Click();
+            Assert.Equal((210, 410), (diagram.SelectedItems.Nodes[0].OffsetX, diagram.SelectedItems.Nodes[0].OffsetY));
+        }
     }
 }
