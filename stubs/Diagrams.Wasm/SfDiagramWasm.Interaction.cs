@@ -43,7 +43,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public EventState State { get; set; }
     }
 
-    /// <summary>The old and new values are the item's bounds and angle, and the nodes and connectors it holds.</summary>
+    /// <summary>The value before and after the change; for a move, resize or turn, the item's bounds and angle and the nodes and connectors it holds.</summary>
     public class ChangeEventArgsBase<T> : ChangeEventArgsBase
     {
         public T OldValue { get; set; }
@@ -263,8 +263,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             {
                 var p = place(new Point(node.OffsetX, node.OffsetY));
                 (node.OffsetX, node.OffsetY) = (p.X, p.Y);
-                node.Width *= sx;
-                node.Height *= sy;
+                if (sx != 1 || sy != 1) (node.Width, node.Height) = (NodeSize(node).Width * sx, NodeSize(node).Height * sy);
                 node.RotateAngle += angle;
             }
             if (obj is Connector connector)
