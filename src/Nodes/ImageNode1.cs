@@ -68,7 +68,7 @@ namespace WasmNativeImplementation.Pages.Nodes
                 Height = 100,
                 ImageAlign = ImageAlignment.Center,
                 ImageScale = Scale.Meet,
-                Source = "images/green.svg",
+                Source = "images/green.png",
                 ID = "Image1"
             };
             ImageElement imageElement2 = new ImageElement()
@@ -79,7 +79,7 @@ namespace WasmNativeImplementation.Pages.Nodes
                 Height = 100,
                 ImageAlign = ImageAlignment.North,
                 ImageScale = Scale.Clip,
-                Source = "images/green.svg",
+                Source = "images/green.png",
                 ID = "Image2"
             };
             ImageElement imageElement3 = new ImageElement()
@@ -90,7 +90,7 @@ namespace WasmNativeImplementation.Pages.Nodes
                 Height = 100,
                 ImageAlign = ImageAlignment.NorthEast,
                 ImageScale = Scale.Meet,
-                Source = "images/green.svg",
+                Source = "images/green.png",
                 ID = "Image3"
             };
             ImageElement imageElement4 = new ImageElement()
@@ -101,7 +101,7 @@ namespace WasmNativeImplementation.Pages.Nodes
                 Height = 100,
                 ImageAlign = ImageAlignment.NorthWest,
                 ImageScale = Scale.Clip,
-                Source = "images/green.svg",
+                Source = "images/green.png",
                 ID = "Image4"
             };
             // Replaces the collection created at the field initializer; this must happen before

@@ -327,9 +327,13 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public PortConstraints Constraints { get; set; } = PortConstraints.Default;
         public PortShapes Shape { get; set; }
         public string PathData { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
     }
 
-    public enum PortVisibility { Hidden, Visible, Hover }
+    /// <summary>A port is drawn when Visible is set and Hidden is not.</summary>
+    [Flags]
+    public enum PortVisibility { Visible = 1, Hidden = 2, Hover = 4, Connect = 8 }
 
     [Flags]
     public enum NodeConstraints
@@ -350,7 +354,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         Default = Resize | InConnect,
     }
 
-    public enum PortShapes { Square, Path, Custom }
+    public enum PortShapes { Square, Path, Custom, Circle, Triangle, X }
 
     [Flags]
     public enum PortConstraints { None = 0, Draw = 1, InConnect = 2, OutConnect = 4, Default = InConnect | OutConnect }
@@ -449,6 +453,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         ResizeAll = ResizeNorth | ResizeNorthEast | ResizeEast | ResizeSouthEast | ResizeSouth | ResizeSouthWest | ResizeWest | ResizeNorthWest,
         All = ConnectorSourceThumb | ConnectorTargetThumb | Rotate | UserHandle | ResizeAll,
         Default = All,
+    }
+
+    /// <summary>Raised when a property of the diagram changes.</summary>
+    public class DiagramPropertyChangeEvtArgs
+    {
     }
 
     /// <summary>Raised when a palette symbol is dragged into the diagram; Element is the copy that a drop adds.</summary>

@@ -27,6 +27,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public Func<IDiagramObject, ICommonElement> SetNodeTemplate { get; set; }
         [Parameter] public RenderFragment ChildContent { get; set; }
         [Parameter] public Selector SelectedItems { get; set; } = new Selector();
+        [Parameter] public EventCallback<DiagramPropertyChangeEvtArgs> PropertyChange { get; set; }
         [Parameter] public EventCallback<DragEnterEventArgs> DragEnter { get; set; }
         [Parameter] public EventCallback<DragOverEventArgs> DragOver { get; set; }
         [Parameter] public EventCallback<DragLeaveEventArgs> DragLeave { get; set; }

@@ -1,10 +1,11 @@
 using System.Linq;
-using System.Text.RegularExpressions;
+using Regex = System.Text.RegularExpressions.Regex;
 using AngleSharp.Dom;
 using Bunit;
 using Syncfusion.Blazor.Diagrams.Wasm;
 using WasmNativeImplementation.Pages.Nodes;
 using WasmNativeImplementation.Pages.Nodes.Annotation;
+using PortPage = WasmNativeImplementation.Pages.Nodes.Port.Port;
 using Xunit;
 
 namespace WasmNativeImplementation.Tests
@@ -89,7 +90,7 @@ namespace WasmNativeImplementation.Tests
         }
 
         /// <summary>The drawing without the renderer's event handler ids.</summary>
-        static string Drawn(IRenderedComponent<LabelWithSize> cut) => Regex.Replace(cut.Find(".e-diagram").InnerHtml, @" blazor:[\w:]+=""\w*""", "");
+        static string Drawn<T>(IRenderedComponent<T> cut) where T : Microsoft.AspNetCore.Components.IComponent => Regex.Replace(cut.Find(".e-diagram").InnerHtml, @" blazor:[\w:]+=""\w*""", "");
 
         [Fact]
         public void SaveThenLoadRestoresTheNodesWithTheirShapeKinds()
@@ -115,6 +116,201 @@ namespace WasmNativeImplementation.Tests
             var cut = ctx.Render<ImageNode1>();
             Assert.Equal(new[] { "xMidYMid meet", "xMidYMin slice", "xMaxYMin meet", "xMinYMin slice" },
                 cut.FindAll("image").Select(image => image.GetAttribute("preserveAspectRatio")));
+        }
+    
+        [Theory]
+        // node1 is 100 by 100 at (300, 100); its 20 by 20 port sits on (350, 100). #properties selects in order:
+        // 0 offset x, 1 offset y, 2 vertical and 3 horizontal alignment, 4 fill, 5 stroke, 6 stroke width, 7 width, 8 height,
+        // 9 shape, 10 opacity, 11 dash array
+        [InlineData(0, "0", "x=\"240\"")]
+        [InlineData(1, "0", "y=\"40\"")]
+        [InlineData(2, "Top", "y=\"100\"")]
+        [InlineData(3, "Left", "x=\"350\"")]
+        [InlineData(4, "Blue", "fill=\"Blue\"")]
+        [InlineData(5, "Green", "stroke=\"Green\"")]
+        [InlineData(6, "3", "stroke-width=\"3\"")]
+        [InlineData(7, "30", "width=\"30\"")]
+        [InlineData(8, "25", "height=\"25\"")]
+        [InlineData(9, "Circle", "<ellipse")]
+        [InlineData(9, "X", "d=\"M0,0 L1,1 M1,0 L0,1\"")]
+        [InlineData(9, "Custom", "d=\"M10,19.707L0.293,10L10,0.293L19.707,10L10,19.707Z\"")]
+        [InlineData(10, "0.5", "opacity=\"0.5\"")]
+        [InlineData(11, "2,3", "stroke-dasharray=\"2,3\"")]
+        public void PortControlsChangeTheFirstNodesPort(int control, string value, string drawn)
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<PortPage>();
+            Assert.DoesNotContain(drawn, cut.Find("#node1 .e-port").OuterHtml);
+            cut.FindAll("#properties select")[control].Change(value);
+            Assert.Contains(drawn, cut.Find("#node1 .e-port").OuterHtml);
+        }
+
+        [Fact]
+        public void PortButtonsAndVisibilityBoxesAddRemoveShowAndHidePorts()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<PortPage>();
+            cut.Find("input[value=Add-Port]").Click();
+            // the new port sits 0.3 of the node's height below it
+            Assert.Equal(new[] { "340", "294" }, cut.FindAll("#node1 .e-port").Select(port => port.GetAttribute("x")));
+            Assert.Equal("174", cut.FindAll("#node1 .e-port")[1].GetAttribute("y"));
+            cut.Find("input[value=Remove-Port]").Click();
+            Assert.Equal("294", cut.Find("#node1 .e-port").GetAttribute("x"));
+            // the boxes act on the first port of the selected node
+            cut.Find("g#node5").Click();
+            var boxes = cut.FindAll("input[type=checkbox]");
+            boxes[0].Change(false);
+            Assert.Empty(cut.FindAll("#node5 .e-port"));
+            boxes[0].Change(true);
+            Assert.Single(cut.FindAll("#node5 .e-port"));
+            cut.FindAll("input[type=checkbox]")[1].Change(true);
+            Assert.Empty(cut.FindAll("#node5 .e-port"));
+        }
+
+        [Fact]
+        public void ClipboardCopiesPastesAndCutsTheSelectedNode()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<PortPage>();
+            var nodes = cut.FindComponent<SfDiagramWasm>().Instance.Nodes;
+            cut.Find("input[value=Paste]").Click();              // nothing copied yet
+            Assert.Equal(5, nodes.Count);
+            cut.Find("g#node5").Click();
+            cut.Find("input[value=Copy]").Click();
+            cut.Find("input[value=Paste]").Click();
+            var copy = nodes[5];
+            Assert.NotEqual("node5", copy.ID);
+            Assert.Equal((410, 310), (copy.OffsetX, copy.OffsetY));
+            Assert.Equal("node5", cut.Find($"g[id='{copy.ID}'] .e-annotation").TextContent.Trim());
+            cut.Find("g#node5").Click();
+            cut.Find("input[value=Cut]").Click();
+            Assert.Empty(cut.FindAll("g#node5"));
+            cut.Find("input[value=Paste]").Click();
+            Assert.Equal(6, nodes.Count);
+        }
+
+        [Fact]
+        public void PortSaveThenLoadRestoresNodesPortsAndGroup()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<PortPage>();
+            var before = Drawn(cut);
+            cut.Find("input[value=Save]").Click();
+            cut.FindAll("#properties select")[9].Change("Circle");
+            cut.Find("input[value=Add-Port]").Click();
+            cut.Find("input[value=Load]").Click();
+            Assert.Equal(before, Drawn(cut));
+            Assert.IsType<Group>(cut.FindComponent<SfDiagramWasm>().Instance.Nodes[4]);
+        }
+
+        [Fact]
+        public void CloneButtonsAddCopiesUnderFreshIds()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<ClonningSample>();
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            cut.Find("input[value=CloneNode]").Click();
+            var clone = diagram.Nodes[4];
+            Assert.NotEqual("node6", clone.ID);
+            Assert.Equal("Decision", cut.Find($"g[id='{clone.ID}'] text").TextContent);
+            // the clone has its own style: only it turns red
+            cut.Find("input[value=Chahngenodeshape]").Click();
+            Assert.Equal("Red", cut.Find($"g[id='{clone.ID}'] rect").GetAttribute("fill"));
+            Assert.Equal("white", cut.Find("g#node6 rect").GetAttribute("fill"));
+            cut.Find("input[value=CloneGroup]").Click();
+            var group = Assert.IsType<Group>(diagram.Nodes[7]);
+            Assert.Equal(new[] { diagram.Nodes[5].ID, diagram.Nodes[6].ID }, group.Children);
+            // drawn around its cloned children: node4's and node5's boxes
+            Assert.Equal("50,150,400,200", string.Join(",", new[] { "x", "y", "width", "height" }.Select(cut.Find($"g[id='{group.ID}'] rect").GetAttribute)));
+            cut.Find("input[value=CloneConnector]").Click();
+            Assert.Equal(2, diagram.Connectors.Count);
+            Assert.NotEqual("connector1", diagram.Connectors[1].ID);
+            Assert.StartsWith("M100 100 L200 100", cut.Find($"g[id='{diagram.Connectors[1].ID}'] path").GetAttribute("d"));
+        }
+
+        [Fact]
+        public void CollectionPageDrawsDefaultsGradientsAndTemplate()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<CollectionChanges>();
+            Assert.Equal("yellow", cut.Find("g#node1 rect").GetAttribute("fill"));
+            Assert.StartsWith("url(#", cut.Find("g#node3 rect").GetAttribute("fill"));
+            Assert.Equal(new[] { "white", "violet" }, cut.FindAll("g#node3 radialGradient stop").Select(stop => stop.GetAttribute("stop-color")));
+            Assert.Equal(new[] { "white", "#6BA5D7" }, cut.FindAll("g#node4 linearGradient stop").Select(stop => stop.GetAttribute("stop-color")));
+            Assert.Contains("aadsfasdfasdfa", cut.Find("g#node2").TextContent);
+            Assert.Equal("green", cut.Find("g#node2 svg path").GetAttribute("fill"));
+        }
+
+        [Theory]
+        // rows of #properties: 2 nodes, 3 connectors, 4 node labels, 5 connector labels, 6 ports, 7 gradient stops;
+        // the labels, ports and stops rows act on the node or connector picked in the lists
+        [InlineData(2, "Add", ".e-node", 5)]
+        [InlineData(2, "Remove", ".e-node", 3)]
+        [InlineData(2, "SetItem", "g#node9", 1)]
+        [InlineData(2, "Reset", ".e-node", 1)]
+        [InlineData(2, "Clear", ".e-node", 0)]
+        [InlineData(3, "Add", ".e-connector", 4)]
+        [InlineData(3, "Remove", ".e-connector", 2)]
+        [InlineData(3, "SetItem", "g#connector6", 1)]
+        [InlineData(3, "Reset", ".e-connector", 1)]
+        [InlineData(3, "Clear", ".e-connector", 0)]
+        [InlineData(4, "Add", "g#node1 .e-annotation", 2)]
+        [InlineData(4, "Remove", "g#node1 .e-annotation", 0)]
+        [InlineData(4, "SetItem", "g#annotation1", 1)]
+        [InlineData(4, "Reset", "g#node1 .e-annotation", 2)]
+        [InlineData(4, "Clear", "g#node1 .e-annotation", 0)]
+        [InlineData(5, "Add", "g#connector1 .e-annotation", 2)]
+        [InlineData(5, "Remove", "g#connector1 .e-annotation", 0)]
+        [InlineData(5, "SetItem", "g#annotation1", 1)]
+        [InlineData(5, "Reset", "g#connector1 .e-annotation", 2)]
+        [InlineData(5, "Clear", "g#connector1 .e-annotation", 0)]
+        [InlineData(6, "Add", "g#node1 .e-port", 5)]
+        [InlineData(6, "Remove", "g#node1 .e-port", 3)]
+        [InlineData(6, "SetItem", "g#node1 path[d^='M10,19']", 2)]
+        [InlineData(6, "Reset", "g#node1 .e-port", 2)]
+        [InlineData(6, "Clear", "g#node1 .e-port", 0)]
+        [InlineData(7, "Add", "g#node3 stop", 3)]
+        [InlineData(7, "Remove", "g#node3 stop", 1)]
+        [InlineData(7, "SetItem", "g#node3 stop[stop-color=red]", 1)]
+        [InlineData(7, "Reset", "g#node3 stop[stop-color=yellow]", 1)]
+        [InlineData(7, "Clear", "g#node3 stop", 0)]
+        public void CollectionButtonsChangeTheDrawnDiagram(int row, string button, string drawn, int count)
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<CollectionChanges>();
+            cut.FindAll("select")[0].Change(row == 7 ? "2" : "0");
+            cut.FindAll("select")[1].Change("0");
+            cut.FindAll("#properties tr")[row].QuerySelector($"input[value={button}]").Click();
+            Assert.Equal(count, cut.FindAll(drawn).Count);
+        }
+
+        [Fact]
+        public void GradientListReplacesTheSelectedNodesGradient()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<CollectionChanges>();
+            cut.FindAll("select")[0].Change("0");
+            cut.FindAll("select")[2].Change("radial");
+            Assert.Single(cut.FindAll("g#node1 radialGradient"));
+            cut.FindAll("select")[2].Change("linear");
+            Assert.Single(cut.FindAll("g#node1 linearGradient"));
+        }
+
+        [Fact]
+        public void BasicShapesDockEachConnectorOnItsShape()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<BasicShapesConnectorDocking>();
+            Assert.Equal(15, cut.FindAll(".e-node").Count);
+            Assert.Single(cut.FindAll("g#node2 ellipse"));
+            Assert.Equal("Hexagon", cut.Find("g#node3 text").TextContent);
+            // connector0 runs from (200, 200) into node1's right side at (125, 100)
+            Assert.EndsWith("L125 100", cut.Find("g#connector0 path").GetAttribute("d"));
+            var before = Drawn(cut);
+            cut.Find("input[value=Save]").Click();
+            cut.FindComponent<SfDiagramWasm>().Instance.Nodes[0].OffsetX = 300;
+            cut.Find("input[value=Load]").Click();
+            Assert.Equal(before, Drawn(cut));
         }
     }
 }

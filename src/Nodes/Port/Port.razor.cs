@@ -69,7 +69,6 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 
             builder.OpenElement(320, "div");
             builder.AddAttribute(321, "class", "control-section");
-            builder.AddMarkupContent(322, "<link href=\"https://cdn.syncfusion.com/ej2/17.2.46/material.css\" rel=\"stylesheet\">\r\n    <link href=\"https://ej2.syncfusion.com/javascript/demos/src/diagram/styles/diagram-common.css\" rel=\"stylesheet\">");
             builder.OpenElement(323, "div");
             builder.AddAttribute(324, "id", "diagram-space");
             builder.AddAttribute(325, "class", "sb-mobile-diagram");
