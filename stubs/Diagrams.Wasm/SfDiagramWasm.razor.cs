@@ -183,6 +183,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public IDiagramObject GetObject(string id) =>
             (IDiagramObject)Nodes?.FirstOrDefault(n => n.ID == id) ?? Connectors?.FirstOrDefault(c => c.ID == id);
 
+        public Node GetNode(string id) => Nodes?.FirstOrDefault(n => n.ID == id);
+
+        /// <summary>The IDs of the connectors that leave the node (outEdge) or that end at it.</summary>
+        public List<string> GetEdges(string nodeId, bool outEdge) =>
+            (Connectors ?? new DiagramObjectCollection<Connector>()).Where(c => (outEdge ? c.SourceID : c.TargetID) == nodeId).Select(c => c.ID).ToList();
+
         /// <summary>The copy of a palette symbol being dragged, while a drag is on.</summary>
         NodeBase dragged;
 
