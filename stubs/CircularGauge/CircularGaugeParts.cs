@@ -8,18 +8,14 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace Syncfusion.Blazor.CircularGauge
 {
-    /// <summary>A part of a gauge: it joins the part it sits in and has the gauge draw once more when its values come.</summary>
+    /// <summary>A part of a gauge: it joins the part it sits in, for the gauge to draw.</summary>
     public abstract class GaugePart : ComponentBase, IDisposable
     {
         [CascadingParameter] GaugePart Owner { get; set; }
 
         readonly List<GaugePart> parts = new List<GaugePart>();
 
-        SfCircularGauge Gauge => this as SfCircularGauge ?? Owner?.Gauge;
-
         protected override void OnInitialized() => Owner?.parts.Add(this);
-
-        protected override void OnParametersSet() => Gauge?.Refresh();
 
         public void Dispose() => Owner?.parts.Remove(this);
 

@@ -350,8 +350,13 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         AspectRatio = 1 << 8,
         AllowDrop = 1 << 9,
         InConnect = 1 << 10,
+        OutConnect = 1 << 11,
+        Select = 1 << 12,
+        Drag = 1 << 13,
+        Delete = 1 << 14,
+        PointerEvents = 1 << 15,
         Resize = ResizeNorthEast | ResizeEast | ResizeSouthEast | ResizeSouth | ResizeSouthWest | ResizeWest | ResizeNorthWest | ResizeNorth,
-        Default = Resize | InConnect,
+        Default = Resize | InConnect | OutConnect | Select | Drag | Delete | PointerEvents,
     }
 
     public enum PortShapes { Square, Path, Custom, Circle, Triangle, X }

@@ -190,8 +190,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         void SetSelection(IEnumerable<IDiagramObject> items)
         {
             var old = new ObservableCollection<IDiagramObject>(Selection);
-            // a connector whose constraints lack Select is left out
-            var now = new ObservableCollection<IDiagramObject>(items.Distinct().Where(item => !(item is Connector connector) || connector.Constraints.HasFlag(ConnectorConstraints.Select)));
+            // a node or connector whose constraints lack Select is left out
+            var now = new ObservableCollection<IDiagramObject>(items.Distinct().Where(item => !(item is Connector connector) || connector.Constraints.HasFlag(ConnectorConstraints.Select))
+                .Where(item => !(item is Node node) || node.Constraints.HasFlag(NodeConstraints.Select)));
             if (old.SequenceEqual(now)) return;
             var args = new SelectionChangeEventArgs
             {

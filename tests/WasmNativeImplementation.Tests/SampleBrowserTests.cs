@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Bunit;
 using WasmNativeImplementation.Pages;
@@ -43,17 +44,40 @@ namespace WasmNativeImplementation.Tests
             Assert.EndsWith(".svg", (string)export.Arguments[1]);
         }
 
+        [Fact]
+        public void TemplateNodesHostTheGaugeAt65AndACalendarWhoseClickedDayIsSelected()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Templates>();
+            var gauge = cut.Find("#node1 foreignObject .e-circulargauge");
+            Assert.Equal(new[] { "#30B32D", "#FFDD00", "#F03E3E" }, gauge.QuerySelectorAll(".e-gauge-range").Select(r => r.GetAttribute("stroke")));
+            Assert.Equal(new[] { "0", "20", "40", "60", "80", "100", "120" }, gauge.QuerySelectorAll(".e-gauge-label").Select(l => l.TextContent));
+            // 65 of 0..120 over 300 degrees from 210: 12.5 degrees clockwise from the top
+            var needle = gauge.QuerySelector(".e-gauge-pointer");
+            double dx = Drawing.Attr(needle, "x2") - 200, dy = 200 - Drawing.Attr(needle, "y2");
+            Assert.Equal(12.5, Math.Atan2(dx, dy) * 180 / Math.PI, 1);
+            Assert.Equal(new[] { "Speedometer", "65 MPH" }, gauge.QuerySelectorAll(".e-gauge-annotation").Select(a => a.TextContent.Trim()));
+
+            Assert.Empty(cut.FindAll("#node2 .e-calendar .e-selected"));
+            cut.FindAll("#node2 .e-calendar .e-cell")[9].Click();
+            Assert.Equal("10", cut.Find("#node2 .e-calendar .e-selected").TextContent);
+            cut.FindAll("#node2 .e-calendar .e-cell")[2].Click();
+            Assert.Equal("3", Assert.Single(cut.FindAll("#node2 .e-calendar .e-selected")).TextContent);
+        }
+
         [Theory]
-        [InlineData(typeof(LogicCircuitDiagram), 7, 6, "AND")]
-        [InlineData(typeof(VennDiagram), 7, 0, "Data Science")]
-        [InlineData(typeof(FishboneDiagram), 7, 7, "Late delivery")]
-        public void StaticSamplesDrawTheirDiagram(System.Type page, int nodes, int connectors, string label)
+        [InlineData(typeof(LogicCircuitDiagram), 7, 6, "AND", true)]
+        [InlineData(typeof(VennDiagram), 7, 0, "Data Science", false)]
+        [InlineData(typeof(FishboneDiagram), 7, 7, "Late delivery", false)]
+        public void StaticSamplesDrawTheirDiagramReadOnlyOrNot(Type page, int nodes, int connectors, string label, bool selectable)
         {
             using var ctx = new BunitContext();
             var cut = ctx.Render<Microsoft.AspNetCore.Components.IComponent>(b => { b.OpenComponent(0, page); b.CloseComponent(); });
             Assert.Equal(nodes, cut.FindAll(".e-node").Count);
             Assert.Equal(connectors, cut.FindAll(".e-connector").Count);
             Assert.Contains(cut.FindAll(".e-annotation"), a => a.TextContent.Trim() == label);
+            cut.Find(".e-node").Click();
+            Assert.Equal(selectable ? 1 : 0, cut.FindAll(".e-selector").Count);
         }
     }
 }
