@@ -107,14 +107,14 @@ namespace WasmNativeImplementation.Pages.Nodes
                 return;
             // The test needs every Default bit, so a node with only some of them set falls to the
             // else branch and gets all of Default back.
-            if ((diagram.SelectedItems.Nodes[0].Constraints & NodeConstraints.Default) == NodeConstraints.Default)
+            if ((diagram.SelectedItems.Nodes[0].Constraints & Syncfusion.Blazor.Diagrams.Wasm.NodeConstraints.Default) == Syncfusion.Blazor.Diagrams.Wasm.NodeConstraints.Default)
             {
                 // A new NodeConstraints is zero, which clears every node flag, editing included,
                 // and not just the text editing one.
-                diagram.SelectedItems.Nodes[0].Constraints = new NodeConstraints();
+                diagram.SelectedItems.Nodes[0].Constraints = new Syncfusion.Blazor.Diagrams.Wasm.NodeConstraints();
             }
             else
-                diagram.SelectedItems.Nodes[0].Constraints = NodeConstraints.Default;
+                diagram.SelectedItems.Nodes[0].Constraints = Syncfusion.Blazor.Diagrams.Wasm.NodeConstraints.Default;
         }
         void NodeVisibleChange(ChangeEventArgs args)
         {

@@ -355,8 +355,15 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         Drag = 1 << 13,
         Delete = 1 << 14,
         PointerEvents = 1 << 15,
+        Rotate = 1 << 16,
+        ReadOnly = 1 << 17,
+        Shadow = 1 << 18,
+        HideThumbs = 1 << 19,
+        Inherit = 1 << 20,
+        ThumbsConstraints = 1 << 21,
         Resize = ResizeNorthEast | ResizeEast | ResizeSouthEast | ResizeSouth | ResizeSouthWest | ResizeWest | ResizeNorthWest | ResizeNorth,
-        Default = Resize | InConnect | OutConnect | Select | Drag | Delete | PointerEvents,
+        ResizeAll = Resize,
+        Default = Resize | InConnect | OutConnect | Select | Drag | Delete | PointerEvents | Rotate | Inherit,
     }
 
     public enum PortShapes { Square, Path, Custom, Circle, Triangle, X }
@@ -458,6 +465,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         ResizeAll = ResizeNorth | ResizeNorthEast | ResizeEast | ResizeSouthEast | ResizeSouth | ResizeSouthWest | ResizeWest | ResizeNorthWest,
         All = ConnectorSourceThumb | ConnectorTargetThumb | Rotate | UserHandle | ResizeAll,
         Default = All,
+    }
+
+    /// <summary>Raised before an edited label takes its new text; Cancel keeps the old one.</summary>
+    public class TextEditEventArgs
+    {
+        public bool Cancel { get; set; }
     }
 
     /// <summary>Raised when a property of the diagram changes.</summary>

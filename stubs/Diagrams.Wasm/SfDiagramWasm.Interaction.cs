@@ -17,8 +17,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public enum DiagramConstraints
     {
         None = 0, Bridging = 1, UndoRedo = 2, ApiUpdate = 4, UserInteraction = 8, PageEditable = 16,
-        PanX = 32, PanY = 64, Pan = PanX | PanY, Zoom = 128, Virtualization = 256,
-        Default = Bridging | ApiUpdate | UserInteraction | PageEditable | Pan | Zoom,
+        PanX = 32, PanY = 64, Pan = PanX | PanY, Zoom = 128, Virtualization = 256, ToolTip = 512, ZoomTextEdit = 1024,
+        Default = Bridging | ApiUpdate | UserInteraction | PageEditable | Pan | Zoom | ToolTip,
     }
 
     [Flags]

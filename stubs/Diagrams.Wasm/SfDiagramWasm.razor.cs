@@ -28,6 +28,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public RenderFragment ChildContent { get; set; }
         [Parameter] public Selector SelectedItems { get; set; } = new Selector();
         [Parameter] public EventCallback<DiagramPropertyChangeEvtArgs> PropertyChange { get; set; }
+        [Parameter] public EventCallback<TextEditEventArgs> TextEdit { get; set; }
         [Parameter] public EventCallback<DragEnterEventArgs> DragEnter { get; set; }
         [Parameter] public EventCallback<DragOverEventArgs> DragOver { get; set; }
         [Parameter] public EventCallback<DragLeaveEventArgs> DragLeave { get; set; }
@@ -259,6 +260,40 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             (Clamp(node.Width ?? ElementArranger.DefaultSize, node.MinWidth, node.MaxWidth), Clamp(node.Height ?? ElementArranger.DefaultSize, node.MinHeight, node.MaxHeight));
 
         static double Clamp(double value, double? min, double? max) => Math.Max(Math.Min(value, max ?? double.MaxValue), min ?? 0);
+
+        /// <summary>The label being edited, and the point its editor is centred on.</summary>
+        Annotation editing;
+        Point editAt;
+
+        /// <summary>
+        /// Opens an editor on the item's label with the given ID, else on its first label; not while the
+        /// diagram's constraints leave out PageEditable, nor on a node that cannot be selected.
+        /// </summary>
+        public void StartTextEdit(IDiagramObject item, string id)
+        {
+            if (!Constraints.HasFlag(DiagramConstraints.PageEditable)) return;
+            if (item is Node node && node.Constraints.HasFlag(NodeConstraints.Select))
+            {
+                var label = node.Annotations.FirstOrDefault(a => a.ID == id) ?? node.Annotations.FirstOrDefault();
+                var (x, y, w, h) = DrawnBounds(node);
+                if (label != null) (editing, editAt) = (label, new Point(x + label.Offset.X * w, y + label.Offset.Y * h));
+            }
+            else if (item is Connector connector)
+            {
+                var label = connector.Annotations.FirstOrDefault(a => a.ID == id) ?? connector.Annotations.FirstOrDefault();
+                if (label != null) (editing, editAt) = (label, ConnectorRouter.At(ConnectorRouter.Route(connector, Nodes).Line, label.Offset).Point);
+            }
+            StateHasChanged();
+        }
+
+        /// <summary>Tells the page of the edit, then takes the new text unless the page cancels.</summary>
+        async Task EndTextEdit(ChangeEventArgs e)
+        {
+            var args = new TextEditEventArgs();
+            await TextEdit.InvokeAsync(args);
+            if (!args.Cancel) editing.Content = (string)e.Value;
+            editing = null;
+        }
 
         ICommonElement Template(Node node)
         {

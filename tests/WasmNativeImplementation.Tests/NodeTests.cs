@@ -312,5 +312,39 @@ namespace WasmNativeImplementation.Tests
             cut.Find("input[value=Load]").Click();
             Assert.Equal(before, Drawn(cut));
         }
+    
+        [Theory]
+        // check boxes: 0 Page Editable, 1 Node Editable (acts on the selected node), 3 Cancel Edit
+        [InlineData("node1", -1, "edited")]
+        [InlineData("connector2", -1, "edited")]
+        [InlineData("node1", 3, "label1")]
+        public void StartTextEditEditsTheSelectedItemsFirstLabel(string item, int box, string label)
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<TextEditing>();
+            if (box >= 0) cut.FindAll("input[type=checkbox]")[box].Change(true);
+            cut.Find($"g#{item}").Click();
+            cut.Find("input[value=starttextedit]").Click();
+            cut.Find("textarea").Change("edited");
+            Assert.Empty(cut.FindAll("textarea"));
+            Assert.Equal(label, cut.Find($"g#{item} .e-annotation").TextContent.Trim());
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void UntickedEditableBoxesKeepTheEditorShut(int box)
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<TextEditing>();
+            cut.Find("g#node2").Click();
+            cut.FindAll("input[type=checkbox]")[box].Change(false);
+            cut.Find("input[value=starttextedit]").Click();
+            Assert.Empty(cut.FindAll("textarea"));
+            // ticked again, editing works again
+            cut.FindAll("input[type=checkbox]")[box].Change(true);
+            cut.Find("input[value=starttextedit]").Click();
+            Assert.Single(cut.FindAll("textarea"));
+        }
     }
 }
