@@ -7,7 +7,6 @@ using Syncfusion.Blazor.Diagrams.Wasm;
 
 namespace WasmNativeImplementation.Pages.Interaction
 {
-    [Route("/SelectedItems")]
     public class SelectedItem : ComponentBase
     {
         private const string PageStyle = "<style>\r\n    #diagram-space {\r\n        width: 70%;\r\n        float: left;\r\n    }\r\n\r\n    #properties {\r\n        width: 25%;\r\n        float: right;\r\n    }\r\n</style>\r\n\r\n";
@@ -120,14 +119,14 @@ namespace WasmNativeImplementation.Pages.Interaction
             {
             }
 
-            public override void MouseDown(DiagramMouseEventArgs args)
+            public override void OnMouseDown(DiagramMouseEventArgs args)
             {
-                // Source and SourceWrapper are set before base.MouseDown so the base tool starts
+                // Source and SourceWrapper are set before base.OnMouseDown so the base tool starts
                 // from the first selected node. Reading Nodes[0] here assumes a node is selected;
                 // with no node selected this indexer runs before the Count check below.
                 args.Source = SelectedItem.diagram.SelectedItems.Nodes[0];
                 args.SourceWrapper = SelectedItem.diagram.SelectedItems.Wrapper;
-                base.MouseDown(args);
+                base.OnMouseDown(args);
                 Node cloneNode = new Node();
                 // A node is copied only when at least one is selected; otherwise the clone keeps
                 // the defaults of a new Node.

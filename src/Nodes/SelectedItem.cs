@@ -600,7 +600,7 @@ namespace WasmNativeImplementation.Pages.Nodes
             {
                 // The source and wrapper are set before the base handler runs, so the base tool
                 // starts from the current selection.
-                args.Source = diagram.SelectedItems.Nodes[0];
+                if (diagram.SelectedItems.Nodes.Count > 0) args.Source = diagram.SelectedItems.Nodes[0];
                 args.SourceWrapper = diagram.SelectedItems.Wrapper;
                 base.OnMouseDown(args);
                 Node clone = new Node();

@@ -8,6 +8,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     {
         [CascadingParameter] SfDiagramWasm Parent { get; set; }
         [Parameter] public RenderFragment<Node> NodeTemplate { get; set; }
+        [Parameter] public RenderFragment<UserHandle> UserHandleTemplate { get; set; }
 
         protected override void OnParametersSet()
         {

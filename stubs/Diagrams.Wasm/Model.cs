@@ -438,6 +438,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public double Width { get; set; }
         public double Height { get; set; }
         public double RotateAngle { get; set; }
+        public ICommonElement Wrapper { get; set; }
     }
 
     /// <summary>A handle shown on a side of the selection.</summary>
@@ -450,8 +451,15 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public bool Visible { get; set; } = true;
         public Side Side { get; set; }
         public double Offset { get; set; }
-        public double Size { get; set; }
+        public double Size { get; set; } = 25;
         public Margin Margin { get; set; } = new Margin();
+        public string Source { get; set; }
+        /// <summary>Drawn with the user handle template of the diagram's templates.</summary>
+        public bool Template { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public string BorderColor { get; set; }
+        public double BorderWidth { get; set; }
     }
 
     public enum Side { Top, Bottom, Left, Right }

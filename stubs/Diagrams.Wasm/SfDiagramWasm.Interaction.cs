@@ -149,6 +149,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             Action remove = () => { foreach (var item in e.NewItems) list.Remove(item); };
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
+                foreach (var item in e.NewItems.OfType<NodeBase>()) item.ID ??= NodeBase.NewID();
                 Record(remove, insert);
                 WatchCollections();
             }

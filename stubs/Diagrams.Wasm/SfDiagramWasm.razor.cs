@@ -29,6 +29,10 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public Selector SelectedItems { get; set; } = new Selector();
         [Parameter] public EventCallback<DiagramPropertyChangeEvtArgs> PropertyChange { get; set; }
         [Parameter] public EventCallback<TextEditEventArgs> TextEdit { get; set; }
+        [Parameter] public Func<Actions, bool, string, string> GetCustomCursor { get; set; }
+        [Parameter] public Func<Actions, string, ToolBase> GetCustomTool { get; set; }
+
+        public CommandHandler CommandHandler { get; } = new CommandHandler();
         [Parameter] public EventCallback<DragEnterEventArgs> DragEnter { get; set; }
         [Parameter] public EventCallback<DragOverEventArgs> DragOver { get; set; }
         [Parameter] public EventCallback<DragLeaveEventArgs> DragLeave { get; set; }
@@ -294,6 +298,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             if (!args.Cancel) editing.Content = (string)e.Value;
             editing = null;
         }
+
+        /// <summary>The page's cursor for an action, as a style.</summary>
+        string Cursor(Actions action, string handle) => GetCustomCursor?.Invoke(action, false, handle) is string cursor ? "cursor:" + cursor : null;
+
+        /// <summary>A pressed user handle starts the page's tool for it.</summary>
+        void PressHandle(UserHandle handle) => GetCustomTool?.Invoke(Actions.None, handle.Name)?.OnMouseDown(new DiagramMouseEventArgs());
 
         ICommonElement Template(Node node)
         {

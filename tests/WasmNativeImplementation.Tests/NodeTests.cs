@@ -346,5 +346,59 @@ namespace WasmNativeImplementation.Tests
             cut.Find("input[value=starttextedit]").Click();
             Assert.Single(cut.FindAll("textarea"));
         }
+    
+        [Fact]
+        public void SelectedNodeShowsTheUserHandlesWithTheirCursorsAndTemplate()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<SelectedItem>();
+            Assert.Empty(cut.FindAll(".e-userhandle"));
+            cut.Find("g#node1").Click();
+            Assert.Equal("brown", cut.Find("#handle1 path").GetAttribute("fill"));
+            Assert.Equal("cursor:crosshair", cut.Find("#handle1").GetAttribute("style"));
+            Assert.Single(cut.FindAll("#handle2 image"));
+            Assert.Equal("cursor:-webkit-grabbing", cut.Find("g#node1").GetAttribute("style"));
+            // the template handle holds the page's Button2, which widens the first node by 20
+            cut.Find("#handle4 input[value=Button2]").Click();
+            Assert.Equal("70", cut.Find("g#node1 rect").GetAttribute("width"));
+        }
+
+        [Theory]
+        // boxes: 0 UserHandle, 1 Rotate, 2 ResizeAll, 3 ResizeNorthWest, 11 ConnectorTargetThumb, 12 ConnectorSourceThumb, 13 None
+        [InlineData(0, "node1", ".e-userhandle")]
+        [InlineData(1, "node1", "#Rotate")]
+        [InlineData(2, "node1", ".e-thumb[id^=Resize]")]
+        [InlineData(3, "node1", "#ResizeNorthWest")]
+        [InlineData(11, "connector0", "#ConnectorTargetThumb")]
+        [InlineData(12, "connector0", "#ConnectorSourceThumb")]
+        [InlineData(13, "node1", ".e-selector-thumbs *")]
+        public void TickedSelectorBoxesHideTheirHandles(int box, string item, string handles)
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<SelectedItem>();
+            cut.Find($"g#{item}").Click();
+            Assert.NotEmpty(cut.FindAll(handles));
+            cut.FindAll("input[type=checkbox]")[box].Change(true);
+            Assert.Empty(cut.FindAll(handles));
+            cut.FindAll("input[type=checkbox]")[box].Change(false);
+            Assert.NotEmpty(cut.FindAll(handles));
+        }
+
+        [Fact]
+        public void CloneHandleAddsAShiftedCopyAndSelectsIt()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<SelectedItem>();
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            cut.Find("g#node1").Click();
+            cut.Find("#handle1").MouseDown();
+            var clone = Assert.Single(diagram.SelectedItems.Nodes);
+            Assert.Equal((4, 110d, 110d), (diagram.Nodes.Count, clone.OffsetX, clone.OffsetY));
+            Assert.NotNull(clone.ID);
+            // with only a connector selected the copy is a default node, shifted by 10
+            cut.Find("g#connector0").Click();
+            cut.Find("#handle1").MouseDown();
+            Assert.Equal((5, 10d, 10d), (diagram.Nodes.Count, diagram.Nodes[4].OffsetX, diagram.Nodes[4].OffsetY));
+        }
     }
 }
