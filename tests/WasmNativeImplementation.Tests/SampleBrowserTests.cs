@@ -1,13 +1,64 @@
 using System;
 using System.Linq;
+using System.Net.Http;
 using Bunit;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
 using WasmNativeImplementation.Pages;
+using WasmNativeImplementation.Shared;
 using Xunit;
 
 namespace WasmNativeImplementation.Tests
 {
     public class SampleBrowserTests
     {
+        [Fact]
+        public void AnAddressNoPageClaimsShowsTheSampleBrowserARoutedOneItsPage()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<App>();
+            Assert.Single(cut.FindAll(".sample-browser #list"));
+            ctx.Services.GetRequiredService<NavigationManager>().NavigateTo("/Template");
+            Assert.Empty(cut.FindAll(".sample-browser"));
+            Assert.Single(cut.FindAll(".e-circulargauge"));
+        }
+
+        [Theory]
+        [InlineData("Flow Chart", "Flow Chart", typeof(Pages.Interaction.Undoredo))]
+        [InlineData("Shapes", "Shapes", typeof(Pages.Nodes.FlowShapesSample))]
+        [InlineData("Nodes", "Nodes", typeof(Pages.Nodes.CollectionChanges))]
+        [InlineData("Annotations", "Annotations", typeof(Pages.Nodes.Annotation.LabelWithSize))]
+        [InlineData("Connectors", "Connectors", typeof(Pages.Connectors.Connector_Constraints))]
+        [InlineData("Ports", "Ports", typeof(Pages.Nodes.Port.Port))]
+        [InlineData("HTML Template", "HTMLTemplate", typeof(Templates))]
+        [InlineData("Flow Execution", "Flow Execution", typeof(FlowExecution))]
+        [InlineData("Logic Circuit Diagram", null, typeof(LogicCircuitDiagram))]
+        [InlineData("Hierarchical Tree", "Hierarchical Tree", typeof(HierarchicalTree))]
+        [InlineData("Organization Chart", "Organization Chart", typeof(Pages.layout.OrgChartLayout))]
+        [InlineData("Symbol Palette", "Symbol Palette", typeof(Pages.SymbolPalette.SymbolPalette))]
+        [InlineData("User Handles", "User Handles", typeof(Pages.Nodes.SelectedItem))]
+        [InlineData("Save and Load", "Save and Load", typeof(Pages.Connectors.OrthSeg_NodeToNode))]
+        [InlineData("Print and Export", "Print and Export", typeof(PrintandExport))]
+        [InlineData("Keyboard Interaction", "Keyboard Interaction", typeof(Pages.Interaction.Keyboard))]
+        [InlineData("Local Data", "Local Data", typeof(Pages.Datasource.MSAccess))]
+        [InlineData("Venn Diagram", "Venn Diagram", typeof(VennDiagram))]
+        [InlineData("Fishbone Diagram", "Fishbone Diagram", typeof(FishboneDiagram))]
+        public void EachListEntryOpensItsSampleUnderItsTitle(string entry, string title, Type sample)
+        {
+            using var ctx = new BunitContext();
+            ctx.JSInterop.Mode = JSRuntimeMode.Loose;
+            ctx.Services.AddSingleton(new HttpClient());
+            var cut = ctx.Render<SampleBrowserHome>();
+            Assert.Equal(new[] { "Getting Started", "Use Case Diagram", "Automatic Layouts", "User Interaction", "Data Binding", "Static Diagram" },
+                cut.FindAll(".e-list-group-item").Select(header => header.TextContent));
+            Assert.Equal(19, cut.FindAll(".e-list-item").Count);
+            cut.FindAll(".sf-list-li").Single(row => row.TextContent == entry).Click();
+            Assert.Contains(cut.FindComponents<ComponentBase>(), c => c.Instance.GetType() == sample);
+            Assert.NotEmpty(cut.FindAll("#control-content .e-diagram"));
+            Assert.Equal(title == null ? null : "Example of " + title + " in Blazor Diagram Component", cut.FindAll(".sb-sample-text").SingleOrDefault()?.TextContent);
+            Assert.Equal(title != null, cut.FindAll(".action-description").Count > 0);
+        }
+
         static string[] Reached(IRenderedComponent<FlowExecution> cut) =>
             cut.FindAll(".e-node").Where(g => g.QuerySelector("rect").GetAttribute("fill") == "#ffd54f").Select(g => g.Id).ToArray();
 

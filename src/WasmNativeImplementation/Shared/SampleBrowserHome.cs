@@ -699,27 +699,27 @@ namespace WasmNativeImplementation.Shared
             switch (selecteditem)
             {
                 case "Flow Chart":
-                    builder.OpenComponent<FlowChart>(95);
+                    builder.OpenComponent<Pages.Interaction.Undoredo>(95);
                     builder.CloseComponent();
                     break;
                 case "Nodes":
-                    builder.OpenComponent<NodesSamples>(96);
+                    builder.OpenComponent<Pages.Nodes.CollectionChanges>(96);
                     builder.CloseComponent();
                     break;
                 case "Shapes":
-                    builder.OpenComponent<ShapesSample>(97);
+                    builder.OpenComponent<Pages.Nodes.FlowShapesSample>(97);
                     builder.CloseComponent();
                     break;
                 case "Connectors":
-                    builder.OpenComponent<ConnectorsSampless>(98);
+                    builder.OpenComponent<Pages.Connectors.Connector_Constraints>(98);
                     builder.CloseComponent();
                     break;
                 case "Annotations":
-                    builder.OpenComponent<Annotations>(99);
+                    builder.OpenComponent<Pages.Nodes.Annotation.LabelWithSize>(99);
                     builder.CloseComponent();
                     break;
                 case "Ports":
-                    builder.OpenComponent<Ports>(100);
+                    builder.OpenComponent<Pages.Nodes.Port.Port>(100);
                     builder.CloseComponent();
                     break;
                 case "HTML Template":
@@ -731,15 +731,15 @@ namespace WasmNativeImplementation.Shared
                     builder.CloseComponent();
                     break;
                 case "Symbol Palette":
-                    builder.OpenComponent<SymbolPalettes>(103);
+                    builder.OpenComponent<Pages.SymbolPalette.SymbolPalette>(103);
                     builder.CloseComponent();
                     break;
                 case "User Handles":
-                    builder.OpenComponent<UserHandless>(104);
+                    builder.OpenComponent<Pages.Nodes.SelectedItem>(104);
                     builder.CloseComponent();
                     break;
                 case "Save and Load":
-                    builder.OpenComponent<Serialization>(105);
+                    builder.OpenComponent<Pages.Connectors.OrthSeg_NodeToNode>(105);
                     builder.CloseComponent();
                     break;
                 case "Print and Export":
@@ -751,7 +751,7 @@ namespace WasmNativeImplementation.Shared
                     builder.CloseComponent();
                     break;
                 case "Organization Chart":
-                    builder.OpenComponent<OrganizationModel>(108);
+                    builder.OpenComponent<Pages.layout.OrgChartLayout>(108);
                     builder.CloseComponent();
                     break;
                 case "Logic Circuit Diagram":
@@ -763,11 +763,11 @@ namespace WasmNativeImplementation.Shared
                     builder.CloseComponent();
                     break;
                 case "Keyboard Interaction":
-                    builder.OpenComponent<KeyboardInteraction>(111);
+                    builder.OpenComponent<Pages.Interaction.Keyboard>(111);
                     builder.CloseComponent();
                     break;
                 case "Local Data":
-                    builder.OpenComponent<LocalData>(112);
+                    builder.OpenComponent<Pages.Datasource.MSAccess>(112);
                     builder.CloseComponent();
                     break;
                 case "Fishbone Diagram":
