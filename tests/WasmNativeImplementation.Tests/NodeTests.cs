@@ -400,5 +400,52 @@ namespace WasmNativeImplementation.Tests
             cut.Find("#handle1").MouseDown();
             Assert.Equal((5, 10d, 10d), (diagram.Nodes.Count, diagram.Nodes[4].OffsetX, diagram.Nodes[4].OffsetY));
         }
+    
+        [Theory]
+        [InlineData("AllowDrop")]
+        [InlineData("Delete")]
+        [InlineData("Drag")]
+        [InlineData("HideThumbs")]
+        [InlineData("InConnect")]
+        [InlineData("Inherit")]
+        [InlineData("OutConnect")]
+        [InlineData("PointerEvents")]
+        [InlineData("ReadOnly")]
+        [InlineData("ResizeEast")]
+        [InlineData("ResizeNorthWest")]
+        [InlineData("Rotate")]
+        [InlineData("Select")]
+        [InlineData("Shadow")]
+        public void NodeConstraintBoxesSetAndClearTheSelectedNodesFlag(string flag)
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Pages.Nodes.NodeConstraints>();
+            cut.Find("g#node3").Click();
+            var node = cut.FindComponent<SfDiagramWasm>().Instance.SelectedItems.Nodes[0];
+            var value = System.Enum.Parse<Syncfusion.Blazor.Diagrams.Wasm.NodeConstraints>(flag);
+            cut.Find($"input[value={flag}]").Change(true);
+            Assert.True(node.Constraints.HasFlag(value));
+            cut.Find($"input[value={flag}]").Change(false);
+            Assert.False(node.Constraints.HasFlag(value));
+        }
+
+        [Fact]
+        public void NodeConstraintBoxesShowInTheSelectorsThumbs()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Pages.Nodes.NodeConstraints>();
+            Assert.Equal("yellow", cut.Find("g#group2 rect").GetAttribute("fill"));
+            cut.Find("g#node3").Click();
+            Assert.Equal(9, cut.FindAll(".e-thumb").Count);
+            cut.Find("input[value=Rotate]").Change(false);
+            cut.Find("input[value=ResizeEast]").Change(false);
+            Assert.Empty(cut.FindAll("#Rotate, #ResizeEast"));
+            cut.Find("input[value=HideThumbs]").Change(true);
+            Assert.Empty(cut.FindAll(".e-thumb"));
+            cut.Find("input[value=HideThumbs]").Change(false);
+            // EnableSelectorThumb, the first box, takes all the selector's handles away
+            cut.Find("input[type=checkbox]").Change(false);
+            Assert.Empty(cut.FindAll(".e-thumb"));
+        }
     }
 }
