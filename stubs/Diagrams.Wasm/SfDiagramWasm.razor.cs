@@ -332,20 +332,22 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         List<NodeBase> copied = new List<NodeBase>();
 
-        /// <summary>Keeps copies of the selected nodes for <see cref="Paste"/>.</summary>
+        /// <summary>Keeps copies of the selected nodes and connectors for <see cref="Paste"/>.</summary>
         public void Copy()
         {
-            copied = SelectedItems.Nodes.Select(node => (NodeBase)node.Clone()).ToList();
+            copied = SelectedItems.Nodes.Cast<NodeBase>().Concat(SelectedItems.Connectors).Select(item => (NodeBase)item.Clone()).ToList();
         }
 
-        /// <summary>Copies the selected nodes, then removes them.</summary>
+        /// <summary>Copies the selected nodes and connectors, then removes them.</summary>
         public void Cut()
         {
             Copy();
             StartGroupAction();
             foreach (var node in SelectedItems.Nodes.ToArray()) Nodes.Remove(node);
+            foreach (var connector in SelectedItems.Connectors.ToArray()) Connectors.Remove(connector);
             EndGroupAction();
             SelectedItems.Nodes.Clear();
+            SelectedItems.Connectors.Clear();
             StateHasChanged();
         }
 
@@ -356,6 +358,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             foreach (var item in copied)
             {
                 if (item is Node node) { node.OffsetX += 10; node.OffsetY += 10; }
+                if (item is Connector connector) foreach (var point in new[] { connector.SourcePoint, connector.TargetPoint }) { point.X += 10; point.Y += 10; }
                 pasted.Add((NodeBase)item.Clone());
             }
             return AddDiagramElements(pasted);

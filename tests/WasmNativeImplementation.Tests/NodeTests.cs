@@ -187,6 +187,16 @@ namespace WasmNativeImplementation.Tests
             Assert.Empty(cut.FindAll("g#node5"));
             cut.Find("input[value=Paste]").Click();
             Assert.Equal(6, nodes.Count);
+            // a connector too: connector1 runs from (100, 10) to (200, 100)
+            cut.Find("g#connector1").Click();
+            cut.Find("input[value=Copy]").Click();
+            cut.Find("input[value=Paste]").Click();
+            var connectors = cut.FindComponent<SfDiagramWasm>().Instance.Connectors;
+            var (from, to) = (connectors[1].SourcePoint, connectors[1].TargetPoint);
+            Assert.Equal((110d, 20d, 210d, 110d), (from.X, from.Y, to.X, to.Y));
+            cut.Find("g#connector1").Click();
+            cut.Find("input[value=Cut]").Click();
+            Assert.Single(connectors);
         }
 
         [Fact]
