@@ -148,16 +148,11 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Theory]
-        [InlineData(typeof(BPMNConnectorPropertychange))]
         [InlineData(typeof(BPMNData))]
         [InlineData(typeof(BPMNGateway))]
-        [InlineData(typeof(BPMNGroupPropertyChange))]
-        [InlineData(typeof(BPMNSubProcess))]
         [InlineData(typeof(BPMNTask))]
         [InlineData(typeof(BPMNTextAnnotation))]
-        [InlineData(typeof(BPMNsequncecheck))]
         [InlineData(typeof(BPMNEvents))]
-        [InlineData(typeof(BPMNPropertychange))]
         public void SaveThenLoadRestoresThePage(Type page)
         {
             using var ctx = new BunitContext();

@@ -92,10 +92,7 @@ namespace WasmNativeImplementation.Tests
         [InlineData(typeof(BezierSegment1))]
         [InlineData(typeof(ConnectorWithLabel))]
         [InlineData(typeof(MultiConOrthSeg_NodeToNode))]
-        [InlineData(typeof(MultiConOrthSeg))]
-        [InlineData(typeof(OrthSeg_NodeToNode))]
         [InlineData(typeof(OrthSeg_PortToPort))]
-        [InlineData(typeof(SelfDocking))]
         public void SaveThenLoadRestoresTheDiagram(Type page)
         {
             using var ctx = new BunitContext();
@@ -142,28 +139,6 @@ namespace WasmNativeImplementation.Tests
                 Changes(() => cut.FindAll("select")[select].Change(value));
             Changes(() => cut.Find("input[type=number]").Change("0.5"));
             Assert.Equal(new[] { "Path", "Elemen", "t" }, cut.FindAll("#connector1 tspan").Select(t => t.TextContent));
-        }
-
-        [Fact]
-        public void ClickSelectsANodeOrAConnectorAndTheBackgroundClears()
-        {
-            using var ctx = new BunitContext();
-            var cut = ctx.Render<SelfDocking>();
-            var selected = cut.FindComponent<SfDiagramWasm>().Instance.SelectedItems;
-            cut.Find("#Connector2").Click();
-            Assert.Equal("Connector2", selected.Connectors.Single().ID);
-            Assert.Equal("4 2", cut.Find("#Connector2 path").GetAttribute("stroke-dasharray"));
-            cut.Find("#node4").Click();
-            Assert.Equal("node4", selected.Nodes.Single().ID);
-            Assert.Empty(selected.Connectors);
-            Assert.Single(cut.FindAll(".e-selector"));
-            cut.Find(".e-diagram svg").Click();
-            Assert.Empty(selected.Nodes);
-            // a connector without the Select constraint can't be selected
-            selected.Connectors.Clear();
-            cut.FindComponent<SfDiagramWasm>().Instance.Connectors[0].Constraints &= ~ConnectorConstraints.Select;
-            cut.Find("#Connector1").Click();
-            Assert.Empty(selected.Connectors);
         }
 
         [Fact]

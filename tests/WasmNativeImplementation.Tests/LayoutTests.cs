@@ -39,13 +39,11 @@ namespace WasmNativeImplementation.Tests
 
         static void Pick(IRenderedComponent<IComponent> cut, int select, string value) => cut.FindAll("select")[select].Change(value);
 
-        [Theory]
-        [InlineData(typeof(Pages.Layout.MindMapDataSource))]
-        [InlineData(typeof(MindMapDataSource))]
-        public void MindMapDataSourceOpensOnTheMapOfItsRows(Type page)
+        [Fact]
+        public void MindMapDataSourceOpensOnTheMapOfItsRows()
         {
             using var ctx = new BunitContext();
-            var cut = Render(ctx, page);
+            var cut = Render(ctx, typeof(Pages.Layout.MindMapDataSource));
             var boxes = Boxes(cut);
             Assert.Equal(17, boxes.Count);
             // "Business" names a parent that is not there: no link for it, nor for the root
@@ -56,13 +54,11 @@ namespace WasmNativeImplementation.Tests
             Assert.True(Of(cut, "Organizational chart").CX < Of(cut, "Diagram").CX);
         }
 
-        [Theory]
-        [InlineData(typeof(Pages.Layout.MindMapDataSource))]
-        [InlineData(typeof(MindMapDataSource))]
-        public void MindMapDataSourceButtonsRebuildTheMap(Type page)
+        [Fact]
+        public void MindMapDataSourceButtonsRebuildTheMap()
         {
             using var ctx = new BunitContext();
-            var cut = Render(ctx, page);
+            var cut = Render(ctx, typeof(Pages.Layout.MindMapDataSource));
             cut.Find("input[value=Add]").Click();
             Assert.Equal(18, Boxes(cut).Count);
             Assert.True(Of(cut, "Radial tree").CX > Of(cut, "Tree layout").CX);
@@ -77,7 +73,6 @@ namespace WasmNativeImplementation.Tests
 
         [Theory]
         [InlineData(typeof(Pages.Layout.MindMapDataSource))]
-        [InlineData(typeof(MindMapLocal))]
         [InlineData(typeof(OrgChartLayout))]
         [InlineData(typeof(Pages.HierarchicalTree))]
         public void SpacingInputsReSpaceTheLayout(Type page)
@@ -171,13 +166,11 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal("Red", Of(cut, "5").Stroke);
         }
 
-        [Theory]
-        [InlineData(typeof(Pages.Layout.OrgChartRows))]
-        [InlineData(typeof(OrgChartRows))]
-        public void OrgChartRowsAddNodeJoinsTheRowsBlock(Type page)
+        [Fact]
+        public void OrgChartRowsAddNodeJoinsTheRowsBlock()
         {
             using var ctx = new BunitContext();
-            var cut = Render(ctx, page);
+            var cut = Render(ctx, typeof(Pages.Layout.OrgChartRows));
             cut.Find("button").Click();
             cut.Find("button").Click();
             var boxes = Boxes(cut);

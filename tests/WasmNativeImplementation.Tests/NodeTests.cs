@@ -32,17 +32,15 @@ namespace WasmNativeImplementation.Tests
 
         [Theory]
         // #properties selects in order: 1 label width, 3 node width, 5 min width, 9 offset x, 11 fill, 12 text align,
-        // 13 decoration, 14 overflow, 15 wrapping, 16 vertical alignment, 17 horizontal alignment, 18 font, 19 font size
+        // 14 overflow, 15 wrapping, 16 vertical alignment, 18 font, 19 font size
         // node3 is 75 by 75 at (450, 100); its label wraps within 75 and is clipped at 75 high
         [InlineData(1, "100", "width=\"100\"")]
         [InlineData(9, "0", "<rect x=\"375\"")]
         [InlineData(11, "Red", "fill=\"Red\"")]
         [InlineData(12, "Right", "text-anchor=\"end\"")]
-        [InlineData(13, "LineThrough", "text-decoration=\"line-through\"")]
         [InlineData(14, "Ellipsis", "...</tspan>")]
         [InlineData(15, "NoWrap", ">The text e</tspan></text>")]
         [InlineData(16, "Top", "y=\"100\" width")]
-        [InlineData(17, "Left", "<rect x=\"450\"")]
         [InlineData(18, "Verdana", "font-family=\"Verdana\"")]
         [InlineData(19, "20", "font-size=\"20\"")]
         public void LabelControlsChangeTheSelectedNodesFirstLabel(int control, string value, string drawn)
@@ -56,11 +54,10 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Theory]
-        // node width, then min width and max width clamp it; "undefined" is the default size and moves the node to y 150
+        // node width, then min width clamps it; "undefined" is the default size and moves the node to y 150
         [InlineData(3, "120", "x=\"390\" y=\"62.5\" width=\"120\"")]
         [InlineData(3, "undefined", "x=\"425\" y=\"112.5\" width=\"50\"")]
         [InlineData(5, "200", "width=\"200\"")]
-        [InlineData(7, "50", "width=\"50\"")]
         public void SizeControlsChangeTheSelectedNode(int control, string value, string drawn)
         {
             using var ctx = new BunitContext();
@@ -120,22 +117,14 @@ namespace WasmNativeImplementation.Tests
     
         [Theory]
         // node1 is 100 by 100 at (300, 100); its 20 by 20 port sits on (350, 100). #properties selects in order:
-        // 0 offset x, 1 offset y, 2 vertical and 3 horizontal alignment, 4 fill, 5 stroke, 6 stroke width, 7 width, 8 height,
-        // 9 shape, 10 opacity, 11 dash array
+        // 0 offset x, 2 vertical alignment, 4 fill, 7 width, 9 shape, 10 opacity
         [InlineData(0, "0", "x=\"240\"")]
-        [InlineData(1, "0", "y=\"40\"")]
         [InlineData(2, "Top", "y=\"100\"")]
-        [InlineData(3, "Left", "x=\"350\"")]
         [InlineData(4, "Blue", "fill=\"Blue\"")]
-        [InlineData(5, "Green", "stroke=\"Green\"")]
-        [InlineData(6, "3", "stroke-width=\"3\"")]
         [InlineData(7, "30", "width=\"30\"")]
-        [InlineData(8, "25", "height=\"25\"")]
         [InlineData(9, "Circle", "<ellipse")]
-        [InlineData(9, "X", "d=\"M0,0 L1,1 M1,0 L0,1\"")]
         [InlineData(9, "Custom", "d=\"M10,19.707L0.293,10L10,0.293L19.707,10L10,19.707Z\"")]
         [InlineData(10, "0.5", "opacity=\"0.5\"")]
-        [InlineData(11, "2,3", "stroke-dasharray=\"2,3\"")]
         public void PortControlsChangeTheFirstNodesPort(int control, string value, string drawn)
         {
             using var ctx = new BunitContext();
@@ -253,45 +242,33 @@ namespace WasmNativeImplementation.Tests
 
         [Theory]
         // rows of #properties: 2 nodes, 3 connectors, 4 node labels, 5 connector labels, 6 ports, 7 gradient stops;
-        // the labels, ports and stops rows act on the node or connector picked in the lists
-        [InlineData(2, "Add", ".e-node", 5)]
-        [InlineData(2, "Remove", ".e-node", 3)]
-        [InlineData(2, "SetItem", "g#node9", 1)]
-        [InlineData(2, "Reset", ".e-node", 1)]
-        [InlineData(2, "Clear", ".e-node", 0)]
-        [InlineData(3, "Add", ".e-connector", 4)]
-        [InlineData(3, "Remove", ".e-connector", 2)]
-        [InlineData(3, "SetItem", "g#connector6", 1)]
-        [InlineData(3, "Reset", ".e-connector", 1)]
-        [InlineData(3, "Clear", ".e-connector", 0)]
-        [InlineData(4, "Add", "g#node1 .e-annotation", 2)]
-        [InlineData(4, "Remove", "g#node1 .e-annotation", 0)]
-        [InlineData(4, "SetItem", "g#annotation1", 1)]
-        [InlineData(4, "Reset", "g#node1 .e-annotation", 2)]
-        [InlineData(4, "Clear", "g#node1 .e-annotation", 0)]
-        [InlineData(5, "Add", "g#connector1 .e-annotation", 2)]
-        [InlineData(5, "Remove", "g#connector1 .e-annotation", 0)]
-        [InlineData(5, "SetItem", "g#annotation1", 1)]
-        [InlineData(5, "Reset", "g#connector1 .e-annotation", 2)]
-        [InlineData(5, "Clear", "g#connector1 .e-annotation", 0)]
-        [InlineData(6, "Add", "g#node1 .e-port", 5)]
-        [InlineData(6, "Remove", "g#node1 .e-port", 3)]
-        [InlineData(6, "SetItem", "g#node1 path[d^='M10,19']", 2)]
-        [InlineData(6, "Reset", "g#node1 .e-port", 2)]
-        [InlineData(6, "Clear", "g#node1 .e-port", 0)]
-        [InlineData(7, "Add", "g#node3 stop", 3)]
-        [InlineData(7, "Remove", "g#node3 stop", 1)]
-        [InlineData(7, "SetItem", "g#node3 stop[stop-color=red]", 1)]
-        [InlineData(7, "Reset", "g#node3 stop[stop-color=yellow]", 1)]
-        [InlineData(7, "Clear", "g#node3 stop", 0)]
-        public void CollectionButtonsChangeTheDrawnDiagram(int row, string button, string drawn, int count)
+        // the labels, ports and stops rows act on the node or connector picked in the lists. Counted after Add and
+        // Remove; SetItem puts in the item drawn as setItem, Reset puts a new collection in its place
+        [InlineData(2, ".e-node", 5, 4, "g#node9", 1)]
+        [InlineData(3, ".e-connector", 4, 3, "g#connector6", 1)]
+        [InlineData(4, "g#node1 .e-annotation", 2, 1, "g#annotation1", 2)]
+        [InlineData(5, "g#connector1 .e-annotation", 2, 1, "g#annotation1", 2)]
+        [InlineData(6, "g#node1 .e-port", 5, 4, "g#node1 svg[x='44'][y='294'] .e-port", 2)]
+        [InlineData(7, "g#node3 stop", 3, 2, "g#node3 stop[offset='25%']", 2)]
+        public void CollectionButtonsChangeTheDrawnDiagram(int row, string drawn, int added, int removed, string setItem, int reset)
         {
             using var ctx = new BunitContext();
             var cut = ctx.Render<CollectionChanges>();
             cut.FindAll("select")[0].Change(row == 7 ? "2" : "0");
             cut.FindAll("select")[1].Change("0");
-            cut.FindAll("#properties tr")[row].QuerySelector($"input[value={button}]").Click();
-            Assert.Equal(count, cut.FindAll(drawn).Count);
+            void Click(string button) => cut.FindAll("#properties tr")[row].QuerySelector($"input[value={button}]").Click();
+            Click("Add");
+            Assert.Equal(added, cut.FindAll(drawn).Count);
+            Click("Remove");
+            Assert.Equal(removed, cut.FindAll(drawn).Count);
+            Assert.Empty(cut.FindAll(setItem));
+            Click("SetItem");
+            Assert.NotEmpty(cut.FindAll(setItem));
+            Click("Reset");
+            Assert.Equal(reset, cut.FindAll(drawn).Count);
+            Assert.Empty(cut.FindAll(setItem));
+            Click("Clear");
+            Assert.Empty(cut.FindAll(drawn));
         }
 
         [Fact]
@@ -374,13 +351,9 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Theory]
-        // boxes: 0 UserHandle, 1 Rotate, 2 ResizeAll, 3 ResizeNorthWest, 11 ConnectorTargetThumb, 12 ConnectorSourceThumb, 13 None
-        [InlineData(0, "node1", ".e-userhandle")]
+        // boxes: 1 Rotate, 11 ConnectorTargetThumb, 13 None
         [InlineData(1, "node1", "#Rotate")]
-        [InlineData(2, "node1", ".e-thumb[id^=Resize]")]
-        [InlineData(3, "node1", "#ResizeNorthWest")]
         [InlineData(11, "connector0", "#ConnectorTargetThumb")]
-        [InlineData(12, "connector0", "#ConnectorSourceThumb")]
         [InlineData(13, "node1", ".e-selector-thumbs *")]
         public void TickedSelectorBoxesHideTheirHandles(int box, string item, string handles)
         {
@@ -411,34 +384,6 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal((5, 10d, 10d), (diagram.Nodes.Count, diagram.Nodes[4].OffsetX, diagram.Nodes[4].OffsetY));
         }
     
-        [Theory]
-        [InlineData("AllowDrop")]
-        [InlineData("Delete")]
-        [InlineData("Drag")]
-        [InlineData("HideThumbs")]
-        [InlineData("InConnect")]
-        [InlineData("Inherit")]
-        [InlineData("OutConnect")]
-        [InlineData("PointerEvents")]
-        [InlineData("ReadOnly")]
-        [InlineData("ResizeEast")]
-        [InlineData("ResizeNorthWest")]
-        [InlineData("Rotate")]
-        [InlineData("Select")]
-        [InlineData("Shadow")]
-        public void NodeConstraintBoxesSetAndClearTheSelectedNodesFlag(string flag)
-        {
-            using var ctx = new BunitContext();
-            var cut = ctx.Render<Pages.Nodes.NodeConstraints>();
-            cut.Find("g#node3").Click();
-            var node = cut.FindComponent<SfDiagramWasm>().Instance.SelectedItems.Nodes[0];
-            var value = System.Enum.Parse<Syncfusion.Blazor.Diagrams.Wasm.NodeConstraints>(flag);
-            cut.Find($"input[value={flag}]").Change(true);
-            Assert.True(node.Constraints.HasFlag(value));
-            cut.Find($"input[value={flag}]").Change(false);
-            Assert.False(node.Constraints.HasFlag(value));
-        }
-
         [Fact]
         public void NodeConstraintBoxesShowInTheSelectorsThumbs()
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Net.Http;
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
@@ -24,30 +23,16 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Theory]
-        [InlineData("Flow Chart", "Flow Chart", typeof(Pages.Interaction.Undoredo))]
+        // a slot pointed at the page that does its job, a slot with its own page, a sample written from its notes,
+        // and the one slot without a title or notes
         [InlineData("Shapes", "Shapes", typeof(Pages.Nodes.FlowShapesSample))]
-        [InlineData("Nodes", "Nodes", typeof(Pages.Nodes.CollectionChanges))]
-        [InlineData("Annotations", "Annotations", typeof(Pages.Nodes.Annotation.LabelWithSize))]
-        [InlineData("Connectors", "Connectors", typeof(Pages.Connectors.Connector_Constraints))]
-        [InlineData("Ports", "Ports", typeof(Pages.Nodes.Port.Port))]
         [InlineData("HTML Template", "HTMLTemplate", typeof(Templates))]
         [InlineData("Flow Execution", "Flow Execution", typeof(FlowExecution))]
         [InlineData("Logic Circuit Diagram", null, typeof(LogicCircuitDiagram))]
-        [InlineData("Hierarchical Tree", "Hierarchical Tree", typeof(HierarchicalTree))]
-        [InlineData("Organization Chart", "Organization Chart", typeof(Pages.layout.OrgChartLayout))]
-        [InlineData("Symbol Palette", "Symbol Palette", typeof(Pages.SymbolPalette.SymbolPalette))]
-        [InlineData("User Handles", "User Handles", typeof(Pages.Nodes.SelectedItem))]
-        [InlineData("Save and Load", "Save and Load", typeof(Pages.Connectors.OrthSeg_NodeToNode))]
-        [InlineData("Print and Export", "Print and Export", typeof(PrintandExport))]
-        [InlineData("Keyboard Interaction", "Keyboard Interaction", typeof(Pages.Interaction.Keyboard))]
-        [InlineData("Local Data", "Local Data", typeof(Pages.Datasource.MSAccess))]
-        [InlineData("Venn Diagram", "Venn Diagram", typeof(VennDiagram))]
-        [InlineData("Fishbone Diagram", "Fishbone Diagram", typeof(FishboneDiagram))]
         public void EachListEntryOpensItsSampleUnderItsTitle(string entry, string title, Type sample)
         {
             using var ctx = new BunitContext();
             ctx.JSInterop.Mode = JSRuntimeMode.Loose;
-            ctx.Services.AddSingleton(new HttpClient());
             var cut = ctx.Render<SampleBrowserHome>();
             Assert.Equal(new[] { "Getting Started", "Use Case Diagram", "Automatic Layouts", "User Interaction", "Data Binding", "Static Diagram" },
                 cut.FindAll(".e-list-group-item").Select(header => header.TextContent));

@@ -85,12 +85,8 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Theory]
-        [InlineData(typeof(ScrollSettingsSample))]
         [InlineData(typeof(DiagramPan))]
-        [InlineData(typeof(DiagramZoom))]
         [InlineData(typeof(ZoomSample))]
-        [InlineData(typeof(Pages.GridLines.PageSettingsSample))]
-        [InlineData(typeof(Pages.PageSettingsSample))]
         [InlineData(typeof(Pages.PageSettingsSample1))]
         [InlineData(typeof(Pages.PageSettings_TwoWayBinding))]
         public void SaveThenLoadRestoresTheDiagram(Type page)

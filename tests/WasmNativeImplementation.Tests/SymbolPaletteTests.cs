@@ -35,10 +35,12 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
-        public void SymbolDroppedOnTheDiagramIsAddedThereAsAGreenProcess()
+        public void SymbolDroppedOnTheDiagramIsAddedThereAsAGreenProcessUnlessBeyondX400()
         {
             using var ctx = new BunitContext();
             var cut = Render(ctx);
+            DragFirstSymbolTo(cut, 401, 120);                        // beyond x 400 the drop is cancelled
+            Assert.Empty(cut.FindComponent<SfDiagramWasm>().Instance.Nodes);
             DragFirstSymbolTo(cut, 100, 120);
             var node = Assert.Single(cut.FindComponent<SfDiagramWasm>().Instance.Nodes);
             Assert.NotEqual("node1", node.ID);
@@ -46,15 +48,6 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal(FlowShapes.Process, ((FlowShape)node.Shape).Shape);
             Assert.Equal("-50", cut.Find(".e-node rect").GetAttribute("x"));
             Assert.Empty(cut.FindAll(".e-diagram-droparea"));
-        }
-
-        [Fact]
-        public void DropBeyondX400IsCancelled()
-        {
-            using var ctx = new BunitContext();
-            var cut = Render(ctx);
-            DragFirstSymbolTo(cut, 401, 120);
-            Assert.Empty(cut.FindComponent<SfDiagramWasm>().Instance.Nodes);
         }
 
         [Fact]
