@@ -19,21 +19,16 @@ namespace Syncfusion.Blazor.Data
         protected override Task OnInitializedAsync() => DataManager.Hand(Read());
     }
 
-    /// <summary>The fields to read and how many rows.</summary>
+    /// <summary>The fields to read and how many rows; the page hands its query to no data manager, so it keeps neither.</summary>
     public class Query
     {
-        internal List<string> Fields;
-        internal int Count;
-
         public Query Select(List<string> fields)
         {
-            Fields = fields;
             return this;
         }
 
         public Query Take(int count)
         {
-            Count = count;
             return this;
         }
     }

@@ -15,7 +15,6 @@ namespace Syncfusion.Blazor.SymbolPalette.Wasm
         [Parameter] public string Width { get; set; }
         [Parameter] public string Height { get; set; }
         [Parameter] public DiagramObjectCollection<Palette> Palettes { get; set; }
-        /// <summary>The size a symbol without a size of its own is dropped at.</summary>
         [Parameter] public Size SymbolPreview { get; set; }
         [Parameter] public double SymbolWidth { get; set; }
         [Parameter] public double SymbolHeight { get; set; }
@@ -60,12 +59,6 @@ namespace Syncfusion.Blazor.SymbolPalette.Wasm
         void StartDrag(NodeBase symbol)
         {
             var copy = (NodeBase)symbol.Clone();
-            if (copy is Node node && node.Width == 0 && node.Height == 0)
-            {
-                bool preview = SymbolPreview?.Width > 0 && SymbolPreview.Height > 0;
-                node.Width = preview ? SymbolPreview.Width : SymbolWidth;
-                node.Height = preview ? SymbolPreview.Height : SymbolHeight;
-            }
             foreach (var diagram in DiagramInstances) diagram.StartDrag(copy);
         }
 
