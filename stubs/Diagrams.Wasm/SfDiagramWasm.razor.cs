@@ -332,36 +332,58 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         List<NodeBase> copied = new List<NodeBase>();
 
-        /// <summary>Keeps copies of the selected nodes and connectors for <see cref="Paste"/>.</summary>
-        public void Copy()
+        /// <summary>The nodes a group or sub-process holds, each before its parent, then the item itself.</summary>
+        IEnumerable<NodeBase> WithParts(NodeBase item) =>
+            (item is Node node ? Parts(node).OfType<NodeBase>().Concat(Processes(node)).SelectMany(WithParts) : Enumerable.Empty<NodeBase>()).Append(item);
+
+        /// <summary>The selected nodes and connectors, with what the selected groups and sub-processes hold.</summary>
+        List<NodeBase> SelectedWithParts() =>
+            SelectedItems.Nodes.Cast<NodeBase>().Concat(SelectedItems.Connectors).SelectMany(WithParts).Distinct().ToList();
+
+        /// <summary>Copies of the items under fresh IDs; a copied group or sub-process names the copies of its children.</summary>
+        static List<NodeBase> CloneAll(IEnumerable<NodeBase> items)
         {
-            copied = SelectedItems.Nodes.Cast<NodeBase>().Concat(SelectedItems.Connectors).Select(item => (NodeBase)item.Clone()).ToList();
+            var ids = new Dictionary<string, string>();
+            var clones = items.Select(item => (NodeBase)item.Clone()).ToList();
+            foreach (var (item, clone) in items.Zip(clones)) if (item.ID != null) ids[item.ID] = clone.ID;
+            foreach (var clone in clones)
+            {
+                if (clone is Group group) group.Children = group.Children.Select(id => ids.GetValueOrDefault(id, id)).ToArray();
+                if (clone is Node { Shape: BpmnShape shape })
+                    shape.Activity.SubProcess.Processes = new DiagramObjectCollection<string>(shape.Activity.SubProcess.Processes.Select(id => ids.GetValueOrDefault(id, id)));
+            }
+            return clones;
         }
 
-        /// <summary>Copies the selected nodes and connectors, then removes them.</summary>
+        /// <summary>Keeps copies of the selected nodes and connectors, and of what the selected groups and sub-processes hold, for <see cref="Paste"/>.</summary>
+        public void Copy()
+        {
+            copied = CloneAll(SelectedWithParts());
+        }
+
+        /// <summary>Copies the selected nodes and connectors, then removes them with what the groups and sub-processes hold.</summary>
         public void Cut()
         {
+            var items = SelectedWithParts();
             Copy();
             StartGroupAction();
-            foreach (var node in SelectedItems.Nodes.ToArray()) Nodes.Remove(node);
-            foreach (var connector in SelectedItems.Connectors.ToArray()) Connectors.Remove(connector);
+            foreach (var node in items.OfType<Node>()) Nodes.Remove(node);
+            foreach (var connector in items.OfType<Connector>()) Connectors.Remove(connector);
             EndGroupAction();
             SelectedItems.Nodes.Clear();
             SelectedItems.Connectors.Clear();
             StateHasChanged();
         }
 
-        /// <summary>Adds a fresh copy of what was copied, 10 further right and down on each paste.</summary>
+        /// <summary>Adds fresh copies of what was copied, 10 further right and down on each paste.</summary>
         public Task Paste()
         {
-            var pasted = new DiagramObjectCollection<NodeBase>();
             foreach (var item in copied)
             {
                 if (item is Node node) { node.OffsetX += 10; node.OffsetY += 10; }
                 if (item is Connector connector) foreach (var point in new[] { connector.SourcePoint, connector.TargetPoint }) { point.X += 10; point.Y += 10; }
-                pasted.Add((NodeBase)item.Clone());
             }
-            return AddDiagramElements(pasted);
+            return AddDiagramElements(new DiagramObjectCollection<NodeBase>(CloneAll(copied)));
         }
 
         class DiagramData

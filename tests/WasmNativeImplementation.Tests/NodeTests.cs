@@ -402,5 +402,35 @@ namespace WasmNativeImplementation.Tests
             cut.Find("input[type=checkbox]").Change(false);
             Assert.Empty(cut.FindAll(".e-thumb"));
         }
+
+        [Fact]
+        public void ClipboardCopiesAndCutsAGroupOrSubProcessWithItsChildren()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<PortPage>();
+            var nodes = cut.FindComponent<SfDiagramWasm>().Instance.Nodes;
+            cut.Find("g#group1").Click();
+            cut.Find("input[value=Copy]").Click();
+            cut.Find("input[value=Paste]").Click();
+            // copies of node4 and node5, then the group naming them, 10 further on
+            var group = Assert.IsType<Group>(nodes[7]);
+            Assert.Equal(new[] { nodes[5].ID, nodes[6].ID }, group.Children);
+            Assert.Equal((110d, 210d, 410d, 310d), (nodes[5].OffsetX, nodes[5].OffsetY, nodes[6].OffsetX, nodes[6].OffsetY));
+            Assert.Equal("60", cut.Find($"g[id='{group.ID}'] rect").GetAttribute("x"));
+            cut.Find("g#group1").Click();
+            cut.Find("input[value=Cut]").Click();
+            Assert.Empty(cut.FindAll("g#group1, g#node4, g#node5"));
+            Assert.Equal(5, nodes.Count);
+            // a pasted sub-process holds a copy of its child, not the original's
+            var bpmn = ctx.Render<Pages.BPMN_Shapes.BPMNGroupPropertyChange>();
+            var child = bpmn.FindComponent<SfDiagramWasm>().Instance.Nodes[1];
+            var (x, y) = (child.OffsetX, child.OffsetY);
+            bpmn.Find("g#node2").Click();
+            bpmn.Find("input[value=Copy]").Click();
+            bpmn.Find("input[value=Paste]").Click();
+            var pasted = bpmn.FindComponent<SfDiagramWasm>().Instance.Nodes;
+            Assert.Equal(pasted[3].ID, ((BpmnShape)pasted[4].Shape).Activity.SubProcess.Processes.Single());
+            Assert.Equal((x, y, x + 10, y + 10), (child.OffsetX, child.OffsetY, pasted[3].OffsetX, pasted[3].OffsetY));
+        }
     }
 }
