@@ -177,7 +177,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public ShapeStyle Style { get; set; } = new ShapeStyle();
 
         /// <summary>Position of the element's top-left corner inside its parent's bounds, when set.</summary>
-        [JsonIgnore]
+        [JsonInclude]
         public Point PositionInParent { get; private set; }
 
         public void SetOffsetWithRespectToBounds(double x, double y, UnitMode mode)

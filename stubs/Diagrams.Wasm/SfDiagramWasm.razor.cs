@@ -390,15 +390,17 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         {
             public List<Node> Nodes { get; set; } = new List<Node>();
             public List<Connector> Connectors { get; set; } = new List<Connector>();
+            public List<ICommonElement> BasicElements { get; set; } = new List<ICommonElement>();
         }
 
-        /// <summary>The nodes and connectors as JSON.</summary>
+        /// <summary>The nodes, connectors and basic elements as JSON.</summary>
         public string SaveDiagram()
         {
             return JsonSerializer.Serialize(new DiagramData
             {
                 Nodes = new List<Node>(Nodes ?? new DiagramObjectCollection<Node>()),
-                Connectors = new List<Connector>(Connectors ?? new DiagramObjectCollection<Connector>())
+                Connectors = new List<Connector>(Connectors ?? new DiagramObjectCollection<Connector>()),
+                BasicElements = new List<ICommonElement>(BasicElements ?? new DiagramObjectCollection<ICommonElement>())
             }, NodeBase.Json);
         }
 
@@ -427,6 +429,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                     Connectors.Add(connector);
                 }
                 await ConnectorsChanged.InvokeAsync(Connectors);
+            }
+            if (BasicElements != null)
+            {
+                BasicElements.Clear();
+                foreach (var element in saved.BasicElements) BasicElements.Add(element);
             }
             ClearSelection();
             StateHasChanged();

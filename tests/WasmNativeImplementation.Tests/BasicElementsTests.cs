@@ -78,13 +78,22 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
-        public void LoadKeepsTheBasicElements()
+        public void LoadPutsAMovedCanvasBackWithItsChildren()
         {
             using var ctx = new BunitContext();
             var cut = ctx.Render<Pages.BasicElements.Canvas2Child>();
             cut.Find("input[value=Save]").Click();
+            var elements = cut.FindComponent<SfDiagramWasm>().Instance.BasicElements;
+            ((Canvas)elements[0]).OffsetX = 400;
+            elements.Add(new Canvas());
             cut.Find("input[value=Load]").Click();
-            Assert.Contains("200,100,290,290", Drawing.Rects(cut));
+            Assert.IsType<Canvas>(Assert.Single(elements));
+            Assert.Equal(new[] { "200,100,290,290", "210,110,100,100", "390,290,100,100" }, Drawing.Rects(cut));
+            // a child keeps its position in its parent
+            var absolute = ctx.Render<Child_absolute_position>();
+            absolute.Find("input[value=Save]").Click();
+            absolute.Find("input[value=Load]").Click();
+            Assert.Contains("295,195,10,10", Drawing.Rects(absolute));
         }
     }
 }
