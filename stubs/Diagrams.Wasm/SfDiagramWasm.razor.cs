@@ -197,22 +197,42 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         /// <summary>The copy of a palette symbol being dragged, while a drag is on.</summary>
         NodeBase dragged;
 
-        internal void StartDrag(NodeBase element)
+        /// <summary>The size of the dashed preview of the dragged symbol, and the point it is centred on while over the diagram.</summary>
+        Size previewSize;
+        Point previewAt;
+
+        internal void StartDrag(NodeBase element, Size preview)
         {
             dragged = element;
+            previewSize = preview;
             StateHasChanged();
         }
 
         internal void EndDrag()
         {
             dragged = null;
+            previewAt = null;
             StateHasChanged();
+        }
+
+        /// <summary>Moves the preview to the pointer and tells the page.</summary>
+        Task OnDragOver(Microsoft.AspNetCore.Components.Web.DragEventArgs e)
+        {
+            previewAt = new Point(e.OffsetX, e.OffsetY);
+            return DragOver.InvokeAsync(new DragOverEventArgs());
+        }
+
+        Task OnDragLeave()
+        {
+            previewAt = null;
+            return DragLeave.InvokeAsync(new DragLeaveEventArgs());
         }
 
         async Task OnDrop(Microsoft.AspNetCore.Components.Web.DragEventArgs e)
         {
             var element = dragged;
             dragged = null;
+            previewAt = null;
             var args = new DropEventArgs() { Position = new Point() { X = e.OffsetX, Y = e.OffsetY } };
             await Drop.InvokeAsync(args);
             if (args.Cancel) return;

@@ -30,17 +30,17 @@ namespace Syncfusion.Blazor.SymbolPalette.Wasm
 
         NodeBase selected;
 
-        /// <summary>Adds the symbol to the first palette of that ID.</summary>
+        /// <summary>Adds the symbol to the first palette of that ID; none if no palette has it.</summary>
         public void AddPaletteItem(string paletteId, NodeBase symbol)
         {
-            Palettes.First(p => p.Id == paletteId).Symbols.Add(symbol);
+            Palettes.FirstOrDefault(p => p.Id == paletteId)?.Symbols.Add(symbol);
         }
 
-        /// <summary>Removes the symbol of that ID from the first palette of that ID.</summary>
+        /// <summary>Removes the symbol of that ID from the first palette of that ID; none if no palette has it.</summary>
         public void RemovePaletteItem(string paletteId, string symbolId)
         {
-            var symbols = Palettes.First(p => p.Id == paletteId).Symbols;
-            symbols.Remove(symbols.FirstOrDefault(s => s.ID == symbolId));
+            var symbols = Palettes.FirstOrDefault(p => p.Id == paletteId)?.Symbols;
+            symbols?.Remove(symbols.FirstOrDefault(s => s.ID == symbolId));
         }
 
         /// <summary>Appends the palettes.</summary>
@@ -55,11 +55,11 @@ namespace Syncfusion.Blazor.SymbolPalette.Wasm
             foreach (var palette in Palettes.Where(p => p.Id == paletteId).ToList()) Palettes.Remove(palette);
         }
 
-        /// <summary>Hands a copy of the symbol to each diagram; the one it is dropped on adds it.</summary>
+        /// <summary>Hands a copy of the symbol and the preview size to each diagram; the one it is dropped on adds it.</summary>
         void StartDrag(NodeBase symbol)
         {
             var copy = (NodeBase)symbol.Clone();
-            foreach (var diagram in DiagramInstances) diagram.StartDrag(copy);
+            foreach (var diagram in DiagramInstances) diagram.StartDrag(copy, SymbolPreview);
         }
 
         void EndDrag()

@@ -104,5 +104,26 @@ namespace WasmNativeImplementation.Tests
             Assert.StartsWith("width:60%;height:500px;", cut.Find(".e-symbolpalette").GetAttribute("style"));
             Assert.EndsWith("width:40px;height:40px;margin:2px 2px 2px 2px", cut.Find(".e-symbol").GetAttribute("style"));
         }
+
+        [Fact]
+        public void HeadersToggleTheirPalettesDraggedSymbolsShowThePreviewAndUnknownPalettesAreLeftAlone()
+        {
+            using var ctx = new BunitContext();
+            var cut = Render(ctx);
+            cut.FindAll(".e-palette-header")[1].Click();            // Connectors opens
+            Assert.Equal(22 + 4, cut.FindAll(".e-symbol").Count);
+            cut.FindAll(".e-palette-header")[0].Click();            // Flow Shapes closes
+            Assert.Equal(4, cut.FindAll(".e-symbol").Count);
+            cut.Find("#symbolPreview").Change("40");
+            cut.Find(".e-symbol").DragStart();
+            cut.Find(".e-diagram-droparea").DragOver(new DragEventArgs { OffsetX = 100, OffsetY = 120 });
+            Assert.Equal("80px;top:100px;width:40px;height:40px", cut.Find(".e-symbol-preview").GetAttribute("style").Split("left:")[1]);
+            cut.Find(".e-diagram-droparea").DragLeave();
+            Assert.Empty(cut.FindAll(".e-symbol-preview"));
+            Click(cut, "Remove palettes Flow Shapes");
+            Click(cut, "Add symbols");
+            Click(cut, "Remove symbol node1");
+            Assert.Equal(4, cut.FindAll(".e-symbol").Count);
+        }
     }
 }
