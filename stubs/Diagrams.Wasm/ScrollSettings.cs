@@ -44,10 +44,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         double Bounded(double zoom) => Math.Min(Math.Max(zoom, MinZoom), MaxZoom);
 
-        /// <summary>Takes the view, its zoom within MinZoom and MaxZoom, and reports each value that changed.</summary>
+        /// <summary>Takes the view, its zoom within MinZoom and MaxZoom, its offsets within the content for ScrollLimit.Diagram, and reports each value that changed.</summary>
         async Task SetView(double horizontalOffset, double verticalOffset, double zoom)
         {
             zoom = Bounded(zoom);
+            if (ScrollLimit == ScrollLimit.Diagram && Parent != null) (horizontalOffset, verticalOffset) = Parent.Limit(horizontalOffset, verticalOffset, zoom);
             if (zoom != CurrentZoom) await CurrentZoomChanged.InvokeAsync(CurrentZoom = zoom);
             if (horizontalOffset != HorizontalOffset) await HorizontalOffsetChanged.InvokeAsync(HorizontalOffset = horizontalOffset);
             if (verticalOffset != VerticalOffset) await VerticalOffsetChanged.InvokeAsync(VerticalOffset = verticalOffset);

@@ -248,14 +248,14 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         /// <summary>Multiplies the zoom by the factor about the focus point.</summary>
         public void Zoom(double factor, Point focusPoint)
         {
-            _ = Setting<ScrollSettings>()?.Zoom(factor, focusPoint);
+            _ = ViewSettings.Zoom(factor, focusPoint);
             StateHasChanged();
         }
 
         /// <summary>Moves the view by the offsets.</summary>
         public void Pan(double horizontalOffset, double verticalOffset, Point focusedPoint)
         {
-            _ = Setting<ScrollSettings>()?.Pan(horizontalOffset, verticalOffset);
+            _ = ViewSettings.Pan(horizontalOffset, verticalOffset);
             StateHasChanged();
         }
 
@@ -300,10 +300,16 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         }
 
         /// <summary>The page's cursor for an action, as a style.</summary>
-        string Cursor(Actions action, string handle) => GetCustomCursor?.Invoke(action, false, handle) is string cursor ? "cursor:" + cursor : null;
+        string Cursor(Actions action, string handle) => GetCustomCursor?.Invoke(action, moving != null, handle) is string cursor ? "cursor:" + cursor : null;
 
-        /// <summary>A pressed user handle starts the page's tool for it.</summary>
-        void PressHandle(UserHandle handle) => GetCustomTool?.Invoke(Actions.None, handle.Name)?.OnMouseDown(new DiagramMouseEventArgs());
+        /// <summary>A pressed user handle starts the page's tool for it; the rest of the press drags the selection, its centre on the pointer.</summary>
+        void PressHandle(UserHandle handle, Microsoft.AspNetCore.Components.Web.MouseEventArgs e)
+        {
+            var tool = GetCustomTool?.Invoke(Actions.None, handle.Name);
+            if (tool == null) return;
+            tool.OnMouseDown(new DiagramMouseEventArgs());
+            Begin(e, p => DragTo(SelectedItems, p.X, p.Y));
+        }
 
         ICommonElement Template(Node node)
         {
