@@ -258,6 +258,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         /// <summary>A press on the empty canvas: the ZoomPan tool pans the view by the drag; MultipleSelect drags out a rectangle that selects what lies inside.</summary>
         void PressCanvas(MouseEventArgs e)
         {
+            moved = false;
             if (!Interactive) return;
             if (Tool.HasFlag(DiagramTools.ZoomPan))
             {

@@ -102,7 +102,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public EventCallback<DraggingEventArgs> PositionChange { get; set; }
         [Parameter] public EventCallback<SizeChangeEventArgs> SizeChange { get; set; }
         [Parameter] public EventCallback<RotationEventArgs> RotateChange { get; set; }
-        /// <summary>Connector ends are not dragged in this stand-in, so these three are never raised.</summary>
+        /// <summary>Raised when a user drags a connector's end: its point as it moves, its connection where it is dropped.</summary>
         [Parameter] public EventCallback<ConnectionChangeEventArgs> ConnectionChange { get; set; }
         [Parameter] public EventCallback<EndChangeEventArgs> SourcePointChange { get; set; }
         [Parameter] public EventCallback<EndChangeEventArgs> TargetPointChange { get; set; }

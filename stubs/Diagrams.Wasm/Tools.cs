@@ -17,7 +17,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public ICommonElement SourceWrapper { get; set; }
     }
 
-    /// <summary>A tool a user handle starts; the gesture that follows the press is not rebuilt.</summary>
+    /// <summary>A tool a user handle starts; the rest of the press drags the selection.</summary>
     public class ToolBase
     {
         public ToolBase(CommandHandler commandHandler)

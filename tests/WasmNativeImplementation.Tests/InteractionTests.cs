@@ -136,7 +136,7 @@ namespace WasmNativeImplementation.Tests
 
             // a label, the fill and the drag of the selected node are one step each
             var node5 = nodes.Single(n => n.ID == "node5");
-            cut.Find("g#node5").Click();
+            cut.InvokeAsync(() => Diagram(cut).Select(new() { node5 }));   // the page's constraints leave out UserInteraction: no click selects
             Button(cut, "AddAnnotation").Click();
             Button(cut, "FillColor").Click();
             Button(cut, "DragSelectedItem").Click();
@@ -161,7 +161,7 @@ namespace WasmNativeImplementation.Tests
             int count = nodes.Count;
             Button(cut, "StartGroup").Click();
             Button(cut, "AddNodewithAnnotation").Click();
-            cut.Find("g#node211").Click();
+            cut.InvokeAsync(() => Diagram(cut).Select(new() { nodes.Single(n => n.ID == "node211") }));
             Button(cut, "RotateSelectedItem").Click();                // a group of its own, inside this one
             Button(cut, "AddNodewithPort").Click();
             Button(cut, "EndGroup").Click();

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace WasmNativeImplementation.Tests
 {
+    [Collection("SelectedItems")]
     public class NodeTests
     {
         [Fact]

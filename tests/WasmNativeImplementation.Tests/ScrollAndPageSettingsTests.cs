@@ -17,16 +17,16 @@ namespace WasmNativeImplementation.Tests
             using var ctx = new BunitContext();
             var cut = ctx.Render<ScrollSettingsSample>();
             var inputs = cut.FindAll("input[type=number]");
-            // the starting zoom 2 is kept within MaxZoom 1.5
-            Assert.Equal("translate(1000 300) scale(1.5)", View(cut));
+            // the starting zoom 2 is kept within MaxZoom 1.5, the offsets 1000,300 within the content (ScrollLimit.Diagram)
+            Assert.Equal("translate(-240 -75) scale(1.5)", View(cut));
             inputs[0].Change("400");
             inputs[1].Change("50");
             inputs[2].Change("1.2");
-            Assert.Equal("translate(400 50) scale(1.2)", View(cut));
+            Assert.Equal("translate(-240 -60) scale(1.2)", View(cut));
             inputs[4].Change("1");
-            Assert.Equal("translate(400 50) scale(1)", View(cut));
+            Assert.Equal("translate(-240 -50) scale(1)", View(cut));
             inputs[2].Change("0.1");
-            Assert.Equal("translate(400 50) scale(0.2)", View(cut));
+            Assert.Equal("translate(-32 -10) scale(0.2)", View(cut));
         }
 
         [Fact]
@@ -36,13 +36,13 @@ namespace WasmNativeImplementation.Tests
             var cut = ctx.Render<DiagramZoom>();
             Assert.Equal(3, cut.FindAll(".e-node").Count);
             cut.FindAll("button").First(b => b.TextContent == "Zoom").Click();
-            // x2 about (200,200), kept within MaxZoom 1.5: (200,200) stays where it was
-            Assert.Equal("translate(-1100 200) scale(1.5)", View(cut));
-            Assert.Contains("background-size:30px 30px;background-position:-1100px 200px", cut.Find(".e-diagram").GetAttribute("style"));
+            // x2 about (200,200), kept within MaxZoom 1.5: (200,200) stays where it was, then the view within the content
+            Assert.Equal("translate(-975 -75) scale(1.5)", View(cut));
+            Assert.Contains("background-size:30px 30px;background-position:-975px -75px", cut.Find(".e-diagram").GetAttribute("style"));
             cut.FindAll("button").Last(b => b.TextContent == "Pan").Click();
-            Assert.StartsWith("translate(-1121.33", View(cut));
+            Assert.StartsWith("translate(-996.33", View(cut));
             var inputs = cut.FindAll("input[type=number]");
-            Assert.StartsWith("-1121.33", inputs[0].GetAttribute("value"));
+            Assert.StartsWith("-996.33", inputs[0].GetAttribute("value"));
             Assert.Equal("1.5", inputs[2].GetAttribute("value"));
         }
 
