@@ -299,7 +299,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             return new Selector
             {
                 OffsetX = (left + right) / 2, OffsetY = (top + bottom) / 2, Width = right - left, Height = bottom - top,
-                RotateAngle = (obj as Node)?.RotateAngle ?? 0,
+                RotateAngle = (obj as Node ?? (obj as Selector)?.Nodes.FirstOrDefault())?.RotateAngle ?? 0,
                 Nodes = new ObservableCollection<Node>(items.OfType<Node>()),
                 Connectors = new ObservableCollection<Connector>(items.OfType<Connector>()),
             };
