@@ -102,7 +102,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public EventCallback<DraggingEventArgs> PositionChange { get; set; }
         [Parameter] public EventCallback<SizeChangeEventArgs> SizeChange { get; set; }
         [Parameter] public EventCallback<RotationEventArgs> RotateChange { get; set; }
-        /// <summary>Connector ends are not dragged in this stand-in, so these three are never raised.</summary>
+        /// <summary>Raised when a user drags a connector's end: its point as it moves, its connection where it is dropped.</summary>
         [Parameter] public EventCallback<ConnectionChangeEventArgs> ConnectionChange { get; set; }
         [Parameter] public EventCallback<EndChangeEventArgs> SourcePointChange { get; set; }
         [Parameter] public EventCallback<EndChangeEventArgs> TargetPointChange { get; set; }
@@ -299,7 +299,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             return new Selector
             {
                 OffsetX = (left + right) / 2, OffsetY = (top + bottom) / 2, Width = right - left, Height = bottom - top,
-                RotateAngle = (obj as Node)?.RotateAngle ?? 0,
+                RotateAngle = (obj as Node ?? (obj as Selector)?.Nodes.FirstOrDefault())?.RotateAngle ?? 0,
                 Nodes = new ObservableCollection<Node>(items.OfType<Node>()),
                 Connectors = new ObservableCollection<Connector>(items.OfType<Connector>()),
             };
