@@ -56,6 +56,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public ConnectorConstraints Constraints { get; set; } = ConnectorConstraints.Default;
 
         internal SfDiagramWasm Parent;
+        /// <summary>The way the automatic layout leads the line, while it links the nodes it was laid out between.</summary>
+        internal LayoutLine LayoutLine;
 
         /// <summary>The diagram that holds the connector.</summary>
         public object GetParent() => Parent;

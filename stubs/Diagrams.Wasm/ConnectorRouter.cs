@@ -64,7 +64,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 route.Line = Enumerable.Range(0, 21).Select(i => Cubic(route.Points, i / 20.0)).ToList();
                 return route;
             }
-            if (connector.Type == Segments.Orthogonal)
+            if (connector.Type == Segments.Orthogonal && connector.LayoutLine?.Points(source, target) is List<Point> laid)
+            {
+                // a line of an automatic layout runs the way the layout leads it
+                route.Points = laid;
+            }
+            else if (connector.Type == Segments.Orthogonal)
             {
                 var first = segments.OfType<OrthogonalSegment>().FirstOrDefault(o => o.Length > 0);
                 var side = first != null ? first.Direction : s.Side;

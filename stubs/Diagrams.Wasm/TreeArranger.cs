@@ -41,12 +41,46 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         }
     }
 
+    /// <summary>The way a layout leads the line from a parent to a child: out of the parent's far side, Trunk across the flow
+    /// from its centre, and along the flow; then into the child's side facing the trunk or, with Bus, across the flow that far
+    /// before the child's near side and into it.</summary>
+    class LayoutLine
+    {
+        public Node Parent, Child;
+        public double Trunk;
+        public double? Bus;
+        /// <summary>The parent's side towards the child.</summary>
+        public Direction Flow;
+
+        /// <summary>The line's corners from the source to the target, while they are the parent and the child.</summary>
+        public List<Point> Points(Node source, Node target)
+        {
+            if (!(source == Parent && target == Child || source == Child && target == Parent)) return null;
+            bool down = Flow == Direction.Top || Flow == Direction.Bottom;
+            double sign = Flow == Direction.Bottom || Flow == Direction.Right ? 1 : -1;
+            // across (a) and along (d) the flow
+            Point P(double a, double d) => down ? new Point(a, d) : new Point(d, a);
+            var (pw, ph) = SfDiagramWasm.NodeSize(Parent);
+            var (cw, ch) = SfDiagramWasm.NodeSize(Child);
+            double trunk = (down ? Parent.OffsetX : Parent.OffsetY) + Trunk, ca = down ? Child.OffsetX : Child.OffsetY, cd = down ? Child.OffsetY : Child.OffsetX;
+            double near = cd - sign * (down ? ch : cw) / 2;
+            var points = new List<Point> { P(trunk, (down ? Parent.OffsetY : Parent.OffsetX) + sign * (down ? ph : pw) / 2) };
+            if (Bus is double bus)
+                points.AddRange(new[] { P(trunk, near - sign * bus), P(ca, near - sign * bus), P(ca, near) });
+            else
+                points.AddRange(new[] { P(trunk, cd), P(ca + (trunk < ca ? -1 : 1) * (down ? cw : ch) / 2, cd) });
+            if (source == Child) points.Reverse();
+            return points;
+        }
+    }
+
     class TreeArranger
     {
         readonly Layout layout;
         readonly IList<Node> nodes;
         readonly IList<Connector> connectors;
         readonly HashSet<Node> placed = new HashSet<Node>();
+        readonly List<LayoutLine> lines = new List<LayoutLine>();
         readonly bool mindMap, vertical;
         readonly double siblingGap, levelGap;
 
@@ -79,6 +113,14 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 node.OffsetX = vertical ? b : mindMap ? d : flow * d;
                 node.OffsetY = vertical ? flow * d : b;
             }
+            foreach (var connector in connectors) connector.LayoutLine = null;
+            foreach (var line in lines)
+            {
+                line.Flow = vertical ? (line.Child.OffsetY > line.Parent.OffsetY ? Direction.Bottom : Direction.Top)
+                    : line.Child.OffsetX > line.Parent.OffsetX ? Direction.Right : Direction.Left;
+                foreach (var connector in connectors.Where(c => (c.SourceID, c.TargetID) == (line.Parent.ID, line.Child.ID) || (c.SourceID, c.TargetID) == (line.Child.ID, line.Parent.ID)))
+                    connector.LayoutLine = line;
+            }
             if (fixedNode != null)
             {
                 Shift(fixedX - fixedNode.OffsetX, fixedY - fixedNode.OffsetY);
@@ -98,9 +140,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 VerticalAlignment.Top => 0, VerticalAlignment.Bottom => 1, VerticalAlignment.Center => 0.5,
                 _ => !vertical ? 0.5 : flow > 0 ? 0 : 1
             };
-            // a layout larger than the diagram starts at the margin
-            Shift(mLeft + across * Math.Max(0, viewWidth - mLeft - mRight - width) - left,
-                mTop + down * Math.Max(0, viewHeight - mTop - mBottom - height) - top);
+            // a layout larger than the room inside the margins overflows it as its alignment says
+            Shift(mLeft + across * (viewWidth - mLeft - mRight - width) - left, mTop + down * (viewHeight - mTop - mBottom - height) - top);
         }
 
         void Shift(double x, double y)
@@ -139,6 +180,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 if (Find(id) is not Node assistant) continue;
                 var a = Build(assistant, Children(assistant));
                 block.Add(a, siblingGap / 2 - a.Left, top - a.Top);
+                Line(node, assistant, 0, null);
                 top += a.Height + levelGap;
             }
             var blocks = new List<Block>();
@@ -150,17 +192,24 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             return block;
         }
 
+        void Line(Node parent, Node child, double trunk, double? bus) => lines.Add(new LayoutLine { Parent = parent, Child = child, Trunk = trunk, Bus = bus });
+
         void Place(Block parent, List<Block> blocks, TreeInfo info, double half, double top)
         {
             double offset = info.Offset ?? 0;
-            if (info.Rows > 0)
+            var node = parent.Items[0].Node;
+            if (info.Rows > 0 || (info.Orientation == SubTreeOrientation.Horizontal && info.Type == SubTreeAlignments.Balanced))
             {
-                // a block of that many rows, centred below the parent
-                int columns = (blocks.Count + info.Rows.Value - 1) / info.Rows.Value;
+                // a block of that many rows (balanced: about as many as columns), its columns split by the parent's
+                // line (one more on the left), which runs down between them; each row is reached by a bus above it
+                int columns = info.Rows > 0 ? (blocks.Count + info.Rows.Value - 1) / info.Rows.Value : (int)Math.Ceiling(Math.Sqrt(blocks.Count));
                 double width = blocks.Max(c => c.Width) + siblingGap, height = blocks.Max(c => c.Height) + levelGap;
                 for (int i = 0; i < blocks.Count; i++)
-                    parent.Add(blocks[i], offset + (i % columns - (columns - 1) / 2.0) * width - (blocks[i].Left + blocks[i].Right) / 2,
+                {
+                    parent.Add(blocks[i], offset + (i % columns - (columns + 1) / 2 + 0.5) * width - (blocks[i].Left + blocks[i].Right) / 2,
                         top + i / columns * height - blocks[i].Top);
+                    Line(node, blocks[i].Items[0].Node, offset, levelGap / 2);
+                }
             }
             else if (info.Orientation == SubTreeOrientation.Horizontal)
             {
@@ -171,10 +220,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                     row.Add(c, row.Items.Count == 0 ? -c.Left : Beside(row, c, top - c.Top), top - c.Top);
                 double start = info.Type == SubTreeAlignments.Left ? half - row.Right : info.Type == SubTreeAlignments.Right ? -half : -row.Right / 2;
                 parent.Add(row, offset + start, 0);
+                foreach (var c in blocks) Line(node, c.Items[0].Node, 0, levelGap / 2);
             }
             else
             {
-                // stacked below the parent: left or right of its centre line, on it, or on both sides
+                // stacked below the parent: left or right of its centre line, on it, or on both sides; the line runs
+                // along it and into each child's side
                 var cursors = new[] { top, top, top };
                 for (int i = 0; i < blocks.Count; i++)
                 {
@@ -190,6 +241,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                     double b = side < 0 ? -siblingGap / 2 - c.Right : side > 0 ? siblingGap / 2 - c.Left : -(c.Left + c.Right) / 2;
                     parent.Add(c, offset + b, cursors[side + 1] - c.Top);
                     cursors[side + 1] += c.Height + levelGap;
+                    Line(node, c.Items[0].Node, offset, null);
                 }
             }
         }

@@ -138,8 +138,10 @@ namespace WasmNativeImplementation.Tests
             // leaves start in a column below their manager
             Assert.Equal(Of(cut, "3").CX, Of(cut, "4").CX);
             Assert.NotEqual(Of(cut, "3").CY, Of(cut, "4").CY);
-            Pick(cut, 4, "Pattern6Select");   // horizontal, balanced
+            Pick(cut, 4, "Pattern6Select");   // horizontal, balanced: HR's three in two rows
             Assert.Equal(Of(cut, "3").CY, Of(cut, "4").CY);
+            Assert.NotEqual(Of(cut, "4").CY, Of(cut, "5").CY);
+            Pick(cut, 4, "Pattern7Select");   // horizontal, centred: one row
             Assert.Equal(Of(cut, "4").CY, Of(cut, "5").CY);
             Pick(cut, 5, "2");   // two rows: Marketing's four in two rows of two
             Assert.Equal(Of(cut, "17").CY, Of(cut, "18").CY);
