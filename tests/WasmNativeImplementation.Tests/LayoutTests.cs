@@ -39,6 +39,27 @@ namespace WasmNativeImplementation.Tests
 
         static void Pick(IRenderedComponent<IComponent> cut, int select, string value) => cut.FindAll("select")[select].Change(value);
 
+        /// <summary>The corners of each connector's line.</summary>
+        static List<List<(double X, double Y)>> Lines(IRenderedComponent<IComponent> cut) => cut.FindAll(".e-connector").Select(g =>
+        {
+            var n = g.FirstElementChild.GetAttribute("d").Replace("M", " ").Replace("L", " ").Split(' ', StringSplitOptions.RemoveEmptyEntries)
+                .Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToList();
+            return Enumerable.Range(0, n.Count / 2).Select(i => (n[2 * i], n[2 * i + 1])).ToList();
+        }).ToList();
+
+        /// <summary>No straight run of a line enters a node's box.</summary>
+        static void AssertNoLineThroughABox(IRenderedComponent<IComponent> cut)
+        {
+            var boxes = Boxes(cut);
+            foreach (var line in Lines(cut))
+                for (int i = 1; i < line.Count; i++)
+                {
+                    var (a, b) = (line[i - 1], line[i]);
+                    Assert.DoesNotContain(boxes, box => Math.Max(a.X, b.X) > box.X && Math.Min(a.X, b.X) < box.X + box.W &&
+                        Math.Max(a.Y, b.Y) > box.Y && Math.Min(a.Y, b.Y) < box.Y + box.H);
+                }
+        }
+
         [Fact]
         public void MindMapDataSourceOpensOnTheMapOfItsRows()
         {
@@ -129,6 +150,28 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void AlignmentPlacesATreeLargerThanTheRoom()
+        {
+            using var ctx = new BunitContext();
+            var cut = Render(ctx, typeof(Pages.HierarchicalTree));
+            foreach (var orientation in new[] { "topToBottom", "bottomToTop", "leftToRight", "rightToLeft" })
+            {
+                Pick(cut, 0, orientation);
+                var lefts = new[] { "bottomToTop", "leftToRight", "rightToLeft" }.Select(h =>   // Left, Center, Right
+                {
+                    Pick(cut, 1, h);
+                    return Boxes(cut).Min(b => b.X);
+                }).ToList();
+                Assert.Equal(3, lefts.Distinct().Count());
+            }
+            // from top to bottom the tree (820 wide) is wider than the room (800): centred, or its right edge at 850
+            Pick(cut, 0, "topToBottom");
+            Assert.Equal(850, Boxes(cut).Max(b => b.X + b.W));
+            Pick(cut, 1, "leftToRight");
+            Assert.Equal(40, Boxes(cut).Min(b => b.X));
+        }
+
+        [Fact]
         public void OrgChartSubtreeAndRowsSelectsRearrangeTheLeaves()
         {
             using var ctx = new BunitContext();
@@ -149,6 +192,48 @@ namespace WasmNativeImplementation.Tests
             Assert.NotEqual(Of(cut, "17").CY, Of(cut, "20").CY);
             Assert.Equal(Of(cut, "17").CX, Of(cut, "20").CX);
             AssertNoOverlap(Boxes(cut));
+        }
+
+        [Fact]
+        public void OrgChartLinesRunBesideTheBoxesIntoEachChild()
+        {
+            using var ctx = new BunitContext();
+            var cut = Render(ctx, typeof(OrgChartLayout));
+            AssertNoLineThroughABox(cut);
+            // Trainers, stacked left of HR's line, is entered from its side facing that line (the fourth line leads to it)
+            var trainers = Of(cut, "3");
+            Assert.Equal((trainers.X + trainers.W, trainers.CY), Lines(cut)[3][^1]);
+            for (int p = 1; p <= 9; p++)
+            {
+                Pick(cut, 4, "Pattern" + p + "Select");
+                AssertNoLineThroughABox(cut);
+            }
+            foreach (var rows in new[] { "2", "3", "4", "0" })
+            {
+                Pick(cut, 5, rows);
+                AssertNoLineThroughABox(cut);
+            }
+            cut = Render(ctx, typeof(Pages.Layout.OrgChartRows));
+            foreach (var rows in new[] { "2", "3", "0" })
+            {
+                Pick(cut, 0, rows);
+                for (int i = 0; i < 4; i++) cut.Find("button").Click();
+                AssertNoLineThroughABox(cut);
+            }
+        }
+
+        [Fact]
+        public void TreeLinesEndInLegsOfHalfTheLevelGap()
+        {
+            using var ctx = new BunitContext();
+            var cut = Render(ctx, typeof(Pages.HierarchicalTree));
+            foreach (var line in Lines(cut))
+            {
+                Assert.Equal(4, line.Count);
+                Assert.Equal(15, Math.Abs(line[1].Y - line[0].Y));
+                Assert.Equal(15, Math.Abs(line[3].Y - line[2].Y));
+            }
+            AssertNoLineThroughABox(cut);
         }
 
         [Fact]
