@@ -46,17 +46,23 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         [Parameter] public EventCallback<CommandKeyArgs> Execute { get; set; }
         [Parameter] public EventCallback<CommandKeyArgs> CanExecute { get; set; }
 
-        protected override void OnInitialized() => Diagram.CommandManager = this;
+        /// <summary>The diagram takes the commands and draws once more, naming their gestures as its own keys.</summary>
+        protected override void OnInitialized()
+        {
+            Diagram.CommandManager = this;
+            Diagram.Refresh(this);
+        }
 
-        /// <summary>Asks the page whether the first command whose gesture matches may run, then runs it.</summary>
-        internal async Task Run(KeyboardEventArgs key, KeyModifiers modifiers)
+        /// <summary>Asks the page whether the first command whose gesture matches may run, then runs it; false when no command has the gesture.</summary>
+        internal async Task<bool> Run(KeyboardEventArgs key, KeyModifiers modifiers)
         {
             var command = Commands?.FirstOrDefault(c => c.Gesture != null && c.Gesture.KeyModifiers == modifiers
                 && string.Equals(c.Gesture.Key.ToString(), key.Key, StringComparison.OrdinalIgnoreCase));
-            if (command == null) return;
+            if (command == null) return false;
             var args = new CommandKeyArgs { Name = command.Name };
             await CanExecute.InvokeAsync(args);
             if (args.CanExecute) await Execute.InvokeAsync(args);
+            return true;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     {
         None = 0, Bridging = 1, UndoRedo = 2, ApiUpdate = 4, UserInteraction = 8, PageEditable = 16,
         PanX = 32, PanY = 64, Pan = PanX | PanY, Zoom = 128, Virtualization = 256, ToolTip = 512, ZoomTextEdit = 1024,
-        Default = Bridging | ApiUpdate | UserInteraction | PageEditable | Pan | Zoom | ToolTip,
+        Default = Bridging | UndoRedo | ApiUpdate | UserInteraction | PageEditable | Pan | Zoom | ToolTip,
     }
 
     [Flags]
@@ -120,11 +120,20 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         void Record(Action undo, Action redo)
         {
             if (Recording) HistoryManager.Record(undo, redo);
+            Remember();
         }
 
-        public void Undo() => HistoryManager.Undo();
+        public void Undo()
+        {
+            HistoryManager.Undo();
+            Remember();
+        }
 
-        public void Redo() => HistoryManager.Redo();
+        public void Redo()
+        {
+            HistoryManager.Redo();
+            Remember();
+        }
 
         public void StartGroupAction() => HistoryManager.StartGroupAction();
 
@@ -340,12 +349,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             Select(new ObservableCollection<IDiagramObject>(children));
         }
 
-        /// <summary>Tells the page of a key pressed in the diagram, then runs the command of that gesture.</summary>
+        /// <summary>Tells the page of a key pressed in the diagram, then runs the page's command of that gesture, else the built-in one.</summary>
         async Task OnKeyDown(KeyboardEventArgs e)
         {
             var modifiers = (e.CtrlKey ? KeyModifiers.Control : 0) | (e.AltKey ? KeyModifiers.Alt : 0) | (e.ShiftKey ? KeyModifiers.Shift : 0);
             await KeyDown.InvokeAsync(new KeyEventArgs { Key = e.Key, KeyCode = e.Code, keyModifiers = modifiers });
-            if (CommandManager != null) await CommandManager.Run(e, modifiers);
+            if (CommandManager == null || !await CommandManager.Run(e, modifiers)) await RunBuiltInKey(e);
         }
     }
 }

@@ -48,6 +48,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         protected override Task OnParametersSetAsync()
         {
+            RecordPageChanges();
             settingsDrawn.Clear();
             WatchCollections();
             return ApplyDefaults();
@@ -162,6 +163,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             await ApplyDefaults();
             if (Layout != null && Nodes?.Count > 0)
                 new TreeArranger(Layout, Nodes, Connectors ?? new DiagramObjectCollection<Connector>()).Arrange(Pixels(Width), Pixels(Height));
+            Remember();
             if (!updating) StateHasChanged();
         }
 
