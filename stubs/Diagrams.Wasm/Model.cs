@@ -244,9 +244,10 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             TypeInfoResolver = new DefaultJsonTypeInfoResolver() { Modifiers = { KeepKinds } }
         };
 
+        /// <summary>For the library's own types only: a value of another kind (a node's Data row) is written as it is.</summary>
         static void KeepKinds(JsonTypeInfo info)
         {
-            if (info.Kind != JsonTypeInfoKind.Object) return;
+            if (info.Kind != JsonTypeInfoKind.Object || info.Type.Assembly != typeof(NodeBase).Assembly) return;
             var kinds = typeof(NodeBase).Assembly.GetTypes().Where(t => t != info.Type && info.Type.IsAssignableFrom(t) && !t.IsAbstract).ToList();
             if (kinds.Count == 0) return;
             info.PolymorphismOptions = new JsonPolymorphismOptions();

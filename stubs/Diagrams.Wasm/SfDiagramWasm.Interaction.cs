@@ -183,7 +183,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         public void SelectAll()
         {
-            SetSelection(Nodes.Cast<IDiagramObject>().Concat(Connectors ?? Enumerable.Empty<Connector>()));
+            SetSelection((Nodes ?? Enumerable.Empty<Node>()).Cast<IDiagramObject>().Concat(Connectors ?? Enumerable.Empty<Connector>()));
         }
 
         public void UnSelect(IDiagramObject obj)

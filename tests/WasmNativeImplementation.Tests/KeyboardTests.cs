@@ -37,6 +37,21 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void ClipboardKeysCopyPasteAndCutNodesMadeFromDataRows()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<WasmNativeImplementation.Pages.layout.OrgChartLayout>();
+            var nodes = cut.FindComponent<SfDiagramWasm>().Instance.Nodes;
+            int count = nodes.Count;
+            cut.Find("g[id='3']").Click();
+            Press(cut, "c", ctrl: true);
+            Press(cut, "v", ctrl: true);
+            Assert.Equal(count + 1, nodes.Count);
+            Press(cut, "x", ctrl: true);
+            Assert.DoesNotContain(nodes, n => n.ID == "3");
+        }
+
+        [Fact]
         public void DeleteKeyRemovesASelectedConnectorOnlyWithItsDeleteFlag()
         {
             using var ctx = new BunitContext();
