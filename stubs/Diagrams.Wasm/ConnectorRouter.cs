@@ -85,7 +85,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             return route;
         }
 
-        static Node Find(IEnumerable<Node> nodes, string id) => id == null ? null : nodes?.FirstOrDefault(n => n.ID == id);
+        static Node Find(IEnumerable<Node> nodes, string id) => id == null ? null : Figures.AsDrawn(nodes?.FirstOrDefault(n => n.ID == id), nodes);
 
         static PointPort FindPort(Node node, string id) => id == null ? null : node.Ports?.FirstOrDefault(p => p.ID == id);
 
@@ -131,6 +131,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                     double scale = Math.Min(dx == 0 ? double.MaxValue : w / 2 / Math.Abs(dx), dy == 0 ? double.MaxValue : h / 2 / Math.Abs(dy));
                     point = new Point(node.OffsetX + dx * scale, node.OffsetY + dy * scale);
                 }
+                point = Figures.OnOutline(node, point);
             }
             return (Move(point, side, padding), side);
         }

@@ -54,6 +54,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 w = (text.Content ?? "").Length * 7 + 4;
                 if (h == 0) h = 16;
             }
+            else if (element is PathElement path)
+            {
+                var (_, _, pathWidth, pathHeight) = Figures.Bounds(path.Data);
+                if (w == 0) w = pathWidth;
+                if (h == 0) h = pathHeight;
+            }
             if (topLevel && w == 0 && element.MinWidth == 0) w = DefaultSize;
             if (topLevel && h == 0 && element.MinHeight == 0) h = DefaultSize;
             return (Clamp(w, element.MinWidth, element.MaxWidth), Clamp(h, element.MinHeight, element.MaxHeight));

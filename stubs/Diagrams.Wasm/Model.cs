@@ -280,9 +280,10 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         public Dictionary<string, object> AddInfo { get; set; }
     }
 
+    /// <summary>The drop shadow a node with the Shadow flag casts, Angle degrees clockwise from the right.</summary>
     public class Shadow
     {
-        public double Angle { get; set; }
+        public double Angle { get; set; } = 45;
     }
 
     /// <summary>A label of a node or a connector.</summary>
@@ -386,7 +387,6 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     {
         public FlowShapes Shape { get; set; }
 
-        internal override string KindName => Shape.ToString();
     }
 
     public enum FlowShapes
@@ -399,8 +399,6 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     public class BasicShape : Shape
     {
         public BasicShapes Shape { get; set; }
-
-        internal override string KindName => Shape == BasicShapes.Rectangle || Shape == BasicShapes.Ellipse ? null : Shape.ToString();
     }
 
     public enum BasicShapes

@@ -311,8 +311,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             if (obj is Connector connector) points = points.Concat(ConnectorRouter.Route(connector, Nodes ?? new DiagramObjectCollection<Node>()).Points);
             if (obj is Node node && !(obj is Group))
             {
-                var (w, h) = NodeSize(node);
-                points = points.Concat(new[] { new Point(node.OffsetX - w / 2, node.OffsetY - h / 2), new Point(node.OffsetX + w / 2, node.OffsetY + h / 2) });
+                var (x, y, w, h) = DrawnBounds(node);
+                points = points.Concat(new[] { new Point(x, y), new Point(x + w, y + h) });
             }
             return points;
         }

@@ -72,9 +72,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         }
 
         /// <summary>The nodes that a BPMN sub-process lists in its Processes.</summary>
-        IEnumerable<Node> Processes(Node node) =>
-            node.Shape is BpmnShape { Shape: BpmnShapes.Activity } shape && shape.Activity.Activity == BpmnActivities.SubProcess && Nodes != null
-                ? Nodes.Where(child => child != node && shape.Activity.SubProcess.Processes.Contains(child.ID)) : Enumerable.Empty<Node>();
+        IEnumerable<Node> Processes(Node node) => Processes(node, Nodes);
+
+        static IEnumerable<Node> Processes(Node node, IEnumerable<Node> nodes) =>
+            node.Shape is BpmnShape { Shape: BpmnShapes.Activity } shape && shape.Activity.Activity == BpmnActivities.SubProcess && nodes != null
+                ? nodes.Where(child => child != node && shape.Activity.SubProcess.Processes.Contains(child.ID)) : Enumerable.Empty<Node>();
 
         /// <summary>Each sub-process child's ID, with the centre of its sub-process when it was last placed.</summary>
         readonly Dictionary<string, Point> placed = new Dictionary<string, Point>();
@@ -117,9 +119,15 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 var bounds = Bounds(node);
                 return (bounds.OffsetX - bounds.Width / 2, bounds.OffsetY - bounds.Height / 2, bounds.Width, bounds.Height);
             }
+            return DrawnBounds(node, Nodes);
+        }
+
+        /// <summary>A node's top-left corner and size as drawn among the nodes: a sub-process's take in the nodes it lists.</summary>
+        internal static (double X, double Y, double Width, double Height) DrawnBounds(Node node, IEnumerable<Node> nodes)
+        {
             var (width, height) = NodeSize(node);
             double left = node.OffsetX - width / 2, top = node.OffsetY - height / 2, right = left + width, bottom = top + height;
-            foreach (var (x, y, w, h) in Processes(node).Select(DrawnBounds))
+            foreach (var (x, y, w, h) in Processes(node, nodes).Select(child => DrawnBounds(child, nodes)))
             {
                 left = Math.Min(left, x);
                 top = Math.Min(top, y);
@@ -264,6 +272,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             (Clamp(node.Width ?? ElementArranger.DefaultSize, node.MinWidth, node.MaxWidth), Clamp(node.Height ?? ElementArranger.DefaultSize, node.MinHeight, node.MaxHeight));
 
         static double Clamp(double value, double? min, double? max) => Math.Max(Math.Min(value, max ?? double.MaxValue), min ?? 0);
+
+        /// <summary>The node under the pointer, whose Hover ports show.</summary>
+        Node hovered;
 
         /// <summary>The label being edited, and the point its editor is centred on.</summary>
         Annotation editing;

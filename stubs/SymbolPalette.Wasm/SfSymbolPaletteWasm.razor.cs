@@ -74,6 +74,10 @@ namespace Syncfusion.Blazor.SymbolPalette.Wasm
             await SelectionChanged.InvokeAsync(new PaletteSelectionChangeArgs());
         }
 
+        /// <summary>A node symbol's own size, with room for its stroke, fitted into the symbol's box.</summary>
+        static string ViewBox(NodeBase symbol) => symbol is Node node
+            ? $"-2 -2 {N(SfDiagramWasm.NodeSize(node).Width + 4)} {N(SfDiagramWasm.NodeSize(node).Height + 4)}" : null;
+
         static string N(double value) => value.ToString(CultureInfo.InvariantCulture);
     }
 }
