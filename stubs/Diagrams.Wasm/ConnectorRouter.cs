@@ -171,22 +171,25 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         static bool Collinear(Point a, Point b, Point c) =>
             Math.Abs((b.X - a.X) * (c.Y - a.Y) - (b.Y - a.Y) * (c.X - a.X)) < 1e-9 && (b.X - a.X) * (c.X - b.X) + (b.Y - a.Y) * (c.Y - b.Y) >= 0;
 
-        /// <summary>The SVG path of a route, its corners rounded by the radius.</summary>
-        public static string PathData(ConnectorRoute route, double cornerRadius)
+        /// <summary>The SVG path of a route, its corners rounded by the radius; its straight runs bridge the given lines, if any.</summary>
+        public static string PathData(ConnectorRoute route, double cornerRadius, List<List<Point>> bridged = null)
         {
             var p = route.Points;
             var data = new StringBuilder("M" + N(p[0]));
             if (route.Curve) return data.Append(" C" + N(p[1]) + " " + N(p[2]) + " " + N(p[3])).ToString();
+            var at = p[0];
+            string Line(Point to) => bridged != null ? Figures.Bridged(at, to, bridged) : " L" + N(to);
             for (int i = 1; i < p.Count; i++)
             {
                 if (cornerRadius > 0 && i < p.Count - 1)
                 {
                     double r = Math.Min(cornerRadius, Math.Min(Distance(p[i - 1], p[i]), Distance(p[i], p[i + 1])) / 2);
-                    data.Append(" L" + N(Toward(p[i], p[i - 1], r)) + " Q" + N(p[i]) + " " + N(Toward(p[i], p[i + 1], r)));
+                    data.Append(Line(Toward(p[i], p[i - 1], r)) + " Q" + N(p[i]) + " " + N(at = Toward(p[i], p[i + 1], r)));
                 }
                 else
                 {
-                    data.Append(" L" + N(p[i]));
+                    data.Append(Line(p[i]));
+                    at = p[i];
                 }
             }
             return data.ToString();
@@ -218,6 +221,6 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             return (line[0], 0);
         }
 
-        static string N(Point p) => p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture);
+        internal static string N(Point p) => p.X.ToString(CultureInfo.InvariantCulture) + " " + p.Y.ToString(CultureInfo.InvariantCulture);
     }
 }

@@ -316,12 +316,14 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         /// <summary>A pressed user handle starts the page's tool for it.</summary>
         void PressHandle(UserHandle handle) => GetCustomTool?.Invoke(Actions.None, handle.Name)?.OnMouseDown(new DiagramMouseEventArgs());
 
+        /// <summary>The page's template for the node, made once; its outer element takes the node's style when it sets none of its own.</summary>
         ICommonElement Template(Node node)
         {
             if (SetNodeTemplate == null) return null;
             if (!templates.TryGetValue(node, out var template))
             {
                 template = SetNodeTemplate(node);
+                if (template is DiagramElement outer && JsonSerializer.Serialize(outer.Style) == JsonSerializer.Serialize(new ShapeStyle())) outer.Style = node.Style;
                 templates.Add(node, template);
             }
             return template;

@@ -281,30 +281,19 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 : new Node { ID = node.ID, OffsetX = x + w / 2, OffsetY = y + h / 2, Width = w, Height = h, Shape = node.Shape, Ports = node.Ports };
         }
 
-        /// <summary>
-        /// A polyline's path data with a small arc, of radius 10, over each point where it crosses one of the lines drawn
-        /// before it (away from its own corners).
-        /// </summary>
-        internal static string Bridged(List<Point> line, IEnumerable<List<Point>> before)
+        /// <summary>A straight run to b as path data, with a small arc, of radius 10, over each point where it crosses one of the lines drawn before it.</summary>
+        internal static string Bridged(Point a, Point b, List<List<Point>> before)
         {
             const double r = 10;
-            var data = new StringBuilder("M" + N(line[0].X) + " " + N(line[0].Y));
-            for (int i = 1; i < line.Count; i++)
+            var data = new StringBuilder();
+            double length = ConnectorRouter.Distance(a, b), done = 0;
+            var crossings = before.SelectMany(other => other.Zip(other.Skip(1), (c, d) => Crossing(a, b, c, d))).Where(d => d > r && d < length - r).OrderBy(d => d);
+            foreach (var d in crossings.Where(d => d - r >= done))
             {
-                Point a = line[i - 1], b = line[i];
-                double length = ConnectorRouter.Distance(a, b);
-                var crossings = before.SelectMany(other => other.Zip(other.Skip(1), (c, d) => Crossing(a, b, c, d)))
-                    .Where(d => d > r && d < length - r).OrderBy(d => d).ToList();
-                double done = 0;
-                foreach (var d in crossings.Where(d => d - r >= done))
-                {
-                    Point from = ConnectorRouter.Toward(a, b, d - r), to = ConnectorRouter.Toward(a, b, d + r);
-                    data.Append($" L{N(from.X)} {N(from.Y)} A{N(r)} {N(r)} 0 0 1 {N(to.X)} {N(to.Y)}");
-                    done = d + r;
-                }
-                data.Append($" L{N(b.X)} {N(b.Y)}");
+                data.Append($" L{ConnectorRouter.N(ConnectorRouter.Toward(a, b, d - r))} A{N(r)} {N(r)} 0 0 1 {ConnectorRouter.N(ConnectorRouter.Toward(a, b, d + r))}");
+                done = d + r;
             }
-            return data.ToString();
+            return data.Append(" L" + ConnectorRouter.N(b)).ToString();
         }
 
         /// <summary>How far along a-b the segment c-d crosses it; -1 when it does not.</summary>

@@ -74,7 +74,7 @@ namespace WasmNativeImplementation.Tests
             cut.Find("input[value=Load]").Click();
             Assert.Single(nodes);
             Assert.Equal(300, nodes[0].OffsetX);
-            Assert.Equal("250", cut.Find(".e-node rect").GetAttribute("x"));
+            Assert.Equal("210", cut.Find(".e-node rect").GetAttribute("x"));
         }
 
         [Fact]

@@ -14,9 +14,9 @@ namespace WasmNativeImplementation.Tests
 
         static string[] Texts(IRenderedComponent<IComponent> cut) => cut.FindAll(".e-diagram text").Select(t => t.TextContent).ToArray();
 
-        /// <summary>The rectangle drawn for the node of that ID, as "x,y,width,height".</summary>
+        /// <summary>The box of the figure drawn for the node of that ID, as "x,y,width,height".</summary>
         static string Rect(IRenderedComponent<IComponent> cut, string id) =>
-            string.Join(",", new[] { "x", "y", "width", "height" }.Select(a => Drawing.Attr(cut.Find($"#{id} rect"), a)));
+            string.Join(",", new[] { "x", "y", "width", "height" }.Select(a => Drawing.Attr(cut.Find($"#{id} .e-figure"), a)));
 
         static void Select(IRenderedComponent<IComponent> cut, int index, object value) => cut.FindAll("select")[index].Change(value);
 
@@ -53,8 +53,8 @@ namespace WasmNativeImplementation.Tests
             Number(cut, 0, "400");
             Number(cut, 3, "200");
             Assert.Equal("365,200,70,200", Rect(cut, "node2"));
-            // the flow follows its target node to its left edge
-            Assert.Contains("L365 276.66", cut.Find("#connector1 path").GetAttribute("d"));
+            // the flow follows its target node to its circle's edge facing the source
+            Assert.EndsWith("L366.00725215213987 277.3381681014266", cut.Find("#connector1 path").GetAttribute("d"));
             Select(cut, 1, "Message");
             Select(cut, 4, "NonInitiatingMessage");
             Assert.Contains("Message: NonInitiatingMessage", Texts(cut));

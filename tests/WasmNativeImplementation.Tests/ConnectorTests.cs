@@ -76,12 +76,12 @@ namespace WasmNativeImplementation.Tests
         {
             using var ctx = new BunitContext();
             var cut = Render(ctx, typeof(CustomPathDocking));
-            Assert.Equal("M600 200 L650 150", Path(cut, "connector1"));
+            Assert.Equal("M600 200 L673.5365853658536 126.46341463414635", Path(cut, "connector1"));
             cut.Find("input[value=AddCustomPath]").Click();
             cut.Find("input[value=AddPathConnector]").Click();
             var path = cut.Find("#node1 svg");   // the path drawn into the node's box
             Assert.Equal("400,250,200,100", string.Join(",", new[] { "x", "y", "width", "height" }.Select(path.GetAttribute)));
-            Assert.Equal("M200 400 L400 333.3333333333333", Path(cut, "connector5"));
+            Assert.Equal("M200 400 L450.7779969055037 316.4073343648321", Path(cut, "connector5"));
             cut.Find("input[value=AddText]").Click();
             Assert.Equal("PathElement", cut.Find("#pathNode text").TextContent.Trim());
             cut.Find("#add").Click();

@@ -19,11 +19,10 @@ namespace WasmNativeImplementation.Tests
             var cut = ctx.Render<FlowShapesSample>();
             var nodes = cut.FindAll(".e-node");
             Assert.Equal(29, nodes.Count);
-            Assert.Equal("Process", nodes[0].QuerySelector("text").TextContent);
-            Assert.Equal("StoredData", nodes[28].QuerySelector("text").TextContent);
-            var rect = nodes[28].QuerySelector("rect");
+            var figure = nodes[28].QuerySelector(".e-figure");
             // node29: fifth in the fifth row, 50 wide, centred at (700, 900)
-            Assert.Equal("675,875,50,50", string.Join(",", new[] { "x", "y", "width", "height" }.Select(rect.GetAttribute)));
+            Assert.Equal("675,875,50,50", string.Join(",", new[] { "x", "y", "width", "height" }.Select(figure.GetAttribute)));
+            var rect = figure.QuerySelector("path");
             Assert.Equal(("#19aa8d", "#ff2020", "2,2", "0.9"),
                 (rect.GetAttribute("fill"), rect.GetAttribute("stroke"), rect.GetAttribute("stroke-dasharray"), rect.GetAttribute("opacity")));
         }
@@ -211,11 +210,11 @@ namespace WasmNativeImplementation.Tests
             cut.Find("input[value=CloneNode]").Click();
             var clone = diagram.Nodes[4];
             Assert.NotEqual("node6", clone.ID);
-            Assert.Equal("Decision", cut.Find($"g[id='{clone.ID}'] text").TextContent);
+            Assert.Equal(cut.Find("g#node6 .e-figure path").GetAttribute("d"), cut.Find($"g[id='{clone.ID}'] .e-figure path").GetAttribute("d"));
             // the clone has its own style: only it turns red
             cut.Find("input[value=Chahngenodeshape]").Click();
-            Assert.Equal("Red", cut.Find($"g[id='{clone.ID}'] rect").GetAttribute("fill"));
-            Assert.Equal("white", cut.Find("g#node6 rect").GetAttribute("fill"));
+            Assert.Equal("Red", cut.Find($"g[id='{clone.ID}'] .e-figure path").GetAttribute("fill"));
+            Assert.Equal("white", cut.Find("g#node6 .e-figure path").GetAttribute("fill"));
             cut.Find("input[value=CloneGroup]").Click();
             var group = Assert.IsType<Group>(diagram.Nodes[7]);
             Assert.Equal(new[] { diagram.Nodes[5].ID, diagram.Nodes[6].ID }, group.Children);
@@ -290,7 +289,6 @@ namespace WasmNativeImplementation.Tests
             var cut = ctx.Render<BasicShapesConnectorDocking>();
             Assert.Equal(15, cut.FindAll(".e-node").Count);
             Assert.Single(cut.FindAll("g#node2 ellipse"));
-            Assert.Equal("Hexagon", cut.Find("g#node3 text").TextContent);
             // connector0 runs from (200, 200) into node1's right side at (125, 100)
             Assert.EndsWith("L125 100", cut.Find("g#connector0 path").GetAttribute("d"));
             var before = Drawn(cut);

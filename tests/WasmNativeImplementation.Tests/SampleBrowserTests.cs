@@ -45,7 +45,7 @@ namespace WasmNativeImplementation.Tests
         }
 
         static string[] Reached(IRenderedComponent<FlowExecution> cut) =>
-            cut.FindAll(".e-node").Where(g => g.QuerySelector("rect").GetAttribute("fill") == "#ffd54f").Select(g => g.Id).ToArray();
+            cut.FindAll(".e-node").Where(g => g.QuerySelector("rect, .e-figure path").GetAttribute("fill") == "#ffd54f").Select(g => g.Id).ToArray();
 
         [Fact]
         public void FlowExecutionStepsAlongTheOutwardConnectors()
