@@ -142,7 +142,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 else
                 {
                     // a rotated child is placed by its rotated bounds
-                    bool plain = child is not Container && child is not TextElement;
+                    bool plain = child is not Container && child is not TextElement && child is not PathElement;
                     var (bw, bh) = RotatedBounds((cw, ch), child.RotateAngle);
                     (cx, bw) = Align(child.HorizontalAlignment, left, innerW, bw, m.Left, m.Right, plain && child.Width == 0);
                     (cy, bh) = Align((HorizontalAlignment)child.VerticalAlignment, top, innerH, bh, m.Top, m.Bottom, plain && child.Height == 0);
