@@ -54,6 +54,12 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 w = (text.Content ?? "").Length * 7 + 4;
                 if (h == 0) h = 16;
             }
+            else if (element is PathElement path)
+            {
+                var (_, _, pathWidth, pathHeight) = Figures.Bounds(path.Data);
+                if (w == 0) w = pathWidth;
+                if (h == 0) h = pathHeight;
+            }
             if (topLevel && w == 0 && element.MinWidth == 0) w = DefaultSize;
             if (topLevel && h == 0 && element.MinHeight == 0) h = DefaultSize;
             return (Clamp(w, element.MinWidth, element.MaxWidth), Clamp(h, element.MinHeight, element.MaxHeight));
@@ -136,7 +142,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 else
                 {
                     // a rotated child is placed by its rotated bounds
-                    bool plain = child is not Container && child is not TextElement;
+                    bool plain = child is not Container && child is not TextElement && child is not PathElement;
                     var (bw, bh) = RotatedBounds((cw, ch), child.RotateAngle);
                     (cx, bw) = Align(child.HorizontalAlignment, left, innerW, bw, m.Left, m.Right, plain && child.Width == 0);
                     (cy, bh) = Align((HorizontalAlignment)child.VerticalAlignment, top, innerH, bh, m.Top, m.Bottom, plain && child.Height == 0);

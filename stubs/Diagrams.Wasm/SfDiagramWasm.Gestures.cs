@@ -200,9 +200,10 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             else Record(before.Restore, Snapshot().Restore);
         }
 
-        /// <summary>A port shows when Visible (and not Hidden), and with Connect while a connector end is dragged.</summary>
-        bool PortShown(PointPort port) =>
-            (port.Visibility.HasFlag(PortVisibility.Visible) || draggingEnd && port.Visibility.HasFlag(PortVisibility.Connect)) && !port.Visibility.HasFlag(PortVisibility.Hidden);
+        /// <summary>A port shows when Visible (and not Hidden), with Connect while a connector end is dragged, with Hover while the pointer is over its node.</summary>
+        bool PortShown(Node node, PointPort port) =>
+            (port.Visibility.HasFlag(PortVisibility.Visible) || draggingEnd && port.Visibility.HasFlag(PortVisibility.Connect)
+                || port.Visibility.HasFlag(PortVisibility.Hover) && hovered == node) && !port.Visibility.HasFlag(PortVisibility.Hidden);
 
         /// <summary>
         /// The points of a connector's segments that a user can move, each with what moving it does: a straight segment's

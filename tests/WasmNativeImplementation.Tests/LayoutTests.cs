@@ -39,13 +39,13 @@ namespace WasmNativeImplementation.Tests
 
         static void Pick(IRenderedComponent<IComponent> cut, int select, string value) => cut.FindAll("select")[select].Change(value);
 
-        /// <summary>The corners of each connector's line.</summary>
+        /// <summary>The corners of each connector's line (the end point of each command, a bridge's arc included).</summary>
         static List<List<(double X, double Y)>> Lines(IRenderedComponent<IComponent> cut) => cut.FindAll(".e-connector").Select(g =>
-        {
-            var n = g.FirstElementChild.GetAttribute("d").Replace("M", " ").Replace("L", " ").Split(' ', StringSplitOptions.RemoveEmptyEntries)
-                .Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToList();
-            return Enumerable.Range(0, n.Count / 2).Select(i => (n[2 * i], n[2 * i + 1])).ToList();
-        }).ToList();
+            g.FirstElementChild.GetAttribute("d").Split(new[] { 'M', 'L', 'A' }, StringSplitOptions.RemoveEmptyEntries).Select(command =>
+            {
+                var n = command.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToList();
+                return (n[^2], n[^1]);
+            }).ToList()).ToList();
 
         /// <summary>No straight run of a line enters a node's box.</summary>
         static void AssertNoLineThroughABox(IRenderedComponent<IComponent> cut)
