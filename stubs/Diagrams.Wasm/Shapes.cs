@@ -296,13 +296,13 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             return data.Append(" L" + ConnectorRouter.N(b)).ToString();
         }
 
-        /// <summary>How far along a-b the segment c-d crosses it; -1 when it does not.</summary>
+        /// <summary>How far along a-b the segment c-d crosses it; -1 when it does not, or only meets it with one of its ends.</summary>
         static double Crossing(Point a, Point b, Point c, Point d)
         {
             double rx = b.X - a.X, ry = b.Y - a.Y, sx = d.X - c.X, sy = d.Y - c.Y, cross = rx * sy - ry * sx;
             if (Math.Abs(cross) < 1e-12) return -1;
             double t = ((c.X - a.X) * sy - (c.Y - a.Y) * sx) / cross, u = ((c.X - a.X) * ry - (c.Y - a.Y) * rx) / cross;
-            return t >= 0 && t <= 1 && u >= 0 && u <= 1 ? t * Math.Sqrt(rx * rx + ry * ry) : -1;
+            return t >= 0 && t <= 1 && u > 1e-9 && u < 1 - 1e-9 ? t * Math.Sqrt(rx * rx + ry * ry) : -1;
         }
 
         static string N(double value) => Math.Round(value, 4).ToString(CultureInfo.InvariantCulture);
