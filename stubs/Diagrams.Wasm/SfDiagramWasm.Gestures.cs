@@ -46,8 +46,10 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             StartGroupAction();
         }
 
+        /// <summary>A move with no button held (the press was released outside the diagram) ends the gesture there.</summary>
         void MovePointer(MouseEventArgs e)
         {
+            if (e.Buttons == 0) { ReleasePointer(e); return; }
             moved = true;
             moving?.Invoke(new Point(pressAt.X + (e.ClientX - pressX) / ViewSettings.CurrentZoom, pressAt.Y + (e.ClientY - pressY) / ViewSettings.CurrentZoom));
         }

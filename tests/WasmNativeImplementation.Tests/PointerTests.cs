@@ -15,7 +15,7 @@ namespace WasmNativeImplementation.Tests
     [Collection("SelectedItems")]
     public class PointerTests
     {
-        static MouseEventArgs At(double x, double y, bool ctrl = false) => new MouseEventArgs { ClientX = x, ClientY = y, OffsetX = x, OffsetY = y, CtrlKey = ctrl };
+        static MouseEventArgs At(double x, double y, bool ctrl = false) => new MouseEventArgs { ClientX = x, ClientY = y, OffsetX = x, OffsetY = y, CtrlKey = ctrl, Buttons = 1 };
 
         /// <summary>Presses the element at x, y (diagram pixels, the view at 0,0 and zoom 1), moves to toX, toY over the diagram and releases.</summary>
         static void Drag(IRenderedComponent<IComponent> cut, string selector, double x, double y, double toX, double toY)
@@ -37,6 +37,9 @@ namespace WasmNativeImplementation.Tests
             Drag(cut, "g#node1", 50, 50, 130, 90);
             Assert.Equal((130d, 90d), (node1.OffsetX, node1.OffsetY));
             Assert.Contains("PositionChange:", Log(cut));
+            cut.Find("g#node1").MouseDown(At(130, 90));
+            cut.Find(".e-diagram svg").MouseMove(new MouseEventArgs { ClientX = 300, ClientY = 300 });   // released outside the diagram
+            Assert.Equal((130d, 90d), (node1.OffsetX, node1.OffsetY));
             cut.Find("input[type=checkbox]").Change(true);            // IsCancelEvent
             Drag(cut, "g#node1", 130, 90, 200, 200);
             Assert.Equal((130d, 90d), (node1.OffsetX, node1.OffsetY));
