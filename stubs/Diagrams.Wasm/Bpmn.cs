@@ -86,7 +86,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     /// <summary>A sub-process; the nodes whose IDs Processes lists are placed inside it by their margins.</summary>
     public class BpmnSubProcess
     {
-        public bool Collapsed { get; set; }
+        public bool Collapsed { get; set; } = true;
         public bool Adhoc { get; set; }
         public bool Compensation { get; set; }
         public BpmnLoops Loop { get; set; }

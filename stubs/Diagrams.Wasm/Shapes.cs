@@ -116,7 +116,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             var sub = bpmn.Activity.SubProcess;
             bool activity = bpmn.Shape == BpmnShapes.Activity;
             if (bpmn.Shape == BpmnShapes.Event && bpmn.Events.Event == BpmnEvents.End
-                || activity && (bpmn.Activity.Task.Call || bpmn.Activity.Activity == BpmnActivities.SubProcess && sub.Boundary == BpmnBoundary.Call))
+                || activity && (bpmn.Activity.Activity == BpmnActivities.Task && bpmn.Activity.Task.Call || bpmn.Activity.Activity == BpmnActivities.SubProcess && sub.Boundary == BpmnBoundary.Call))
                 paint["stroke-width"] = N(width * 3);
             if (bpmn.Shape == BpmnShapes.Event && bpmn.Events.Event.ToString().StartsWith("NonInterrupting") || bpmn.Shape == BpmnShapes.Group
                 || activity && bpmn.Activity.Activity == BpmnActivities.SubProcess && (sub.Type == BpmnSubProcessTypes.Event || sub.Boundary == BpmnBoundary.Event))

@@ -82,7 +82,7 @@ namespace WasmNativeImplementation.Tests
             Select(cut, 4, "SubProcess");
             Select(cut, 9, "Transaction");
             Select(cut, 8, "Call");
-            Assert.Contains("SubProcess: Transaction, boundary Call", Texts(cut));
+            Assert.Contains("SubProcess: Transaction, collapsed, boundary Call", Texts(cut));
             Select(cut, 1, "Gateway");
             Select(cut, 10, "Inclusive");
             Assert.Contains("Gateway: Inclusive", Texts(cut));

@@ -61,6 +61,11 @@ namespace WasmNativeImplementation.Tests
             Select(cut, 6, "ParallelMultiInstance");
             Assert.StartsWith("M0.1,0 H0.9 A0.1,0.1", Figure(cut, "node1")[0]);
             Assert.Equal("M0.47,0.82 V0.95 M0.5,0.82 V0.95 M0.53,0.82 V0.95", Figure(cut, "node1")[1]);
+            // a sub-process starts collapsed, as the page's ticked box says: the + box at its foot; the task's call is not its own
+            cut.FindAll("input[type=checkbox]")[0].Change(true);
+            Select(cut, 4, "SubProcess");
+            Assert.StartsWith("M0.42,0.76 H0.58 V0.96 H0.42 Z", Figure(cut, "node1")[1]);
+            Assert.Equal("1", Attribute(cut, "#node1 .e-figure path", "stroke-width"));
             Select(cut, 1, "DataObject");
             Select(cut, 11, "Input");
             Assert.StartsWith("M0,0 H0.7 L1,0.3", Figure(cut, "node1")[0]);
