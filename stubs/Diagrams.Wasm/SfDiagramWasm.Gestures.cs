@@ -277,7 +277,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             {
                 Begin(e, p => band = new Rect(Math.Min(p.X, pressAt.X), Math.Min(p.Y, pressAt.Y), Math.Abs(p.X - pressAt.X), Math.Abs(p.Y - pressAt.Y)), () =>
                 {
-                    var inside = Nodes.Cast<IDiagramObject>().Concat(Connectors ?? Enumerable.Empty<Connector>()).Where(item =>
+                    var inside = (Nodes ?? Enumerable.Empty<Node>()).Cast<IDiagramObject>().Concat(Connectors ?? Enumerable.Empty<Connector>()).Where(item =>
                     {
                         var b = Bounds(item);
                         return b.OffsetX - b.Width / 2 >= band.X && b.OffsetX + b.Width / 2 <= band.X + band.Width

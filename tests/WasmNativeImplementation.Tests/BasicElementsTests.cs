@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Bunit;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Web;
 using Syncfusion.Blazor.Diagrams.Wasm;
 
 using WasmNativeImplementation.Pages.BasicElements;
@@ -86,6 +87,10 @@ namespace WasmNativeImplementation.Tests
             var elements = cut.FindComponent<SfDiagramWasm>().Instance.BasicElements;
             ((Canvas)elements[0]).OffsetX = 400;
             elements.Add(new Canvas());
+            // a selection rectangle dragged over a diagram that has no node collection
+            cut.Find(".e-diagram svg").MouseDown(new MouseEventArgs { ClientX = 250, ClientY = 150, Buttons = 1 });
+            cut.Find(".e-diagram svg").MouseMove(new MouseEventArgs { ClientX = 450, ClientY = 250, Buttons = 1 });
+            cut.Find(".e-diagram svg").MouseUp(new MouseEventArgs());
             cut.Find("input[value=Load]").Click();
             Assert.IsType<Canvas>(Assert.Single(elements));
             Assert.Equal(new[] { "200,100,290,290", "210,110,100,100", "390,290,100,100" }, Drawing.Rects(cut));
