@@ -301,6 +301,16 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         /// <summary>The label being edited, and the point its editor is centred on.</summary>
         Annotation editing;
         Point editAt;
+        /// <summary>The editor, which takes the keys once it opens.</summary>
+        ElementReference editor;
+        bool focusEditor;
+
+        protected override async Task OnAfterRenderAsync(bool firstRender)
+        {
+            if (!focusEditor) return;
+            focusEditor = false;
+            await editor.FocusAsync();
+        }
 
         /// <summary>
         /// Opens an editor on the item's label with the given ID, else on its first label; not while the
@@ -320,6 +330,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 var label = connector.Annotations.FirstOrDefault(a => a.ID == id) ?? connector.Annotations.FirstOrDefault();
                 if (label != null) (editing, editAt) = (label, ConnectorRouter.At(ConnectorRouter.Route(connector, Nodes).Line, label.Offset).Point);
             }
+            focusEditor = editing != null;
             StateHasChanged();
         }
 

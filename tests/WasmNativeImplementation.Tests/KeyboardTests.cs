@@ -73,6 +73,8 @@ namespace WasmNativeImplementation.Tests
             var cut = ctx.Render<TextEditing>();
             cut.Find("g#node1").DoubleClick();
             Assert.Equal("label1", cut.Find("textarea").GetAttribute("value").Trim());
+            // the editor takes the keys as it opens
+            ctx.JSInterop.VerifyFocusAsyncInvoke();
             cut.Find("textarea").Change("edited");
             Assert.Equal("edited", cut.Find("g#node1 .e-annotation").TextContent.Trim());
             cut.Find("g#connector2").DoubleClick();
