@@ -334,12 +334,13 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             StateHasChanged();
         }
 
-        /// <summary>Tells the page of the edit, then takes the new text unless the page cancels.</summary>
+        /// <summary>Tells the page of the edit, then takes the new text unless the page cancels; an editor left unchanged closes as it loses the focus.</summary>
         async Task EndTextEdit(ChangeEventArgs e)
         {
+            var label = editing;
             var args = new TextEditEventArgs();
             await TextEdit.InvokeAsync(args);
-            if (!args.Cancel) editing.Content = (string)e.Value;
+            if (!args.Cancel) label.Content = (string)e.Value;
             editing = null;
         }
 

@@ -78,6 +78,9 @@ namespace WasmNativeImplementation.Tests
             cut.Find("textarea").Change("edited");
             Assert.Equal("edited", cut.Find("g#node1 .e-annotation").TextContent.Trim());
             cut.Find("g#connector2").DoubleClick();
+            cut.Find("textarea").Blur();                              // left unchanged: the editor closes
+            Assert.Empty(cut.FindAll("textarea"));
+            cut.Find("g#connector2").DoubleClick();
             cut.Find("textarea").Change("edited");
             Assert.Equal("edited", cut.Find("g#connector2 .e-annotation").TextContent.Trim());
         }
