@@ -89,7 +89,6 @@ namespace WasmNativeImplementation.Pages.Interaction
                 builder2.AddAttribute(24, "Redo", EventCallback.Factory.Create<HistoryEntry>(this, onCustomRedo));
                 builder2.CloseComponent();
             }));
-            builder.AddAttribute(24, "Constraints", Constraints);
             // The diagram reference is null until the first render finishes. Handlers that use it
             // only run from user clicks, which come after that point.
             builder.AddComponentReferenceCapture(25, value => diagram = (SfDiagramWasm)value);

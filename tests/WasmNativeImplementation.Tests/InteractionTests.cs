@@ -136,7 +136,7 @@ namespace WasmNativeImplementation.Tests
 
             // a label, the fill and the drag of the selected node are one step each
             var node5 = nodes.Single(n => n.ID == "node5");
-            cut.InvokeAsync(() => Diagram(cut).Select(new() { node5 }));   // the page's constraints leave out UserInteraction: no click selects
+            cut.Find("g#node5").Click();
             Button(cut, "AddAnnotation").Click();
             Button(cut, "FillColor").Click();
             Button(cut, "DragSelectedItem").Click();
