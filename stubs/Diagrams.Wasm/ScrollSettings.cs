@@ -10,7 +10,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
     /// <summary>The diagram's view: it shows the diagram moved by the offsets and scaled by the zoom.</summary>
     public class ScrollSettings : ComponentBase
     {
-        [CascadingParameter] SfDiagramWasm Parent { get; set; }
+        [CascadingParameter] internal SfDiagramWasm Parent { get; set; }
         [Parameter] public double HorizontalOffset { get; set; }
         [Parameter] public EventCallback<double> HorizontalOffsetChanged { get; set; }
         [Parameter] public double VerticalOffset { get; set; }

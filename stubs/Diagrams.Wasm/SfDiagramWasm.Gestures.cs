@@ -10,11 +10,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 {
     public partial class SfDiagramWasm
     {
-        /// <summary>The view of a diagram without a ScrollSettings child: at 0,0 and zoom 1.</summary>
-        readonly ScrollSettings ownView = new ScrollSettings();
+        /// <summary>The view of a diagram without a ScrollSettings child: at 0,0 and zoom 1, kept within the content.</summary>
+        ScrollSettings ownView;
 
         /// <summary>The view: the ScrollSettings child's offsets and zoom, else the diagram's own.</summary>
-        ScrollSettings ViewSettings => Setting<ScrollSettings>() ?? ownView;
+        ScrollSettings ViewSettings => Setting<ScrollSettings>() ?? (ownView ??= new ScrollSettings { Parent = this });
 
         /// <summary>What the press started, told each pointer position in diagram units; null when no press is on.</summary>
         Action<Point> moving;
@@ -302,12 +302,14 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         /// <summary>
         /// Offsets that keep the view within the content's bounds (the content within the view when it is smaller),
-        /// for a view of the diagram's width and height in pixels.
+        /// for a view of the diagram's width and height in pixels; a side given in percent, whose pixels are not known here, is not limited.
         /// </summary>
         internal (double, double) Limit(double horizontalOffset, double verticalOffset, double zoom)
         {
             var (left, top, right, bottom) = ContentBounds();
-            return (Within(horizontalOffset, -left * zoom, Pixels(Width) - right * zoom), Within(verticalOffset, -top * zoom, Pixels(Height) - bottom * zoom));
+            double width = Pixels(Width), height = Pixels(Height);
+            return (width > 0 ? Within(horizontalOffset, -left * zoom, width - right * zoom) : horizontalOffset,
+                height > 0 ? Within(verticalOffset, -top * zoom, height - bottom * zoom) : verticalOffset);
         }
 
         static double Within(double value, double a, double b) => Math.Min(Math.Max(value, Math.Min(a, b)), Math.Max(a, b));

@@ -75,6 +75,9 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         /// <summary>The nodes that a BPMN sub-process lists in its Processes.</summary>
         IEnumerable<Node> Processes(Node node) => Processes(node, Nodes);
 
+        /// <summary>How many sub-processes hold the node, one inside another.</summary>
+        int ProcessDepth(Node node) => Nodes.FirstOrDefault(parent => Processes(parent).Contains(node)) is Node parent ? ProcessDepth(parent) + 1 : 0;
+
         static IEnumerable<Node> Processes(Node node, IEnumerable<Node> nodes) =>
             node.Shape is BpmnShape { Shape: BpmnShapes.Activity } shape && shape.Activity.Activity == BpmnActivities.SubProcess && nodes != null
                 ? nodes.Where(child => child != node && shape.Activity.SubProcess.Processes.Contains(child.ID)) : Enumerable.Empty<Node>();
@@ -243,7 +246,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             var element = dragged;
             dragged = null;
             previewAt = null;
-            var args = new DropEventArgs() { Position = new Point() { X = e.OffsetX, Y = e.OffsetY } };
+            var args = new DropEventArgs() { Position = ToDiagram(e.OffsetX, e.OffsetY) };
             await Drop.InvokeAsync(args);
             if (args.Cancel) return;
             if (element is Node node)

@@ -316,6 +316,16 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal(label, cut.Find($"g#{item} .e-annotation").TextContent.Trim());
         }
 
+        [Fact]
+        public void ALabelOfSevenCharactersShowsWhole()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<TextEditing>();
+            cut.Find("g#node2").DoubleClick();
+            cut.Find("textarea").Change("Seven77");
+            Assert.Equal("Seven77", cut.Find("g#node2 .e-annotation").TextContent.Trim());
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(1)]
@@ -429,6 +439,8 @@ namespace WasmNativeImplementation.Tests
             bpmn.Find("input[value=Paste]").Click();
             var pasted = bpmn.FindComponent<SfDiagramWasm>().Instance.Nodes;
             Assert.Equal(pasted[3].ID, ((BpmnShape)pasted[4].Shape).Activity.SubProcess.Processes.Single());
+            var drawn = bpmn.FindAll("g.e-node").Select(g => g.Id).ToList();
+            Assert.True(drawn.IndexOf(pasted[3].ID) > drawn.IndexOf(pasted[4].ID));   // the child above its sub-process
             Assert.Equal((x, y, x + 10, y + 10), (child.OffsetX, child.OffsetY, pasted[3].OffsetX, pasted[3].OffsetY));
         }
     }

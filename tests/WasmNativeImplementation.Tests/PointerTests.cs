@@ -149,6 +149,16 @@ namespace WasmNativeImplementation.Tests
             // Ctrl+wheel zooms about the pointer at (200,200): the diagram point under it stays there
             cut.Find(".e-diagram svg").Wheel(new WheelEventArgs { DeltaY = -100, CtrlKey = true, OffsetX = 200, OffsetY = 200 });
             Assert.Matches(@"^translate\(-39\.9+\d* -99\.9+\d*\) scale\(1\.2\)$", View());
+            Assert.Contains("user-select:none", cut.Find(".e-diagram").GetAttribute("style"));   // a drag over a label selects no text
+        }
+
+        [Fact]
+        public void TheWheelStopsAtTheContentsEdgeWithoutScrollSettings()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Pages.DiagramWrapper._100Nodes>();
+            for (int i = 0; i < 40; i++) cut.Find(".e-diagram svg").Wheel(new WheelEventArgs { DeltaY = 100, ShiftKey = true });
+            Assert.Equal("translate(-1011 0) scale(1)", cut.Find(".e-view").GetAttribute("transform"));
         }
 
         [Fact]

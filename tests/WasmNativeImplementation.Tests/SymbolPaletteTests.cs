@@ -48,6 +48,10 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal(FlowShapes.Process, ((FlowShape)node.Shape).Shape);
             Assert.Equal("-50", cut.Find(".e-node rect").GetAttribute("x"));
             Assert.Empty(cut.FindAll(".e-diagram-droparea"));
+            // zoomed (to 1.2, the view kept 36 down so that the node stays within it), the drop lands under the pointer in diagram units
+            cut.Find(".e-diagram svg").Wheel(new WheelEventArgs { DeltaY = -100, CtrlKey = true });
+            DragFirstSymbolTo(cut, 120, 180);
+            Assert.Equal((100, 120), (cut.FindComponent<SfDiagramWasm>().Instance.Nodes[1].OffsetX, cut.FindComponent<SfDiagramWasm>().Instance.Nodes[1].OffsetY));
         }
 
         [Fact]
