@@ -139,7 +139,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         public void EndGroupAction() => HistoryManager.EndGroupAction();
 
-        /// <summary>Records the adds to and removes from the node and connector collections, their ports and labels; a removed item leaves the selection.</summary>
+        /// <summary>Records the adds to and removes from the node and connector collections, their ports and labels; a removed item leaves the selection, and a removed node frees the connectors it joins.</summary>
         void WatchCollections()
         {
             var lists = new IList[] { Nodes, Connectors }
@@ -163,7 +163,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 WatchCollections();
             }
             if (e.Action != NotifyCollectionChangedAction.Remove) return;
-            insert = () => { int i = e.OldStartingIndex; foreach (var item in e.OldItems) list.Insert(i++, item); };
+            var joins = list == Nodes ? Free(e.OldItems.OfType<Node>().ToList()) : new List<Action>();
+            insert = () => { int i = e.OldStartingIndex; foreach (var item in e.OldItems) list.Insert(i++, item); joins.ForEach(join => join()); };
             remove = () => { foreach (var item in e.OldItems) list.Remove(item); };
             Record(insert, remove);
             foreach (var item in e.OldItems)
@@ -171,6 +172,23 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 SelectedItems.Nodes.Remove(item as Node);
                 SelectedItems.Connectors.Remove(item as Connector);
             }
+        }
+
+        /// <summary>Frees the connectors that the removed nodes join, each end at the point where it was drawn; gives back the actions that join them again.</summary>
+        List<Action> Free(List<Node> removed)
+        {
+            var joins = new List<Action>();
+            foreach (var connector in Connectors ?? Enumerable.Empty<Connector>())
+            {
+                bool source = removed.Any(n => n.ID == connector.SourceID), target = removed.Any(n => n.ID == connector.TargetID);
+                if (!source && !target) continue;
+                var line = ConnectorRouter.Route(connector, Nodes.Concat(removed)).Line;
+                var old = (connector.SourceID, connector.SourcePortID, connector.SourcePoint, connector.TargetID, connector.TargetPortID, connector.TargetPoint);
+                if (source) (connector.SourceID, connector.SourcePortID, connector.SourcePoint) = ((string)null, (string)null, line[0]);
+                if (target) (connector.TargetID, connector.TargetPortID, connector.TargetPoint) = ((string)null, (string)null, line[^1]);
+                joins.Add(() => (connector.SourceID, connector.SourcePortID, connector.SourcePoint, connector.TargetID, connector.TargetPortID, connector.TargetPoint) = old);
+            }
+            return joins;
         }
 
         IEnumerable<IDiagramObject> Selection => SelectedItems.Nodes.Cast<IDiagramObject>().Concat(SelectedItems.Connectors);

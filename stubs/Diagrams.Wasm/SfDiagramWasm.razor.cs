@@ -420,7 +420,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             var items = SelectedWithParts();
             Copy();
             StartGroupAction();
-            foreach (var node in items.OfType<Node>()) Nodes.Remove(node);
+            // the connectors of the cut nodes are freed first, at the ends drawn while all those nodes are there
+            var nodes = items.OfType<Node>().ToList();
+            var joins = Free(nodes);
+            if (joins.Count > 0) Record(() => joins.ForEach(join => join()), () => Free(nodes));
+            foreach (var node in nodes) Nodes.Remove(node);
             foreach (var connector in items.OfType<Connector>()) Connectors.Remove(connector);
             EndGroupAction();
             SelectedItems.Nodes.Clear();

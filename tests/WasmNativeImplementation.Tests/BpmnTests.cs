@@ -183,6 +183,18 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void CutOfTheSubProcessLeavesItsConnectorWhereItWasDrawn()
+        {
+            using var ctx = new BunitContext();
+            var cut = Render(ctx, typeof(BPMNGroupPropertyChange));
+            var drawn = cut.Find("#connector1 path").GetAttribute("d");
+            cut.Find("#node2").Click();
+            Button(cut, "Cut");
+            Assert.Empty(cut.FindAll("#node2, #new"));
+            Assert.Equal(drawn, cut.Find("#connector1 path").GetAttribute("d"));
+        }
+
+        [Fact]
         public void ClipboardPastesACopyOfTheClickedShape()
         {
             using var ctx = new BunitContext();

@@ -67,6 +67,22 @@ namespace WasmNativeImplementation.Tests
         }
     
         [Fact]
+        public void DeleteKeyFreesTheConnectorsOfTheNodeWhereTheyWereDrawnAndUndoJoinsThemAgain()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Pages.BPMN_Shapes.BPMNConnectorPropertychange>();
+            var connector = cut.FindComponent<SfDiagramWasm>().Instance.Connectors.Single();
+            var drawn = cut.Find("g#connector1 path").GetAttribute("d");
+            cut.Find("g#node2").Click();
+            Press(cut, "Delete");
+            Assert.Empty(cut.FindAll("g#node2"));
+            Assert.Equal((null, drawn), (connector.TargetID, cut.Find("g#connector1 path").GetAttribute("d")));
+            Press(cut, "z", ctrl: true);
+            Assert.Equal("node2", connector.TargetID);
+            Assert.Single(cut.FindAll("g#node2"));
+        }
+
+        [Fact]
         public void DoubleClickOpensTheEditorOnTheFirstLabelOfANodeOrConnector()
         {
             using var ctx = new BunitContext();
