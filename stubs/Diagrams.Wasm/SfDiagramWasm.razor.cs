@@ -461,7 +461,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             }, NodeBase.Json);
         }
 
-        /// <summary>Refills the page's collections from a string of <see cref="SaveDiagram"/>; null does nothing.</summary>
+        /// <summary>Refills the page's collections from a string of <see cref="SaveDiagram"/>, with an empty history; null does nothing.</summary>
         public async Task LoadDiagram(string data)
         {
             if (data == null) return;
@@ -493,6 +493,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 foreach (var element in saved.BasicElements) BasicElements.Add(element);
             }
             ClearSelection();
+            HistoryManager.UndoStack.Clear();
+            HistoryManager.RedoStack.Clear();
             StateHasChanged();
         }
     }

@@ -76,6 +76,9 @@ namespace WasmNativeImplementation.Tests
             Assert.Single(nodes);
             Assert.Equal(300, nodes[0].OffsetX);
             Assert.Equal("210", cut.Find(".e-node rect").GetAttribute("x"));
+            // the loaded diagram is where undo stops
+            cut.Find(".e-diagram").KeyDown(new KeyboardEventArgs { Key = "z", CtrlKey = true });
+            Assert.Single(nodes);
         }
 
         [Fact]
