@@ -423,7 +423,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             var items = SelectedWithParts();
             Copy();
             StartGroupAction();
-            foreach (var node in items.OfType<Node>()) Nodes.Remove(node);
+            // the connectors of the cut nodes are freed first, at the ends drawn while all those nodes are there
+            var nodes = items.OfType<Node>().ToList();
+            var joins = Free(nodes);
+            if (joins.Count > 0) Record(() => joins.ForEach(join => join()), () => Free(nodes));
+            foreach (var node in nodes) Nodes.Remove(node);
             foreach (var connector in items.OfType<Connector>()) Connectors.Remove(connector);
             EndGroupAction();
             SelectedItems.Nodes.Clear();
@@ -460,7 +464,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             }, NodeBase.Json);
         }
 
-        /// <summary>Refills the page's collections from a string of <see cref="SaveDiagram"/>; null does nothing.</summary>
+        /// <summary>Refills the page's collections from a string of <see cref="SaveDiagram"/>, with an empty history; null does nothing.</summary>
         public async Task LoadDiagram(string data)
         {
             if (data == null) return;
@@ -492,6 +496,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 foreach (var element in saved.BasicElements) BasicElements.Add(element);
             }
             ClearSelection();
+            HistoryManager.UndoStack.Clear();
+            HistoryManager.RedoStack.Clear();
             StateHasChanged();
         }
     }
