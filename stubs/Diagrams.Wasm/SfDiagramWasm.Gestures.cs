@@ -166,18 +166,19 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             StateHasChanged();
         }
 
-        /// <summary>The node under the point, and its port there, that the end may connect to; nothing where they lack InConnect/OutConnect.</summary>
+        /// <summary>The topmost node under the point, and its port there, that the end may connect to; nothing where they lack InConnect/OutConnect.</summary>
         (Node, PointPort) ConnectionAt(Point point, bool source)
         {
-            var node = (Nodes ?? new DiagramObjectCollection<Node>()).LastOrDefault(n =>
+            // a group on the bounds of its child nodes, as a connector joined to it is routed
+            var node = (Nodes == null ? Enumerable.Empty<Node>() : DrawingOrder()).LastOrDefault(n =>
             {
-                var (x, y, w, h) = DrawnBounds(n);
+                var (x, y, w, h) = DrawnBounds(n, Nodes);
                 return point.X >= x && point.X <= x + w && point.Y >= y && point.Y <= y + h;
             });
             if (node == null || !node.Constraints.HasFlag(source ? NodeConstraints.OutConnect : NodeConstraints.InConnect)) return (null, null);
             var port = node.Ports.FirstOrDefault(p =>
             {
-                var at = ConnectorRouter.PortPoint(node, p);
+                var at = ConnectorRouter.PortPoint(Figures.AsDrawn(node, Nodes), p);
                 return Math.Abs(point.X - at.X) <= p.Width / 2 && Math.Abs(point.Y - at.Y) <= p.Height / 2;
             });
             if (port != null && !port.Constraints.HasFlag(source ? PortConstraints.OutConnect : PortConstraints.InConnect)) return (null, null);

@@ -123,12 +123,20 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             return DrawnBounds(node, Nodes);
         }
 
-        /// <summary>A node's top-left corner and size as drawn among the nodes: a sub-process's take in the nodes it lists.</summary>
+        /// <summary>The nodes in the order they are drawn, the topmost last: groups first, the outer ones (added after their children) below the inner ones.</summary>
+        IEnumerable<Node> DrawingOrder() => Nodes.OfType<Group>().Reverse().Concat(Nodes.Where(node => !(node is Group)));
+
+        /// <summary>
+        /// A node's top-left corner and size as drawn among the nodes: a sub-process's take in the nodes it lists,
+        /// a group's are those of its child nodes.
+        /// </summary>
         internal static (double X, double Y, double Width, double Height) DrawnBounds(Node node, IEnumerable<Node> nodes)
         {
             var (width, height) = NodeSize(node);
             double left = node.OffsetX - width / 2, top = node.OffsetY - height / 2, right = left + width, bottom = top + height;
-            foreach (var (x, y, w, h) in Processes(node, nodes).Select(child => DrawnBounds(child, nodes)))
+            var parts = node is Group group ? (nodes ?? Enumerable.Empty<Node>()).Where(child => group.Children?.Contains(child.ID) == true).ToList() : Processes(node, nodes).ToList();
+            if (node is Group && parts.Count > 0) (left, top, right, bottom) = (double.MaxValue, double.MaxValue, double.MinValue, double.MinValue);
+            foreach (var (x, y, w, h) in parts.Select(child => DrawnBounds(child, nodes)))
             {
                 left = Math.Min(left, x);
                 top = Math.Min(top, y);

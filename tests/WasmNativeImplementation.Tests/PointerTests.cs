@@ -112,6 +112,21 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void AnEndDroppedOnAGroupedNodesPortConnectsThereAndOneOnAGroupDocksOnItsChildren()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Connector_Constraints>();
+            var connector = cut.FindComponent<SfDiagramWasm>().Instance.Connectors[0];
+            cut.Find("g#connector1").Click();
+            Drag(cut, "#ConnectorTargetThumb", 175, 375, 225, 400);   // onto node2's port23, node2 inside group1 inside group2
+            Assert.Equal(("node2", "port23"), (connector.TargetID, connector.TargetPortID));
+            Assert.EndsWith("L225 400", cut.Find("g#connector1 path").GetAttribute("d"));
+            Drag(cut, "#ConnectorTargetThumb", 225, 400, 300, 410);   // between node2 and node3: group2, drawn over 75..425, 275..425
+            Assert.Equal("group2", connector.TargetID);
+            Assert.Matches(@"L75 291\.66+\d*$", cut.Find("g#connector1 path").GetAttribute("d"));
+        }
+
+        [Fact]
         public void ConnectorFlagsGovernItsThumbsAndClicks()
         {
             using var ctx = new BunitContext();
