@@ -322,7 +322,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         /// <summary>
         /// Opens an editor on the item's label with the given ID, else on its first label; not while the
-        /// diagram's constraints leave out PageEditable, nor on a node that cannot be selected.
+        /// diagram's constraints leave out PageEditable, nor on a node that cannot be selected or a read-only connector.
         /// </summary>
         public void StartTextEdit(IDiagramObject item, string id)
         {
@@ -333,7 +333,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 var (x, y, w, h) = DrawnBounds(node);
                 if (label != null) (editing, editAt) = (label, new Point(x + label.Offset.X * w, y + label.Offset.Y * h));
             }
-            else if (item is Connector connector)
+            else if (item is Connector connector && !connector.Constraints.HasFlag(ConnectorConstraints.ReadOnly))
             {
                 var label = connector.Annotations.FirstOrDefault(a => a.ID == id) ?? connector.Annotations.FirstOrDefault();
                 if (label != null) (editing, editAt) = (label, ConnectorRouter.At(ConnectorRouter.Route(connector, Nodes).Line, label.Offset).Point);

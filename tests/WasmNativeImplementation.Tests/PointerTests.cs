@@ -127,6 +127,17 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void ADoubleClickOpensNoEditorOnAReadOnlyConnector()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Connector_Constraints>();
+            cut.Find("g#Connector1").Click();
+            cut.Find("input[value=ReadOnly]").Change(true);
+            cut.Find("g#Connector1").DoubleClick();
+            Assert.Empty(cut.FindAll("textarea"));
+        }
+
+        [Fact]
         public void ConnectorFlagsGovernItsThumbsAndClicks()
         {
             using var ctx = new BunitContext();
