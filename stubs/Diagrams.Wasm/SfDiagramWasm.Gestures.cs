@@ -62,10 +62,16 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             EndGroupAction();
         }
 
-        /// <summary>A click on the empty canvas clears the selection, unless it ended a drag.</summary>
+        /// <summary>A click on the empty canvas clears the selection, unless it ended a drag or the user may not interact.</summary>
         void ClickCanvas()
         {
-            if (!moved) ClearSelection();
+            if (!moved && Interactive) ClearSelection();
+        }
+
+        /// <summary>A double click opens the editor on the item's label, while the user may interact.</summary>
+        void DoubleClick(NodeBase item)
+        {
+            if (Interactive) StartTextEdit(item, null);
         }
 
         static bool Permits(NodeBase item, NodeConstraints node, ConnectorConstraints connector) =>

@@ -27,10 +27,11 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         /// <summary>
         /// Delete removes the selected items whose constraints allow it, in one undo step; Ctrl+A selects all;
         /// Ctrl+Z and Ctrl+Y undo and redo where the constraints allow it; Ctrl+C, Ctrl+X and Ctrl+V copy, cut
-        /// and paste; the arrow keys move the selection by 1.
+        /// and paste; the arrow keys move the selection by 1. None while the user may not interact.
         /// </summary>
         async Task RunBuiltInKey(KeyboardEventArgs e)
         {
+            if (!Interactive) return;
             var selected = SelectedItems.Nodes.Count + SelectedItems.Connectors.Count > 0;
             switch (Gesture(e.CtrlKey, e.AltKey, e.ShiftKey, e.Key ?? ""))
             {

@@ -86,6 +86,21 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void WithoutUserInteractionKeysDoubleClickAndCanvasClickDoNothing()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Diagram_Constraints>();
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            cut.Find("g#node5").Click();
+            cut.Find("input[value=UserInteraction]").Change(false);
+            Press(cut, "Delete");
+            cut.Find(".e-diagram svg").Click();
+            cut.Find("g#node5").DoubleClick();
+            Assert.Equal("node5", Assert.Single(diagram.SelectedItems.Nodes).ID);
+            Assert.Empty(cut.FindAll("textarea"));
+        }
+
+        [Fact]
         public void AnOffsetThePageSetsIsOneUndoStep()
         {
             using var ctx = new BunitContext();
