@@ -157,6 +157,24 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             Begin(e, p => MoveEnd(connector, source, new Point(start.X + p.X - pressAt.X, start.Y + p.Y - pressAt.Y)), () => Connect(connector, source, old));
         }
 
+        /// <summary>
+        /// A press on a port with Draw draws a new connector from it, its end following the pointer and connected at the
+        /// release as a dragged end is, as one undo step; a press on another port moves its node.
+        /// </summary>
+        void PressPort(Node node, PointPort port, MouseEventArgs e)
+        {
+            if (!port.Constraints.HasFlag(PortConstraints.Draw)) { PressItem(node, e); return; }
+            if (!Interactive || Connectors == null) return;
+            var start = ConnectorRouter.PortPoint(Figures.AsDrawn(node, Nodes), port);
+            var connector = new Connector { SourceID = node.ID, SourcePortID = port.ID, SourcePoint = start, TargetPoint = new Point(start.X, start.Y) };
+            draggingEnd = true;
+            Begin(e, p =>
+            {
+                if (!Connectors.Contains(connector)) Connectors.Add(connector);
+                MoveEnd(connector, false, new Point(start.X + p.X - pressAt.X, start.Y + p.Y - pressAt.Y));
+            }, () => Connect(connector, false, new ConnectionObject { SourceID = node.ID, SourcePortID = port.ID }));
+        }
+
         /// <summary>Puts the end, freed from its node, at the point and tells the page; the page's Cancel puts it back.</summary>
         void MoveEnd(Connector connector, bool source, Point to)
         {

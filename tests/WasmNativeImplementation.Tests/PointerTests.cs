@@ -138,6 +138,24 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void APortWithDrawDrawsAConnectorAsOneUndoStepAndOneWithoutMovesItsNode()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Diagram_Constraints>();
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            int count = diagram.Connectors.Count;
+            Drag(cut, "g#node6 .e-port", 1960, 2000, 1980, 2000);
+            Assert.Equal((2020d, count), (diagram.GetNode("node6").OffsetX, diagram.Connectors.Count));
+            cut.Find("g#node6").Click();
+            cut.Find("input[value=Draw]").Change(true);
+            Drag(cut, "g#node6 .e-port", 1980, 2000, 300, 350);       // onto node7
+            var drawn = diagram.Connectors[^1];
+            Assert.Equal((count + 1, "node6", "Default", "node7"), (diagram.Connectors.Count, drawn.SourceID, drawn.SourcePortID, drawn.TargetID));
+            cut.InvokeAsync(diagram.Undo);
+            Assert.Equal(count, diagram.Connectors.Count);
+        }
+
+        [Fact]
         public void ConnectorFlagsGovernItsThumbsAndClicks()
         {
             using var ctx = new BunitContext();
