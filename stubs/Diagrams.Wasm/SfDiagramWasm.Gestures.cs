@@ -180,7 +180,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         {
             var before = Snapshot();
             var point = source ? connector.SourcePoint : connector.TargetPoint;
-            var (node, port) = ConnectionAt(to, source);
+            var (node, port) = ConnectionAt(connector, to, source);
             var args = new EndChangeEventArgs { Connector = connector, OldValue = new Point(point.X, point.Y), NewValue = to, TargetNode = node?.ID, TargetPort = port?.ID };
             if (source) (connector.SourceID, connector.SourcePortID, connector.SourcePoint) = (null, null, to);
             else (connector.TargetID, connector.TargetPortID, connector.TargetPoint) = (null, null, to);
@@ -190,21 +190,27 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             StateHasChanged();
         }
 
-        /// <summary>The topmost node under the point, and its port there, that the end may connect to; nothing where they lack InConnect/OutConnect.</summary>
-        (Node, PointPort) ConnectionAt(Point point, bool source)
+        /// <summary>
+        /// The topmost node under the point, and its port there, that the end may connect to; failing that, with the connector's
+        /// ConnectToNearByNode (ConnectToNearByPort) flag, a node (port) within 20 units of it. Nothing where they lack InConnect/OutConnect.
+        /// </summary>
+        (Node, PointPort) ConnectionAt(Connector connector, Point point, bool source)
         {
-            // a group on the bounds of its child nodes, as a connector joined to it is routed
-            var node = (Nodes == null ? Enumerable.Empty<Node>() : DrawingOrder()).LastOrDefault(n =>
-            {
-                var (x, y, w, h) = DrawnBounds(n, Nodes);
-                return point.X >= x && point.X <= x + w && point.Y >= y && point.Y <= y + h;
-            });
-            if (node == null || !node.Constraints.HasFlag(source ? NodeConstraints.OutConnect : NodeConstraints.InConnect)) return (null, null);
-            var port = node.Ports.FirstOrDefault(p =>
+            double nodeReach = connector.Constraints.HasFlag(ConnectorConstraints.ConnectToNearByNode) ? 20 : 0;
+            double portReach = connector.Constraints.HasFlag(ConnectorConstraints.ConnectToNearByPort) ? 20 : 0;
+            bool Near((double X, double Y, double W, double H) box, double reach) =>
+                point.X >= box.X - reach && point.X <= box.X + box.W + reach && point.Y >= box.Y - reach && point.Y <= box.Y + box.H + reach;
+            PointPort PortNear(Node node, double reach) => node.Ports?.FirstOrDefault(p =>
             {
                 var at = ConnectorRouter.PortPoint(Figures.AsDrawn(node, Nodes), p);
-                return Math.Abs(point.X - at.X) <= p.Width / 2 && Math.Abs(point.Y - at.Y) <= p.Height / 2;
+                return Near((at.X - p.Width / 2, at.Y - p.Height / 2, p.Width, p.Height), reach);
             });
+            var topmost = (Nodes == null ? Enumerable.Empty<Node>() : DrawingOrder()).Reverse().ToList();
+            // a group on the bounds of its child nodes, as a connector joined to it is routed
+            var node = topmost.FirstOrDefault(n => Near(DrawnBounds(n, Nodes), 0))
+                ?? topmost.FirstOrDefault(n => Near(DrawnBounds(n, Nodes), nodeReach) || PortNear(n, portReach) != null);
+            if (node == null || !node.Constraints.HasFlag(source ? NodeConstraints.OutConnect : NodeConstraints.InConnect)) return (null, null);
+            var port = PortNear(node, 0) ?? PortNear(node, portReach);
             if (port != null && !port.Constraints.HasFlag(source ? PortConstraints.OutConnect : PortConstraints.InConnect)) return (null, null);
             return (node, port);
         }
@@ -213,7 +219,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         void Connect(Connector connector, bool source, ConnectionObject old)
         {
             var before = Snapshot();
-            var (node, port) = ConnectionAt(source ? connector.SourcePoint : connector.TargetPoint, source);
+            var (node, port) = ConnectionAt(connector, source ? connector.SourcePoint : connector.TargetPoint, source);
             if (source) (connector.SourceID, connector.SourcePortID) = (node?.ID, port?.ID);
             else (connector.TargetID, connector.TargetPortID) = (node?.ID, port?.ID);
             var now = new ConnectionObject

@@ -127,6 +127,25 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void ConnectToNearByNodeOrPortConnectsAnEndReleasedBesideIt()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Connector_Constraints>();
+            var connector = cut.FindComponent<SfDiagramWasm>().Instance.Connectors[1];
+            cut.FindAll("g.e-connector")[1].Click();
+            Drag(cut, "#ConnectorTargetThumb", 340, 150, 180, 120);   // 10 right of node5
+            Assert.Null(connector.TargetID);
+            cut.Find("input[value=ConnectToNearByNode]").Change(true);
+            Drag(cut, "#ConnectorTargetThumb", 180, 120, 180, 125);
+            Assert.Equal("node5", connector.TargetID);
+            cut.Find("input[value=ConnectToNearByNode]").Change(false);
+            cut.Find("input[value=ConnectToNearByPort]").Change(true);
+            var thumb = cut.Find("#ConnectorTargetThumb");
+            Drag(cut, "#ConnectorTargetThumb", Drawing.Attr(thumb, "cx"), Drawing.Attr(thumb, "cy"), 1935, 2000);   // 15 left of node6's port
+            Assert.Equal(("node6", "Default"), (connector.TargetID, connector.TargetPortID));
+        }
+
+        [Fact]
         public void ADoubleClickOpensNoEditorOnAReadOnlyConnector()
         {
             using var ctx = new BunitContext();
