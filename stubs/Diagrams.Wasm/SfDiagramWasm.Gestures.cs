@@ -62,10 +62,16 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             EndGroupAction();
         }
 
-        /// <summary>A click on the empty canvas clears the selection, unless it ended a drag.</summary>
+        /// <summary>A click on the empty canvas clears the selection, unless it ended a drag or the user may not interact.</summary>
         void ClickCanvas()
         {
-            if (!moved) ClearSelection();
+            if (!moved && Interactive) ClearSelection();
+        }
+
+        /// <summary>A double click opens the editor on the item's label, while the user may interact.</summary>
+        void DoubleClick(NodeBase item)
+        {
+            if (Interactive) StartTextEdit(item, null);
         }
 
         static bool Permits(NodeBase item, NodeConstraints node, ConnectorConstraints connector) =>
@@ -151,12 +157,30 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             Begin(e, p => MoveEnd(connector, source, new Point(start.X + p.X - pressAt.X, start.Y + p.Y - pressAt.Y)), () => Connect(connector, source, old));
         }
 
+        /// <summary>
+        /// A press on a port with Draw draws a new connector from it, its end following the pointer and connected at the
+        /// release as a dragged end is, as one undo step; a press on another port moves its node.
+        /// </summary>
+        void PressPort(Node node, PointPort port, MouseEventArgs e)
+        {
+            if (!port.Constraints.HasFlag(PortConstraints.Draw)) { PressItem(node, e); return; }
+            if (!Interactive || Connectors == null) return;
+            var start = ConnectorRouter.PortPoint(Figures.AsDrawn(node, Nodes), port);
+            var connector = new Connector { SourceID = node.ID, SourcePortID = port.ID, SourcePoint = start, TargetPoint = new Point(start.X, start.Y) };
+            draggingEnd = true;
+            Begin(e, p =>
+            {
+                if (!Connectors.Contains(connector)) Connectors.Add(connector);
+                MoveEnd(connector, false, new Point(start.X + p.X - pressAt.X, start.Y + p.Y - pressAt.Y));
+            }, () => Connect(connector, false, new ConnectionObject { SourceID = node.ID, SourcePortID = port.ID }));
+        }
+
         /// <summary>Puts the end, freed from its node, at the point and tells the page; the page's Cancel puts it back.</summary>
         void MoveEnd(Connector connector, bool source, Point to)
         {
             var before = Snapshot();
             var point = source ? connector.SourcePoint : connector.TargetPoint;
-            var (node, port) = ConnectionAt(to, source);
+            var (node, port) = ConnectionAt(connector, to, source);
             var args = new EndChangeEventArgs { Connector = connector, OldValue = new Point(point.X, point.Y), NewValue = to, TargetNode = node?.ID, TargetPort = port?.ID };
             if (source) (connector.SourceID, connector.SourcePortID, connector.SourcePoint) = (null, null, to);
             else (connector.TargetID, connector.TargetPortID, connector.TargetPoint) = (null, null, to);
@@ -166,20 +190,27 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             StateHasChanged();
         }
 
-        /// <summary>The node under the point, and its port there, that the end may connect to; nothing where they lack InConnect/OutConnect.</summary>
-        (Node, PointPort) ConnectionAt(Point point, bool source)
+        /// <summary>
+        /// The topmost node under the point, and its port there, that the end may connect to; failing that, with the connector's
+        /// ConnectToNearByNode (ConnectToNearByPort) flag, a node (port) within 20 units of it. Nothing where they lack InConnect/OutConnect.
+        /// </summary>
+        (Node, PointPort) ConnectionAt(Connector connector, Point point, bool source)
         {
-            var node = (Nodes ?? new DiagramObjectCollection<Node>()).LastOrDefault(n =>
+            double nodeReach = connector.Constraints.HasFlag(ConnectorConstraints.ConnectToNearByNode) ? 20 : 0;
+            double portReach = connector.Constraints.HasFlag(ConnectorConstraints.ConnectToNearByPort) ? 20 : 0;
+            bool Near((double X, double Y, double W, double H) box, double reach) =>
+                point.X >= box.X - reach && point.X <= box.X + box.W + reach && point.Y >= box.Y - reach && point.Y <= box.Y + box.H + reach;
+            PointPort PortNear(Node node, double reach) => node.Ports?.FirstOrDefault(p =>
             {
-                var (x, y, w, h) = DrawnBounds(n);
-                return point.X >= x && point.X <= x + w && point.Y >= y && point.Y <= y + h;
+                var at = ConnectorRouter.PortPoint(Figures.AsDrawn(node, Nodes), p);
+                return Near((at.X - p.Width / 2, at.Y - p.Height / 2, p.Width, p.Height), reach);
             });
+            var topmost = (Nodes == null ? Enumerable.Empty<Node>() : DrawingOrder()).Reverse().ToList();
+            // a group on the bounds of its child nodes, as a connector joined to it is routed
+            var node = topmost.FirstOrDefault(n => Near(DrawnBounds(n, Nodes), 0))
+                ?? topmost.FirstOrDefault(n => Near(DrawnBounds(n, Nodes), nodeReach) || PortNear(n, portReach) != null);
             if (node == null || !node.Constraints.HasFlag(source ? NodeConstraints.OutConnect : NodeConstraints.InConnect)) return (null, null);
-            var port = node.Ports.FirstOrDefault(p =>
-            {
-                var at = ConnectorRouter.PortPoint(node, p);
-                return Math.Abs(point.X - at.X) <= p.Width / 2 && Math.Abs(point.Y - at.Y) <= p.Height / 2;
-            });
+            var port = PortNear(node, 0) ?? PortNear(node, portReach);
             if (port != null && !port.Constraints.HasFlag(source ? PortConstraints.OutConnect : PortConstraints.InConnect)) return (null, null);
             return (node, port);
         }
@@ -188,7 +219,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
         void Connect(Connector connector, bool source, ConnectionObject old)
         {
             var before = Snapshot();
-            var (node, port) = ConnectionAt(source ? connector.SourcePoint : connector.TargetPoint, source);
+            var (node, port) = ConnectionAt(connector, source ? connector.SourcePoint : connector.TargetPoint, source);
             if (source) (connector.SourceID, connector.SourcePortID) = (node?.ID, port?.ID);
             else (connector.TargetID, connector.TargetPortID) = (node?.ID, port?.ID);
             var now = new ConnectionObject

@@ -126,12 +126,23 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
             return DrawnBounds(node, Nodes);
         }
 
-        /// <summary>A node's top-left corner and size as drawn among the nodes: a sub-process's take in the nodes it lists.</summary>
+        /// <summary>
+        /// The nodes in the order they are drawn, the topmost last: groups first, the outer ones (added after their children)
+        /// below the inner ones; a sub-process's children above it.
+        /// </summary>
+        IEnumerable<Node> DrawingOrder() => Nodes.OfType<Group>().Reverse().Concat(Nodes.Where(node => !(node is Group)).OrderBy(ProcessDepth));
+
+        /// <summary>
+        /// A node's top-left corner and size as drawn among the nodes: a sub-process's take in the nodes it lists,
+        /// a group's are those of its child nodes.
+        /// </summary>
         internal static (double X, double Y, double Width, double Height) DrawnBounds(Node node, IEnumerable<Node> nodes)
         {
             var (width, height) = NodeSize(node);
             double left = node.OffsetX - width / 2, top = node.OffsetY - height / 2, right = left + width, bottom = top + height;
-            foreach (var (x, y, w, h) in Processes(node, nodes).Select(child => DrawnBounds(child, nodes)))
+            var parts = node is Group group ? (nodes ?? Enumerable.Empty<Node>()).Where(child => group.Children?.Contains(child.ID) == true).ToList() : Processes(node, nodes).ToList();
+            if (node is Group && parts.Count > 0) (left, top, right, bottom) = (double.MaxValue, double.MaxValue, double.MinValue, double.MinValue);
+            foreach (var (x, y, w, h) in parts.Select(child => DrawnBounds(child, nodes)))
             {
                 left = Math.Min(left, x);
                 top = Math.Min(top, y);
@@ -317,7 +328,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
 
         /// <summary>
         /// Opens an editor on the item's label with the given ID, else on its first label; not while the
-        /// diagram's constraints leave out PageEditable, nor on a node that cannot be selected.
+        /// diagram's constraints leave out PageEditable, nor on a node that cannot be selected or a read-only connector.
         /// </summary>
         public void StartTextEdit(IDiagramObject item, string id)
         {
@@ -328,7 +339,7 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 var (x, y, w, h) = DrawnBounds(node);
                 if (label != null) (editing, editAt) = (label, new Point(x + label.Offset.X * w, y + label.Offset.Y * h));
             }
-            else if (item is Connector connector)
+            else if (item is Connector connector && !connector.Constraints.HasFlag(ConnectorConstraints.ReadOnly))
             {
                 var label = connector.Annotations.FirstOrDefault(a => a.ID == id) ?? connector.Annotations.FirstOrDefault();
                 if (label != null) (editing, editAt) = (label, ConnectorRouter.At(ConnectorRouter.Route(connector, Nodes).Line, label.Offset).Point);

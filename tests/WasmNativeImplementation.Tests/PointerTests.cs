@@ -112,6 +112,69 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void AnEndDroppedOnAGroupedNodesPortConnectsThereAndOneOnAGroupDocksOnItsChildren()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Connector_Constraints>();
+            var connector = cut.FindComponent<SfDiagramWasm>().Instance.Connectors[0];
+            cut.Find("g#connector1").Click();
+            Drag(cut, "#ConnectorTargetThumb", 175, 375, 225, 400);   // onto node2's port23, node2 inside group1 inside group2
+            Assert.Equal(("node2", "port23"), (connector.TargetID, connector.TargetPortID));
+            Assert.EndsWith("L225 400", cut.Find("g#connector1 path").GetAttribute("d"));
+            Drag(cut, "#ConnectorTargetThumb", 225, 400, 300, 410);   // between node2 and node3: group2, drawn over 75..425, 275..425
+            Assert.Equal("group2", connector.TargetID);
+            Assert.Matches(@"L75 291\.66+\d*$", cut.Find("g#connector1 path").GetAttribute("d"));
+        }
+
+        [Fact]
+        public void ConnectToNearByNodeOrPortConnectsAnEndReleasedBesideIt()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Connector_Constraints>();
+            var connector = cut.FindComponent<SfDiagramWasm>().Instance.Connectors[1];
+            cut.FindAll("g.e-connector")[1].Click();
+            Drag(cut, "#ConnectorTargetThumb", 340, 150, 180, 120);   // 10 right of node5
+            Assert.Null(connector.TargetID);
+            cut.Find("input[value=ConnectToNearByNode]").Change(true);
+            Drag(cut, "#ConnectorTargetThumb", 180, 120, 180, 125);
+            Assert.Equal("node5", connector.TargetID);
+            cut.Find("input[value=ConnectToNearByNode]").Change(false);
+            cut.Find("input[value=ConnectToNearByPort]").Change(true);
+            var thumb = cut.Find("#ConnectorTargetThumb");
+            Drag(cut, "#ConnectorTargetThumb", Drawing.Attr(thumb, "cx"), Drawing.Attr(thumb, "cy"), 1935, 2000);   // 15 left of node6's port
+            Assert.Equal(("node6", "Default"), (connector.TargetID, connector.TargetPortID));
+        }
+
+        [Fact]
+        public void ADoubleClickOpensNoEditorOnAReadOnlyConnector()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Connector_Constraints>();
+            cut.Find("g#Connector1").Click();
+            cut.Find("input[value=ReadOnly]").Change(true);
+            cut.Find("g#Connector1").DoubleClick();
+            Assert.Empty(cut.FindAll("textarea"));
+        }
+
+        [Fact]
+        public void APortWithDrawDrawsAConnectorAsOneUndoStepAndOneWithoutMovesItsNode()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Diagram_Constraints>();
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            int count = diagram.Connectors.Count;
+            Drag(cut, "g#node6 .e-port", 1960, 2000, 1980, 2000);
+            Assert.Equal((2020d, count), (diagram.GetNode("node6").OffsetX, diagram.Connectors.Count));
+            cut.Find("g#node6").Click();
+            cut.Find("input[value=Draw]").Change(true);
+            Drag(cut, "g#node6 .e-port", 1980, 2000, 300, 350);       // onto node7
+            var drawn = diagram.Connectors[^1];
+            Assert.Equal((count + 1, "node6", "Default", "node7"), (diagram.Connectors.Count, drawn.SourceID, drawn.SourcePortID, drawn.TargetID));
+            cut.InvokeAsync(diagram.Undo);
+            Assert.Equal(count, diagram.Connectors.Count);
+        }
+
+        [Fact]
         public void ConnectorFlagsGovernItsThumbsAndClicks()
         {
             using var ctx = new BunitContext();
