@@ -206,8 +206,8 @@ namespace Syncfusion.Blazor.Diagrams.Wasm
                 return Near((at.X - p.Width / 2, at.Y - p.Height / 2, p.Width, p.Height), reach);
             });
             var topmost = (Nodes == null ? Enumerable.Empty<Node>() : DrawingOrder()).Reverse().ToList();
-            // a group on the bounds of its child nodes, as a connector joined to it is routed
-            var node = topmost.FirstOrDefault(n => Near(DrawnBounds(n, Nodes), 0))
+            // a group on the bounds of its child nodes, as a connector joined to it is routed; a node's ports as part of it
+            var node = topmost.FirstOrDefault(n => Near(DrawnBounds(n, Nodes), 0) || PortNear(n, 0) != null)
                 ?? topmost.FirstOrDefault(n => Near(DrawnBounds(n, Nodes), nodeReach) || PortNear(n, portReach) != null);
             if (node == null || !node.Constraints.HasFlag(source ? NodeConstraints.OutConnect : NodeConstraints.InConnect)) return (null, null);
             var port = PortNear(node, 0) ?? PortNear(node, portReach);

@@ -127,6 +127,21 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void AnEndDroppedOnThePartOfAPortOutsideItsNodeConnectsToThePortNotTheGroupBehind()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Connector_Constraints>();
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            cut.Find("g#connector1").Click();
+            Drag(cut, "#ConnectorTargetThumb", 175, 375, 226, 401);   // port23 spans 220..230, node2 ends at 225
+            Assert.Equal(("node2", "port23"), (diagram.Connectors[0].TargetID, diagram.Connectors[0].TargetPortID));
+            diagram.Nodes.First(n => n.ID == "node2").Ports.First(p => p.ID == "port23").Constraints = PortConstraints.OutConnect;
+            Drag(cut, "#ConnectorTargetThumb", 225, 400, 228, 403);   // a port without InConnect leaves the end free
+            Assert.Null(diagram.Connectors[0].TargetID);
+            Assert.EndsWith("L228 403", cut.Find("g#connector1 path").GetAttribute("d"));
+        }
+
+        [Fact]
         public void ConnectToNearByNodeOrPortConnectsAnEndReleasedBesideIt()
         {
             using var ctx = new BunitContext();
@@ -222,6 +237,17 @@ namespace WasmNativeImplementation.Tests
             var cut = ctx.Render<Pages.DiagramWrapper._100Nodes>();
             for (int i = 0; i < 40; i++) cut.Find(".e-diagram svg").Wheel(new WheelEventArgs { DeltaY = 100, ShiftKey = true });
             Assert.Equal("translate(-1011 0) scale(1)", cut.Find(".e-view").GetAttribute("transform"));
+        }
+
+        [Fact]
+        public void TheWheelKeepsADiagramOfBasicElementsInView()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Pages.BasicElements.Canvas2Child>();   // the canvas drawn over 100..390, the box 500 high
+            cut.Find(".e-diagram svg").Wheel(new WheelEventArgs { DeltaY = 100 });
+            Assert.Equal("translate(0 -100) scale(1)", cut.Find(".e-view").GetAttribute("transform"));
+            for (int i = 0; i < 8; i++) cut.Find(".e-diagram svg").Wheel(new WheelEventArgs { DeltaY = -100 });
+            Assert.Equal("translate(0 110) scale(1)", cut.Find(".e-view").GetAttribute("transform"));
         }
 
         [Fact]
