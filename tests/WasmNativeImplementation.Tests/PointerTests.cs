@@ -116,29 +116,21 @@ namespace WasmNativeImplementation.Tests
         {
             using var ctx = new BunitContext();
             var cut = ctx.Render<Connector_Constraints>();
-            var connector = cut.FindComponent<SfDiagramWasm>().Instance.Connectors[0];
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            var connector = diagram.Connectors[0];
             cut.Find("g#connector1").Click();
-            Drag(cut, "#ConnectorTargetThumb", 175, 375, 225, 400);   // onto node2's port23, node2 inside group1 inside group2
+            // onto node2's port23 (220..230) beside node2's edge (225), node2 inside group1 inside group2
+            Drag(cut, "#ConnectorTargetThumb", 175, 375, 226, 401);
             Assert.Equal(("node2", "port23"), (connector.TargetID, connector.TargetPortID));
             Assert.EndsWith("L225 400", cut.Find("g#connector1 path").GetAttribute("d"));
             Drag(cut, "#ConnectorTargetThumb", 225, 400, 300, 410);   // between node2 and node3: group2, drawn over 75..425, 275..425
             Assert.Equal("group2", connector.TargetID);
             Assert.Matches(@"L75 291\.66+\d*$", cut.Find("g#connector1 path").GetAttribute("d"));
-        }
-
-        [Fact]
-        public void AnEndDroppedOnThePartOfAPortOutsideItsNodeConnectsToThePortNotTheGroupBehind()
-        {
-            using var ctx = new BunitContext();
-            var cut = ctx.Render<Connector_Constraints>();
-            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
-            cut.Find("g#connector1").Click();
-            Drag(cut, "#ConnectorTargetThumb", 175, 375, 226, 401);   // port23 spans 220..230, node2 ends at 225
-            Assert.Equal(("node2", "port23"), (diagram.Connectors[0].TargetID, diagram.Connectors[0].TargetPortID));
-            diagram.Nodes.First(n => n.ID == "node2").Ports.First(p => p.ID == "port23").Constraints = PortConstraints.OutConnect;
-            Drag(cut, "#ConnectorTargetThumb", 225, 400, 228, 403);   // a port without InConnect leaves the end free
-            Assert.Null(diagram.Connectors[0].TargetID);
-            Assert.EndsWith("L228 403", cut.Find("g#connector1 path").GetAttribute("d"));
+            diagram.GetNode("node2").Ports.First(p => p.ID == "port23").Constraints = PortConstraints.OutConnect;
+            var thumb = cut.Find("#ConnectorTargetThumb");
+            Drag(cut, "#ConnectorTargetThumb", Drawing.Attr(thumb, "cx"), Drawing.Attr(thumb, "cy"), 228, 403);   // a port without InConnect leaves the end free
+            Assert.Null(connector.TargetID);
+            Assert.Matches(@"L228 403(\.0+\d*)?$", cut.Find("g#connector1 path").GetAttribute("d"));
         }
 
         [Fact]
