@@ -332,9 +332,8 @@ namespace WasmNativeImplementation.Pages
         }
 
         /// <summary>
-        /// Replaces all symbols in the first palette. The rectangle added first is dropped when
-        /// TSym is reassigned, so the final list holds the ellipse through the heptagon plus the
-        /// native node.
+        /// Replaces all symbols in the first palette with the rectangle through the heptagon plus
+        /// the native node.
         /// </summary>
         private void UpdateHeading7()
         {
@@ -352,8 +351,6 @@ namespace WasmNativeImplementation.Pages
             {
                 Shape = new BasicShape() { Type = Shapes.Basic, Shape = BasicShapeType.Rectangle }
             });
-            // This new collection discards the rectangle added just above.
-            TSym = new DiagramObjectCollection<NodeBase>();
             TSym.Add(new Node()
             {
                 Shape = new BasicShape() { Type = Shapes.Basic, Shape = BasicShapeType.Ellipse }

@@ -352,7 +352,6 @@ namespace WasmNativeImplementation.Pages
                 }
             };
             T4nodes.Add(ne);
-            T4nodes = new DiagramObjectCollection<NodeBase>();
             Node n101 = new Node
             {
                 Shape = new BasicShape()
@@ -439,7 +438,6 @@ namespace WasmNativeImplementation.Pages
                 }
             };
             T5nodes.Add(n109);
-            T5nodes = new DiagramObjectCollection<NodeBase>();
             Node n110 = new Node
             {
                 Shape = new ImageShape()
@@ -449,7 +447,6 @@ namespace WasmNativeImplementation.Pages
                 }
             };
             T5nodes.Add(n110);
-            T5nodes = new DiagramObjectCollection<NodeBase>();
             Node n111 = new Node
             {
                 Shape = new ImageShape()
@@ -557,7 +554,7 @@ namespace WasmNativeImplementation.Pages
                 new Palette(){Symbols= T3nodes,Title="BPMN Shapes", IsExpanded = false },
                 new Palette(){Symbols= T4nodes,Title="Basic Shapes", IsExpanded = false },
                 new Palette(){Symbols= T5nodes,Title="Image Shapes", IsExpanded = false },
-                new Palette(){Symbols= Gnodes,Title="NodeGroup Node", ID="Flow Shapes", IsExpanded = false },
+                new Palette(){Symbols= Gnodes,Title="NodeGroup Node", ID="NodeGroup Node", IsExpanded = false },
                 new Palette(){Symbols= T6nodes,Title="Native Shapes", IsExpanded = false },
                 new Palette(){Symbols= T7nodes,Title="HTML Shapes", IsExpanded = false }
             };

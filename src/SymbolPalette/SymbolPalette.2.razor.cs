@@ -359,12 +359,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
         new Node()
         {
           Shape= new BasicShape(){ Shape = BasicShapes.Rectangle, Type=Shapes.Basic},
-        }
-      };
-            // This assignment replaces the rectangle collection built just above. Only these eight
-            // shapes plus the native node reach the palette.
-            Nodes = new DiagramObjectCollection<NodeBase>()
-      {
+        },
         new Node()
         {
           Shape= new BasicShape(){ Shape = BasicShapes.Ellipse, Type=Shapes.Basic},

@@ -285,10 +285,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				{
 					// passing a shape which you want to add as node
 					Shape = new BasicShape() {Type = Shapes.Basic, Shape = BasicShapes.Rectangle },
-				}
-			};
-			T4nodes = new DiagramObjectCollection<NodeBase>()
-			{
+				},
 				new Node()
 				{
 					// passing a shape which you want to add as node
@@ -337,18 +334,12 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				{
 					// passing a shape which you want to add as node
 					Shape = new Image() {Type = Shapes.Image, Source="https://www.w3schools.com/images/w3schools_green.jpg" },
-				}
-			};
-			T5nodes = new DiagramObjectCollection<NodeBase>()
-			{
+				},
 				new Node()
 				{
 					// passing a shape which you want to add as node
 					Shape = new Image() {Type = Shapes.Image, Source="https://i.imgur.com/Rr1jAAn.jpg" },
-				}
-			};
-			T5nodes = new DiagramObjectCollection<NodeBase>()
-			{
+				},
 				new Node()
 				{
 					// passing a shape which you want to add as node
@@ -526,7 +517,6 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 			{
 				new Palette()
 				{
-					// This palette and the Group Node palette set the same Id.
 					Symbols = Tnodes, Title = "Flow Shapes", Id = "Flow Shapes",
 				},
 				new Palette()
@@ -549,7 +539,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				},
 				new Palette()
 				{
-					Symbols = Gnodes, Title = "Group Node", Id = "Flow Shapes", Expanded = false,
+					Symbols = Gnodes, Title = "Group Node", Id = "Group Node", Expanded = false,
 				},
 				new Palette()
 				{

@@ -66,14 +66,15 @@ namespace WasmNativeImplementation.Tests
             Assert.Empty(cut.FindAll("#node1"));
             Click(cut, "Add symbols to first palette");
             Assert.Equal(26, cut.FindAll(".e-symbol").Count);
+            // the rectangle through the octagon and the native node
             Click(cut, "Replace symbols of first palette");
-            Assert.Equal(9, cut.FindAll(".e-symbol").Count);
+            Assert.Equal(10, cut.FindAll(".e-symbol").Count);
             Click(cut, "Add palettes");
             Click(cut, "Add palette");
             Assert.Equal(new[] { "New palette1", "New palette2", "Flow Shapes newplaette" }, Headers(cut).Skip(8));
-            // both palettes of ID "Flow Shapes" go: Flow Shapes and Group Node
+            // only the palette of ID "Flow Shapes" goes: Group Node has its own
             Click(cut, "Remove palettes Flow Shapes");
-            Assert.DoesNotContain("Group Node", Headers(cut));
+            Assert.Contains("Group Node", Headers(cut));
             Assert.Equal("Connectors", Headers(cut)[0]);
             Click(cut, "Replace palettes");
             Assert.Equal(new[] { "Flow Shapes" }, Headers(cut));
@@ -116,6 +117,11 @@ namespace WasmNativeImplementation.Tests
             var cut = Render(ctx);
             cut.FindAll(".e-palette-header")[1].Click();            // Connectors opens
             Assert.Equal(22 + 4, cut.FindAll(".e-symbol").Count);
+            cut.FindAll(".e-palette-header")[3].Click();            // Basic Shapes opens with its rectangle and eight more, Image Shapes with its four images
+            cut.FindAll(".e-palette-header")[4].Click();
+            Assert.Equal(22 + 4 + 9 + 4, cut.FindAll(".e-symbol").Count);
+            cut.FindAll(".e-palette-header")[3].Click();
+            cut.FindAll(".e-palette-header")[4].Click();
             cut.FindAll(".e-palette-header")[0].Click();            // Flow Shapes closes
             Assert.Equal(4, cut.FindAll(".e-symbol").Count);
             cut.Find("#symbolPreview").Change("40");

@@ -446,7 +446,7 @@ namespace WasmNativeImplementation.Shared
             // Root element. It is closed by the last of the five CloseElement calls before
             // ListStyleMarkup.
             builder.OpenElement(0, "div");
-            builder.AddAttribute(1, "style", "position:obsolute;left:0,top:0;bottom:0;right:0");
+            builder.AddAttribute(1, "style", "position:absolute;left:0;top:0;bottom:0;right:0");
             builder.AddMarkupContent(2, DynamicResourcesMarkup);
 
             builder.OpenElement(3, "div");
