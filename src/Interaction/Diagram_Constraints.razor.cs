@@ -1084,11 +1084,12 @@ namespace WasmNativeImplementation.Pages.Interaction
         private void SelectorNone(object value)
         {
             var e = value as ChangeEventArgs;
-            // Checking replaces the selector's whole constraint set with None.
+            // Checking replaces the selector's whole constraint set with None; unchecking restores
+            // Default.
             if ((bool)e.Value)
                 diagram.SelectedItems.Constraints = SelectorConstraints.None;
             else
-                diagram.SelectedItems.Constraints &= ~SelectorConstraints.None;
+                diagram.SelectedItems.Constraints = SelectorConstraints.Default;
         }
 
         //SelectorConstraints ResizeAll

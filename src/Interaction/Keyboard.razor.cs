@@ -239,7 +239,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
         async Task RemoveCommand()
         {
-            if (command.Count > 0)
+            if (command.Count > 0 && command[0].Name == "customGroup")
             {
                 command.RemoveAt(0);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components.Web;
 using Syncfusion.Blazor;
@@ -29,6 +30,9 @@ namespace WasmNativeImplementation.Pages.Interaction
         private WasmNativeImplementation.Shared.Clipboard clipboard;
 
         private Syncfusion.Blazor.Diagrams.Wasm.SfDiagramWasm diagram;
+
+        /// <summary>The AddGroup clicks so far: each click names its elements with its own number.</summary>
+        private int groupCount;
 
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
@@ -262,9 +266,11 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
         private void OnAdd()
         {
+            // While node11 is in the diagram, a further click adds its node with no ID, and the
+            // diagram gives it a fresh one.
             var node8 = new Node
 {
-    ID = "node11",
+    ID = nodes.Any(n => n.ID == "node11") ? null : "node11",
     Width = 100,
     Height = 100,
     OffsetX = 120,
@@ -302,6 +308,9 @@ namespace WasmNativeImplementation.Pages.Interaction
             // diagram in one AddDiagramElements call instead of into the bound nodes field.
             // Connectors and groups can share it because it is typed as NodeBase.
             var nodes = new DiagramObjectCollection<NodeBase>();
+            // The added elements take the click's number after their names (node1_1, group2_1 and
+            // so on), so they do not clash with the elements built at startup or on an earlier click.
+            string number = "_" + ++groupCount;
 
             // This replaces the field with a new collection. The node2 created in OnInitialized
             // still holds a reference to the earlier collection, so only the node2 built below
@@ -341,7 +350,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             this.NodePorts2.Add(p23);
             var node1 = new Node
             {
-                ID = "node1",
+                ID = "node1" + number,
                 OffsetX = 100,
                 OffsetY = 300,
                 Width = 50,
@@ -368,7 +377,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             nodes.Add(node1);
             var node2 = new Node
             {
-                ID = "node2",
+                ID = "node2" + number,
                 OffsetX = 200,
                 OffsetY = 400,
                 Width = 50,
@@ -390,7 +399,7 @@ namespace WasmNativeImplementation.Pages.Interaction
 
             var node3 = new Node
             {
-                ID = "node3",
+                ID = "node3" + number,
                 OffsetX = 400,
                 OffsetY = 400,
                 Width = 50,
@@ -400,9 +409,9 @@ namespace WasmNativeImplementation.Pages.Interaction
 
             var connector1 = new Connector
             {
-                ID = "connector1",
-                SourceID = "node1",
-                TargetID = "node2",
+                ID = "connector1" + number,
+                SourceID = "node1" + number,
+                TargetID = "node2" + number,
                 SourcePoint = new Point { X = 300, Y = 300 },
                 TargetPoint = new Point { X = 400, Y = 400 },
                 Type = Segments.Straight
@@ -412,8 +421,8 @@ namespace WasmNativeImplementation.Pages.Interaction
 
             var group1 = new Group()
             {
-                ID = "group1",
-                Children = new string[] { "node1", "node2", "connector1" },
+                ID = "group1" + number,
+                Children = new string[] { "node1" + number, "node2" + number, "connector1" + number },
                 OffsetX = 600,
                 OffsetY = 300,
                 Annotations = new DiagramObjectCollection<ShapeAnnotation>()
@@ -432,8 +441,8 @@ namespace WasmNativeImplementation.Pages.Interaction
 
             var group2 = new Group()
             {
-                ID = "group2",
-                Children = new string[] { "group1", "node3" },
+                ID = "group2" + number,
+                Children = new string[] { "group1" + number, "node3" + number },
                 Style = new ShapeStyle { Fill = "yellow" },
                 Ports = new DiagramObjectCollection<PointPort>()
                     {

@@ -122,9 +122,8 @@ namespace WasmNativeImplementation.Pages.Interaction
             public override void OnMouseDown(DiagramMouseEventArgs args)
             {
                 // Source and SourceWrapper are set before base.OnMouseDown so the base tool starts
-                // from the first selected node. Reading Nodes[0] here assumes a node is selected;
-                // with no node selected this indexer runs before the Count check below.
-                args.Source = SelectedItem.diagram.SelectedItems.Nodes[0];
+                // from the first selected node, when a node is selected.
+                if (SelectedItem.diagram.SelectedItems.Nodes.Count > 0) args.Source = SelectedItem.diagram.SelectedItems.Nodes[0];
                 args.SourceWrapper = SelectedItem.diagram.SelectedItems.Wrapper;
                 base.OnMouseDown(args);
                 Node cloneNode = new Node();

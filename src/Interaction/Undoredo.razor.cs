@@ -4,6 +4,7 @@ namespace WasmNativeImplementation.Pages.Interaction
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using System.Threading.Tasks;
     using Microsoft.AspNetCore.Components;
@@ -705,13 +706,15 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
         /// <summary>
         /// Adding to the bound collection inserts the node into the diagram, and the insertion is
-        /// recorded for undo.
+        /// recorded for undo. While a node of the button's ID is in the diagram, a further click
+        /// adds its node with no ID, and the diagram gives it a fresh one (the same for the two
+        /// buttons below).
         /// </summary>
         private void OnAdd()
         {
             Node node = new Node()
             {
-                ID = "node21",
+                ID = nodes.Any(n => n.ID == "node21") ? null : "node21",
                 OffsetX = 350,
                 OffsetY = 150,
                 Shape = new BasicShape()
@@ -729,7 +732,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         {
             Node node = new Node()
             {
-                ID = "node211",
+                ID = nodes.Any(n => n.ID == "node211") ? null : "node211",
                 OffsetX = 350,
                 OffsetY = 150,
                 Shape = new BasicShape()
@@ -757,7 +760,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         {
             Node node = new Node()
             {
-                ID = "node134",
+                ID = nodes.Any(n => n.ID == "node134") ? null : "node134",
                 OffsetX = 350,
                 OffsetY = 150,
                 Shape = new BasicShape()
@@ -1011,12 +1014,14 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         private void NodeOffsetXChange(ChangeEventArgs args)
         {
-            node4.OffsetX = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetX)) return;
+            node4.OffsetX = offsetX;
         }
 
         private void NodeOffsetYChange(ChangeEventArgs args)
         {
-            node4.OffsetY = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetY)) return;
+            node4.OffsetY = offsetY;
         }
     }
 }

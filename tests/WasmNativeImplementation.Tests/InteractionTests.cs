@@ -122,6 +122,34 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
+        public void AddGroupAddsItsNodesConnectorAndGroupsUnderIdsOfTheirOwn()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Resizing>();
+            var diagram = Diagram(cut);
+            int count = diagram.Nodes.Count;
+            Button(cut, "AddGroup").Click();
+            var ids = diagram.Nodes.Select(n => n.ID).Concat(diagram.Connectors.Select(c => c.ID)).ToList();
+            Assert.Equal(ids.Count, ids.Distinct().Count());
+            var added = diagram.Nodes.Skip(count).ToList();             // node1, node2, node3, group1, group2
+            var connector = diagram.Connectors.Last();
+            Assert.Equal((added[0].ID, added[1].ID), (connector.SourceID, connector.TargetID));
+            Assert.Equal(new[] { added[0].ID, added[1].ID, connector.ID }, ((Group)added[3]).Children);
+            Assert.Equal(new[] { added[3].ID, added[2].ID }, ((Group)added[4]).Children);
+        }
+
+        [Fact]
+        public void OffsetBoxesMoveNode5AndAClearedBoxLeavesIt()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<Undoredo>();
+            var node5 = Diagram(cut).Nodes.Single(n => n.ID == "node5");
+            cut.FindAll("input[type=number]")[0].Change("300");
+            cut.FindAll("input[type=number]")[0].Change("");
+            Assert.Equal(300, node5.OffsetX);
+        }
+
+        [Fact]
         public void UndoAndRedoRevertAndReapplyTheLastStep()
         {
             using var ctx = new BunitContext();

@@ -266,5 +266,17 @@ namespace WasmNativeImplementation.Tests
             var clone = Assert.Single(diagram.SelectedItems.Nodes);
             Assert.Equal((4, 400d, 300d), (diagram.Nodes.Count, clone.OffsetX, clone.OffsetY));
         }
+
+        [Fact]
+        public void CloneHandleOfTheOlderCopyWithOnlyAConnectorSelectedAddsANewNode()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<SelectedItem>();                       // the Interaction copy, without a route
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            cut.Find("g#connector0").Click();
+            Drag(cut, "#handle1", 200, 200, 400, 300);
+            var clone = Assert.Single(diagram.SelectedItems.Nodes);
+            Assert.Equal((4, 400d, 300d), (diagram.Nodes.Count, clone.OffsetX, clone.OffsetY));
+        }
     }
 }
