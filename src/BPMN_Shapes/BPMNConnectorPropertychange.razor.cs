@@ -1,5 +1,6 @@
 using Syncfusion.Blazor.Diagrams.Wasm;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -359,22 +360,23 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
         }
         private void NodeOffsetXChange(ChangeEventArgs args)
         {
-            // Until a node is picked from the selector, edits to position or size are ignored.
-            if (node == null)
+            // Until a node is picked from the selector, edits to position or size are ignored, and
+            // so is a cleared field. The browser sends the number with a dot in every culture.
+            if (node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetX))
             {
                 return;
             }
             // The browser's min, max and step only guide the spinner. A typed value outside 100 to
             // 500 is still parsed and applied as it stands.
-            node.OffsetX = double.Parse(args.Value.ToString());
+            node.OffsetX = offsetX;
         }
         private void NodeWidthChange(ChangeEventArgs args)
         {
-            if (node == null)
+            if (node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double width))
             {
                 return;
             }
-            node.Width = double.Parse(args.Value.ToString());
+            node.Width = width;
         }
         //Connector type change Function for Sequence option 
         private void OnChangeConnectorType(ChangeEventArgs args)
@@ -414,19 +416,19 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
         }
         private void NodeHeightChange(ChangeEventArgs args)
         {
-            if (node == null)
+            if (node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double height))
             {
                 return;
             }
-            node.Height = double.Parse(args.Value.ToString());
+            node.Height = height;
         }
         private void NodeOffsetYChange(ChangeEventArgs args)
         {
-            if (node == null)
+            if (node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetY))
             {
                 return;
             }
-            node.OffsetY = double.Parse(args.Value.ToString());
+            node.OffsetY = offsetY;
             // The diagram redraws from the node property change. This call asks this component to
             // re-render as well.
             StateHasChanged();

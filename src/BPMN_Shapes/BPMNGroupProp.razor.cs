@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using WasmNativeImplementation.Shared;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace WasmNativeImplementation.Pages.BPMN_Shapes
@@ -273,12 +274,13 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
    
 
         /// <summary>
-        /// Applies the typed value directly to the selected node and re-renders. A node must be
-        /// selected first.
+        /// Applies the typed value directly to the selected node and re-renders. Nothing changes
+        /// until a node is selected, nor while the field is empty.
         /// </summary>
         void NodeOffsetXChange(ChangeEventArgs args)
         {
-            this.node.OffsetX = double.Parse(args.Value.ToString());
+            if (this.node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetX)) return;
+            this.node.OffsetX = offsetX;
             StateHasChanged();
         }
         void MarginLeftChange(ChangeEventArgs args)
@@ -408,21 +410,23 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
         }
 
         /// <summary>
-        /// Adds "node5" to the selected node's child list by ID. The selected node's shape must be
-        /// a sub-process activity. Repeated clicks call Add again with the same ID.
+        /// Adds "node5" to the selected node's child list by ID. Nothing happens with no node
+        /// selected or with a node that has no sub-process. Repeated clicks call Add again with
+        /// the same ID.
         /// </summary>
         void process()
         {
 
-            (this.node.Shape as BpmnShape).Activity.SubProcess.Processes.Add("node5");
+            (this.node?.Shape as BpmnShape)?.Activity?.SubProcess?.Processes.Add("node5");
         }
         /// <summary>
         /// Removes the first "node5" entry from the child list. If the ID is not present, the list
-        /// is left as it was.
+        /// is left as it was. Nothing happens with no node selected or with a node that has no
+        /// sub-process.
         /// </summary>
         void removeprocess()
         {
-            (this.node.Shape as BpmnShape).Activity.SubProcess.Processes.Remove("node5");
+            (this.node?.Shape as BpmnShape)?.Activity?.SubProcess?.Processes.Remove("node5");
         }
 
         public void StrokeColorChange(ChangeEventArgs args)
@@ -485,7 +489,8 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
         }
         void NodeOffsetYChange(ChangeEventArgs args)
         {
-            this.node.OffsetY = double.Parse(args.Value.ToString());
+            if (this.node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetY)) return;
+            this.node.OffsetY = offsetY;
             StateHasChanged();
         }
 

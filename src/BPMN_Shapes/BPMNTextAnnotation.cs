@@ -124,9 +124,9 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
         }
         private void OnAdd()
         {
-            // Despite the button label, this removes the first node in the diagram. It throws when
-            // the diagram has no nodes left.
-            diagram.Nodes.Remove(diagram.Nodes[0]);
+            // Despite the button label, this removes the first node in the diagram. It does nothing
+            // when the diagram has no nodes left.
+            if (diagram.Nodes.Count > 0) diagram.Nodes.Remove(diagram.Nodes[0]);
         }
 	    private void OnSelectNode(ChangeEventArgs args)
 	    {
@@ -324,8 +324,9 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
             {
 
 
-		    // Uses the first selected node. It throws when nothing is selected, and its shape must
+		    // Uses the first selected node and does nothing when nothing is selected. Its shape must
 		    // be a BpmnShape or the Add call dereferences null.
+		    if (diagram.SelectedItems.Nodes.Count == 0) return;
 		    Node node1 = diagram.SelectedItems.Nodes[0];
 		    BpmnAnnotation annotation1 = new BpmnAnnotation()
             {               
@@ -337,10 +338,12 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
             }
 	    private void RemoveAnnotation()
     {
-           // Despite the button label, this removes the whole selected node, not one of its notes.
-           // It needs at least one selected node.
+           // Removes the last note of the first selected node, where AddAnnotation adds its notes.
+           // It does nothing when no node is selected or the node has no notes left.
+           if (diagram.SelectedItems.Nodes.Count == 0) return;
            Node node1 = diagram.SelectedItems.Nodes[0];
-	    diagram.Nodes.Remove(node1);
+	    var annotations = (node1.Shape as BpmnShape).Annotations;
+	    if (annotations.Count > 0) annotations.RemoveAt(annotations.Count - 1);
     }
 
         string data;

@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Syncfusion.Blazor.Diagrams.Wasm;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace WasmNativeImplementation.Pages.BPMN_Shapes
@@ -367,9 +368,10 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
 
         void NodeOffsetXChange(ChangeEventArgs args)
         {
-            // The browser sends the number input's text, which double.Parse reads using the
-            // current culture.
-            this.node.OffsetX = double.Parse(args.Value.ToString());
+            // The browser sends the number input's text with a dot in every culture. Nothing
+            // changes until a node is chosen, nor while the field is empty.
+            if (this.node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetX)) return;
+            this.node.OffsetX = offsetX;
             // A re-render is requested here so the diagram shows the new X position.
             StateHasChanged();
         }
@@ -378,16 +380,19 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
         {
             // Width, height and Y set the property directly with no StateHasChanged call. Whether
             // the diagram redraws at once depends on how it tracks node properties.
-            this.node.Width = double.Parse(args.Value.ToString());
+            if (this.node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double width)) return;
+            this.node.Width = width;
         }
 
         void NodeHeightChange(ChangeEventArgs args)
         {
-            this.node.Height = double.Parse(args.Value.ToString());
+            if (this.node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double height)) return;
+            this.node.Height = height;
         }
         void NodeOffsetYChange(ChangeEventArgs args)
         {
-            this.node.OffsetY = double.Parse(args.Value.ToString());
+            if (this.node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetY)) return;
+            this.node.OffsetY = offsetY;
         }
         private void Save()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Bunit;
 using Microsoft.AspNetCore.Components;
@@ -21,6 +22,15 @@ namespace WasmNativeImplementation.Tests
         static void Select(IRenderedComponent<IComponent> cut, int index, object value) => cut.FindAll("select")[index].Change(value);
 
         static void Number(IRenderedComponent<IComponent> cut, int index, string value) => cut.FindAll("input[type=number]")[index].Change(value);
+
+        /// <summary>A number field changed as the browser sends it, with a dot, while the culture writes a comma.</summary>
+        static void NumberInCommaCulture(IRenderedComponent<IComponent> cut, int index, string value)
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { Number(cut, index, value); }
+            finally { CultureInfo.CurrentCulture = culture; }
+        }
 
         static void Button(IRenderedComponent<IComponent> cut, string text) =>
             cut.FindAll("input[type=button], button").First(b => b.GetAttribute("value") == text || b.TextContent == text).Click();
@@ -55,6 +65,10 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal("365,200,70,200", Rect(cut, "node2"));
             // the flow follows its target node to its circle's edge facing the source
             Assert.EndsWith("L366.00725215213987 277.3381681014266", cut.Find("#connector1 path").GetAttribute("d"));
+            // a cleared field leaves the node as it is, and a dot decimal keeps its dot in a comma culture
+            Number(cut, 0, "");
+            NumberInCommaCulture(cut, 3, "250.5");
+            Assert.Equal("365,174.75,70,250.5", Rect(cut, "node2"));
             Select(cut, 1, "Message");
             Select(cut, 4, "NonInitiatingMessage");
             Assert.Contains("Message: NonInitiatingMessage", Texts(cut));
@@ -105,6 +119,12 @@ namespace WasmNativeImplementation.Tests
             // "new" sits 200,200 from the sub-process's corner, which grows to take it in
             Assert.Equal("450,450,30,30", Rect(cut, "new"));
             Assert.Equal("250,250,230,230", Rect(cut, "node2"));
+            // with no node chosen the controls change nothing
+            Number(cut, 0, "200");
+            Button(cut, "Add Node into Group");
+            Button(cut, "Remove Node from Group");
+            Assert.Equal("85,85,30,30", Rect(cut, "node5"));
+            Assert.Equal("250,250,230,230", Rect(cut, "node2"));
             Select(cut, 0, "0");
             Button(cut, "Add Node into Group");
             Assert.Equal("650,500,30,30", Rect(cut, "node5"));
@@ -116,6 +136,10 @@ namespace WasmNativeImplementation.Tests
             Button(cut, "Remove Node from Group");
             Assert.Equal("350,250,230,230", Rect(cut, "node2"));
             Assert.Equal("750,500,30,30", Rect(cut, "node5"));
+            // a cleared field leaves the sub-process where it is, and a dot decimal keeps its dot in a comma culture
+            Number(cut, 1, "");
+            NumberInCommaCulture(cut, 1, "350.5");
+            Assert.Equal("350,300.5,230,230", Rect(cut, "node2"));
         }
 
         [Fact]
@@ -123,6 +147,9 @@ namespace WasmNativeImplementation.Tests
         {
             using var ctx = new BunitContext();
             var cut = Render(ctx, typeof(BPMNsequncecheck));
+            // with no node chosen the fields change nothing
+            Number(cut, 2, "200");
+            Assert.Equal("90,225,520,250", Rect(cut, "node1"));
             // the start event at its margin 40,80 inside the sub-process spanning x 90 to 610 and y 225 to 475
             Assert.Equal("130,305,30,30", Rect(cut, "processesStart"));
             Select(cut, 0, "1");
@@ -134,6 +161,10 @@ namespace WasmNativeImplementation.Tests
             Number(cut, 3, "300");
             Assert.Equal("90,300,520,300", Rect(cut, "node1"));
             Assert.Equal("175,405,50,30", Rect(cut, "processesStart"));
+            // a cleared field leaves the node as it is, and a dot decimal keeps its dot in a comma culture
+            Number(cut, 0, "");
+            NumberInCommaCulture(cut, 0, "350.5");
+            Assert.Equal("90.5,300,520,300", Rect(cut, "node1"));
         }
 
         [Fact]
@@ -141,10 +172,32 @@ namespace WasmNativeImplementation.Tests
         {
             using var ctx = new BunitContext();
             var cut = Render(ctx, typeof(BPMNTextAnnotation));
+            // with no node selected it adds nothing
+            Button(cut, "AddAnnotation");
             cut.Find("#node1").Click();
             Button(cut, "AddAnnotation");
             Assert.Contains("New", Texts(cut));
             Assert.Equal(5, cut.FindAll(".e-bpmn-annotation line").Count);
+        }
+
+        [Fact]
+        public void RemoveAnnotationTakesTheLastNoteOfTheClickedNode()
+        {
+            using var ctx = new BunitContext();
+            var cut = Render(ctx, typeof(BPMNTextAnnotation));
+            cut.Find("#node1").Click();
+            Button(cut, "RemoveAnnotation");
+            Assert.Equal(new[] { "Event: None, trigger Compensation", "left", "right", "top" }, Texts(cut));
+        }
+
+        [Fact]
+        public void ClickRemovesTheNodeAndThenNothing()
+        {
+            using var ctx = new BunitContext();
+            var cut = Render(ctx, typeof(BPMNTextAnnotation));
+            Button(cut, "Click");
+            Button(cut, "Click");
+            Assert.Empty(cut.FindAll(".e-node"));
         }
 
         [Theory]
