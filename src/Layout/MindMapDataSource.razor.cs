@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
@@ -34,7 +35,7 @@ namespace WasmNativeImplementation.Pages.Layout
             new HierarchicalDetails() { Name = "Management", Category = "Organizational chart", FillColor = "#659be5",branch=BranchTypes.SubLeft},
             new HierarchicalDetails() { Name = "Human resources", Category = "Management",  FillColor = "#659be5",branch=BranchTypes.SubLeft},
             new HierarchicalDetails() { Name = "University", Category = "Management",  FillColor = "#659be5" ,branch=BranchTypes.SubLeft},
-            new HierarchicalDetails() { Name = "Business", Category = "#Management", FillColor = "#659be5",branch=BranchTypes.SubRight },
+            new HierarchicalDetails() { Name = "Business", Category = "Management", FillColor = "#659be5",branch=BranchTypes.SubLeft },
             new HierarchicalDetails() { Name = "Mind maps", Category = "Tree layout", FillColor = "#659be5",branch=BranchTypes.SubRight },
             new HierarchicalDetails() { Name = "Family trees", Category = "Tree layout", FillColor = "#659be5",branch=BranchTypes.SubRight },
             new HierarchicalDetails() { Name = "Managements", Category = "Mind maps", FillColor = "#659be5",branch=BranchTypes.SubRight },
@@ -130,8 +131,8 @@ namespace WasmNativeImplementation.Pages.Layout
             builder.AddMarkupContent(0, "<br>\r\n    <b>" + caption + ":</b><br>\r\n    ");
             builder.OpenElement(1, "input");
             builder.AddAttribute(2, "type", "number");
-            // The box accepts 30 to 1000 in steps of 10. Its change handler parses the value with
-            // Convert.ToInt32.
+            // The box accepts 30 to 1000 in steps of 10. Its change handler keeps the spacing as it
+            // is when the text is not a whole number, such as a cleared box.
             builder.AddAttribute(3, "value", "30");
             builder.AddAttribute(4, "min", "30");
             builder.AddAttribute(5, "max", "1000");
@@ -217,8 +218,11 @@ namespace WasmNativeImplementation.Pages.Layout
 
         private void Add()
         {
-            // Each click appends another entry with the same Name under "Tree layout".
-            DataSource.Add(new HierarchicalDetails() { Name = "Radial tree", Category = "Tree layout", FillColor = "#659be5", branch = BranchTypes.SubRight });
+            // Each click appends another entry under "Tree layout": "Radial tree", then
+            // "Radial tree 2" and so on, as Name is the node id and must not repeat.
+            string name = "Radial tree";
+            for (int i = 2; DataSource.Exists(d => d.Name == name); i++) name = "Radial tree " + i;
+            DataSource.Add(new HierarchicalDetails() { Name = name, Category = "Tree layout", FillColor = "#659be5", branch = BranchTypes.SubRight });
             // The node counter restarts so that rebuilt nodes are staggered from the same origin.
             x = 100;
             y = 100;
@@ -270,14 +274,14 @@ namespace WasmNativeImplementation.Pages.Layout
         }
         private void NodeWidthChange(ChangeEventArgs args)
         {
-            var value = Convert.ToInt32(args.Value);
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value)) return;
             // Only the field is stored here. The layout gets it through RenderDiagramSettings. A
-            // non-numeric value makes Convert.ToInt32 throw.
+            // cleared or non-numeric value leaves the spacing as it is.
             HorizontalSpacing = value;
         }
         private void NodeHeightChange(ChangeEventArgs args)
         {
-            var value = Convert.ToInt32(args.Value);
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value)) return;
             VerticalSpacing = value;
         }
     }

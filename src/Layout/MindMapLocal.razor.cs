@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Syncfusion.Blazor.Diagrams.Wasm;
 using System;
+using System.Globalization;
 
 namespace WasmNativeImplementation.Pages.layout
 {
@@ -15,7 +16,7 @@ namespace WasmNativeImplementation.Pages.layout
 		/// The layout builds its tree from this node, so the value must match one of the node IDs
 		/// added in OnInitialized.
 		/// </summary>
-		private string root = "node4";
+		private string root = "node1";
 		private double top = 50;		
 		public DiagramObjectCollection<PointPort> NodePorts2 = new DiagramObjectCollection<PointPort>();
 		private double bottom = 50;
@@ -23,6 +24,9 @@ namespace WasmNativeImplementation.Pages.layout
 		private double left = 50;
 		private HorizontalAlignment horizontalAlignment = HorizontalAlignment.Auto;
 		private VerticalAlignment verticalAlignment = VerticalAlignment.Auto;
+
+		// How many leaves AddNode has added, so that each click gives its node and connector new IDs.
+		private int leaves;
 
 		private int HorizontalSpacing = 30;
 		private int VerticalSpacing = 30;
@@ -497,10 +501,10 @@ namespace WasmNativeImplementation.Pages.layout
 
 		private void NodeWidthChange(ChangeEventArgs args)
 		{
-			// Convert.ToInt32 throws a FormatException when the field is cleared to an empty
-			// string or holds a fraction such as "35.5", and returns 0 for null. The min and max
-			// attributes only guide the browser's input and are not enforced here.
-			int n = Convert.ToInt32(args.Value);
+			// A field cleared to an empty string or holding a fraction such as "35.5" leaves the
+			// spacing as it is. The min and max attributes only guide the browser's input and are
+			// not enforced here.
+			if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int n)) return;
 			// Assigning the field triggers a re-render that passes the new value to the Layout's
 			// HorizontalSpacing.
 			HorizontalSpacing = n;
@@ -510,37 +514,37 @@ namespace WasmNativeImplementation.Pages.layout
 		private void NodeHeightChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
 		{
 
-			// Same conversion rules as NodeWidthChange: an empty or fractional value throws.
-			int n = Convert.ToInt32(args.Value);
+			// Same conversion rules as NodeWidthChange: an empty or fractional value is ignored.
+			if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int n)) return;
 			VerticalSpacing = n;
 		}
 		private void LeftMarginChange(ChangeEventArgs args)
 		{
-			int n = Convert.ToInt32(args.Value);
+			if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int n)) return;
 			left = n;
 		}
 		private void TopMarginChange(ChangeEventArgs args)
 		{
-			int n = Convert.ToInt32(args.Value);
+			if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int n)) return;
 			top = n;
 		}
 		private void BottomMarginChange(ChangeEventArgs args)
 		{
-			int n = Convert.ToInt32(args.Value);
+			if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int n)) return;
 			bottom = n;
 		}
 		private void RightMarginChange(ChangeEventArgs args)
 		{
-			int n = Convert.ToInt32(args.Value);
+			if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int n)) return;
 			right = n;
 		}
 		private async System.Threading.Tasks.Task AddImage()
 		{
 
-			// The IDs are fixed, so every click builds node18 and connector17 with the same IDs.
+			// The first click builds node18 and connector17, the next node19 and connector18, and so on.
 			Node n7 = new Node()
 			{
-				ID = "node18",
+				ID = "node" + (18 + leaves),
 				Width = 70,
 				Height = 70,
 				Shape = new Path { Type = Shapes.Path, Data = "M10,20 A 30,30 0 0 0 40,70 A 30,30 0 1 1 10,20" }
@@ -550,12 +554,12 @@ namespace WasmNativeImplementation.Pages.layout
 			// node18.
 			diagram.BeginUpdate();
 			// The node is added before the connector because the connector's TargetID refers to
-			// node18.
+			// the new node.
 			await nodes.AddAsync(n7);
 
 			Connector c12 = new Connector()
 			{
-				ID = "connector17",
+				ID = "connector" + (17 + leaves),
 				TargetDecorator = new Decorator()
 				{
 					Shape = DecoratorShapes.Custom,
@@ -566,8 +570,9 @@ namespace WasmNativeImplementation.Pages.layout
 			// node17 defines a port "right" at X=1, so the new branch leaves from the right edge
 			// of node17.
 			c12.SourcePortID = "right";
-			c12.TargetID = "node18";
+			c12.TargetID = n7.ID;
 			await connectors.AddAsync(c12);
+			leaves++;
 			// The tree gains a node, so positions are computed again with the current spacing and
 			// orientation.
 			await diagram.DoLayout();

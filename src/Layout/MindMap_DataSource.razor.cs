@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Syncfusion.Blazor.Diagrams.Wasm;
@@ -31,7 +32,7 @@ namespace WasmNativeImplementation.Pages.layout
                             { new HierarchicalDetails() { Name= "Management", Category="Organizational chart", FillColor="#659be5", branch= BranchTypes.SubLeft } },
                             { new HierarchicalDetails() { Name= "Human resources", Category="Management", FillColor="#659be5", branch= BranchTypes.SubLeft } },
                             { new HierarchicalDetails() { Name= "University", Category="Management", FillColor="#659be5", branch= BranchTypes.SubLeft } },
-                            { new HierarchicalDetails() { Name= "Business", Category="#Management", FillColor="#659be5", branch= BranchTypes.SubRight } },
+                            { new HierarchicalDetails() { Name= "Business", Category="Management", FillColor="#659be5", branch= BranchTypes.SubLeft } },
                             { new HierarchicalDetails() { Name= "Mind maps", Category="Tree layout", FillColor="#659be5", branch= BranchTypes.SubRight } },
                             { new HierarchicalDetails() { Name= "Family trees", Category="Tree layout" , FillColor="#659be5", branch= BranchTypes.SubRight } },
                             { new HierarchicalDetails() { Name= "Managements", Category="Mind maps" , FillColor="#659be5", branch= BranchTypes.SubRight } },
@@ -107,16 +108,19 @@ namespace WasmNativeImplementation.Pages.layout
         }
         private void Add()
         {
-            // Name is the Id field, so pressing Add again adds another entry with the same Name,
-            // "Radial tree".
-            DataSource.Add(new HierarchicalDetails() { Name = "Radial tree", Category = "Tree layout", FillColor = "#659be5", branch = BranchTypes.SubRight });
+            // Name is the Id field, so pressing Add again adds an entry with the next free Name,
+            // "Radial tree 2", then "Radial tree 3" and so on.
+            string name = "Radial tree";
+            for (int i = 2; DataSource.Exists(d => d.Name == name); i++) name = "Radial tree " + i;
+            DataSource.Add(new HierarchicalDetails() { Name = name, Category = "Tree layout", FillColor = "#659be5", branch = BranchTypes.SubRight });
             x = 100; y = 100;
             Diagram.RefreshDataSource();
         }
         private void Remove()
 {
             // This removes the fifth entry, so it needs at least five items in the list. With
-            // fewer, the indexer throws ArgumentOutOfRangeException.
+            // fewer, the first four entries stay and nothing is removed.
+            if (DataSource.Count <= 4) return;
             DataSource.Remove(DataSource[4]);
             x = 100; y = 100;
             Diagram.RefreshDataSource();
@@ -151,16 +155,17 @@ namespace WasmNativeImplementation.Pages.layout
         }
         private void NodeWidthChange(ChangeEventArgs args)
         {
-            // The value arrives as text. Non-numeric text makes Convert.ToInt32 throw. The min and
-            // max on the input are enforced only by the browser control, not here.
-            int width = Convert.ToInt32(args.Value);
+            // The value arrives as text. Text that is not a whole number, such as a cleared box,
+            // leaves the spacing as it is. The min and max on the input are enforced only by the
+            // browser control, not here.
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int width)) return;
             // Assigning the field changes the bound Layout parameter when the component
             // re-renders. No data refresh is called.
             this.HorizontalSpacing = width;
         }
         private void NodeHeightChange(ChangeEventArgs args)
         {
-            int height = Convert.ToInt32(args.Value);
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int height)) return;
             this.VerticalSpacing = height;
         }
 

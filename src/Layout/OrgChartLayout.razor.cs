@@ -3,6 +3,7 @@ using Syncfusion.Blazor.Diagrams.Wasm;
 using Syncfusion.Blazor.Diagrams.Wasm.Internal;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using System.Runtime.CompilerServices;
@@ -481,42 +482,41 @@ namespace WasmNativeImplementation.Pages.layout
             }
         }
         /// <summary>
-        /// Convert.ToInt32 on an object returns 0 for null. For a string that is not a whole
-        /// number, such as an empty box, it throws a FormatException.
+        /// A value that is not a whole number, such as an empty box, leaves the spacing as it is.
         /// </summary>
         private void NodeWidthChange(ChangeEventArgs args)
         {
-            int value = Convert.ToInt32(args.Value);
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value)) return;
             HorizontalSpacing = value;
         }
         private void NodeHeightChange(ChangeEventArgs args)
         {
-            int value = Convert.ToInt32(args.Value);
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value)) return;
             VerticalSpacing = value;
         }
 
         /// <summary>
-        /// The value is converted to int before being stored in a double field, so any fractional
-        /// part in the input would fail conversion rather than be kept.
+        /// The value is parsed as an int before being stored in a double field, so an input with a
+        /// fractional part, or an empty one, leaves the margin as it is.
         /// </summary>
         private void MarginLeftChange(ChangeEventArgs args)
         {
-            int value = Convert.ToInt32(args.Value);
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value)) return;
             left = value;
         }
         private void MarginTopChange(ChangeEventArgs args)
         {
-            int value = Convert.ToInt32(args.Value);
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value)) return;
             top = value;
         }
         private void MarginBottomChange(ChangeEventArgs args)
         {
-            int value = Convert.ToInt32(args.Value);
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value)) return;
             bottom = value;
         }
         private void MarginRightChange(ChangeEventArgs args)
         {
-            int value = Convert.ToInt32(args.Value);
+            if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value)) return;
             right = value;
         }
 

@@ -60,29 +60,41 @@ namespace WasmNativeImplementation.Tests
                 }
         }
 
-        [Fact]
-        public void MindMapDataSourceOpensOnTheMapOfItsRows()
+        [Theory]
+        [InlineData(typeof(Pages.Layout.MindMapDataSource))]
+        [InlineData(typeof(MindMapDataSource))]
+        public void MindMapDataSourceOpensOnTheMapOfItsRows(Type page)
         {
             using var ctx = new BunitContext();
-            var cut = Render(ctx, typeof(Pages.Layout.MindMapDataSource));
+            var cut = Render(ctx, page);
             var boxes = Boxes(cut);
             Assert.Equal(17, boxes.Count);
-            // "Business" names a parent that is not there: no link for it, nor for the root
-            Assert.Equal(15, cut.FindAll(".e-connector").Count);
+            // every row but the root is linked to its parent, "Business" to "Management" too
+            Assert.Equal(16, cut.FindAll(".e-connector").Count);
+            // Business stands left of Management, with its siblings, and is joined to its left side
+            var (management, business) = (Of(cut, "Management"), Of(cut, "Business"));
+            Assert.True(business.CX < management.CX);
+            Assert.StartsWith("M" + management.X + " ", cut.Find("g[id='Management-Business']").FirstElementChild.GetAttribute("d"));
             AssertNoOverlap(boxes);
             // the row's branch puts Layout to the right of the root and Organizational chart to its left
             Assert.True(Of(cut, "Layout").CX > Of(cut, "Diagram").CX);
             Assert.True(Of(cut, "Organizational chart").CX < Of(cut, "Diagram").CX);
         }
 
-        [Fact]
-        public void MindMapDataSourceButtonsRebuildTheMap()
+        [Theory]
+        [InlineData(typeof(Pages.Layout.MindMapDataSource))]
+        [InlineData(typeof(MindMapDataSource))]
+        public void MindMapDataSourceButtonsRebuildTheMap(Type page)
         {
             using var ctx = new BunitContext();
-            var cut = Render(ctx, typeof(Pages.Layout.MindMapDataSource));
+            var cut = Render(ctx, page);
             cut.Find("input[value=Add]").Click();
             Assert.Equal(18, Boxes(cut).Count);
             Assert.True(Of(cut, "Radial tree").CX > Of(cut, "Tree layout").CX);
+            // a second entry gets a name, and so a node id, of its own
+            cut.Find("input[value=Add]").Click();
+            Assert.Equal(19, Boxes(cut).Select(b => b.Id).Distinct().Count());
+            Assert.True(Of(cut, "Radial tree 2").CX > Of(cut, "Tree layout").CX);
             cut.Find("input[value=Remove]").Click();
             Assert.DoesNotContain(Boxes(cut), b => b.Id == "Hierarchical tree");
             cut.Find("input[value=Modify]").Click();
@@ -90,6 +102,9 @@ namespace WasmNativeImplementation.Tests
             cut.Find("input[value=Reset]").Click();
             Assert.Equal(10, Boxes(cut).Count);
             AssertNoOverlap(Boxes(cut));
+            // Remove takes the fifth row each time and keeps the first four
+            for (int i = 0; i < 8; i++) cut.Find("input[value=Remove]").Click();
+            Assert.Equal(4, Boxes(cut).Count);
         }
 
         [Theory]
@@ -108,6 +123,21 @@ namespace WasmNativeImplementation.Tests
             Assert.True(after.Max(b => b.X + b.W) - after.Min(b => b.X) > before.Max(b => b.X + b.W) - before.Min(b => b.X));
             Assert.True(after.Max(b => b.Y + b.H) - after.Min(b => b.Y) > before.Max(b => b.Y + b.H) - before.Min(b => b.Y));
             AssertNoOverlap(after);
+        }
+
+        [Theory]
+        [InlineData(typeof(Pages.Layout.MindMapDataSource))]
+        [InlineData(typeof(MindMapDataSource))]
+        [InlineData(typeof(OrgChartLayout))]
+        [InlineData(typeof(MindMapLocal))]
+        public void ClearedOrFractionalSpacingLeavesTheLayout(Type page)
+        {
+            using var ctx = new BunitContext();
+            var cut = Render(ctx, page);
+            var before = Boxes(cut);
+            cut.FindAll("input[type=number]")[0].Change("");
+            cut.FindAll("input[type=number]")[1].Change("35.5");
+            Assert.Equal(before, Boxes(cut));
         }
 
         [Theory]
@@ -277,12 +307,20 @@ namespace WasmNativeImplementation.Tests
             using var ctx = new BunitContext();
             var cut = Render(ctx, typeof(MindMapLocal));
             AssertNoOverlap(Boxes(cut));
+            // the map spreads from node1, the top of the tree: node2 to its right, node3 to its left
+            Assert.True(Of(cut, "node2").CX > Of(cut, "node1").CX);
+            Assert.True(Of(cut, "node3").CX < Of(cut, "node1").CX);
             cut.Find("input[value=AddNode]").Click();
             var leaf = Of(cut, "node18");
             Assert.Contains("node18", cut.Find("g[id=node18]").TextContent);
             Assert.True(leaf.CX > Of(cut, "node17").CX);
             Assert.Equal(17, cut.FindAll(".e-connector").Count);
             AssertNoOverlap(Boxes(cut));
+            // a second click adds node19 and connector18, not a second node18
+            cut.Find("input[value=AddNode]").Click();
+            Assert.Equal(19, Boxes(cut).Select(b => b.Id).Distinct().Count());
+            Assert.Equal(18, cut.FindAll(".e-connector").Select(g => g.Id).Distinct().Count());
+            Assert.Contains("node19", cut.Find("g[id=node19]").TextContent);
         }
     }
 }
