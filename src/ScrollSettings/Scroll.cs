@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
@@ -12,14 +13,14 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
 {
     /// <summary>
     /// Routed page that shows a 500×300 scrollable box around a 1500×1500 child, plus two buttons
-    /// that try to scroll it.
+    /// that scroll it.
     /// </summary>
     [Route("/Scroll")]
 
     public class Scroll : ComponentBase
     {
         private double ScrollLeft;
-        private double ScrollRight;
+        private double ScrollTop;
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -38,10 +39,6 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.OpenElement(10, "div");
             builder.AddAttribute(11, "id", "parentDiv");
             builder.AddAttribute(12, "style", "width:500px;height:300px;overflow:auto");
-            // These are set as DOM element attributes, not as scroll properties. Re-rendering with
-            // new values therefore does not move the scroll position.
-            builder.AddAttribute(13, "scrollLeft", (object)ScrollLeft);
-            builder.AddAttribute(14, "scrollRight", (object)ScrollRight);
             builder.AddMarkupContent(15, "\r\n    <div id=\"childDiv\" style=\"width:1500px;height:1500px\"></div>\r\n");
             builder.CloseElement();
         }
@@ -49,18 +46,21 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
 
         [Inject]
         private IJSRuntime JSRuntime { get; set; }
-        private void OnScroll()
+        private async Task OnScroll()
         {
             ScrollLeft = 200;
-            ScrollRight = 200;
+            ScrollTop = 200;
+            // The scroll position is a property of the element, not an attribute the render could
+            // write, so the page script sets it.
+            await JSRuntime.InvokeVoidAsync("onChangeScrollValues", "parentDiv", ScrollLeft, ScrollTop);
         }
 
         /// <summary>
-        /// async void, so a failure in the JS call, such as the function not being defined, is not
-        /// observed by the event callback. Calls the page script with the element id and the two
-        /// values 200 and 200.
+        /// Returns Task, so a failure in the JS call, such as the function not being defined, reaches
+        /// the event callback. Calls the page script with the element id and the two values 200 and
+        /// 200.
         /// </summary>
-        private async void OnScrollJs()
+        private async Task OnScrollJs()
         {
             await JSRuntime.InvokeVoidAsync("onChangeScrollValues", "parentDiv", 200, 200);
         }
