@@ -8,6 +8,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
     using Microsoft.JSInterop;
     using Syncfusion.Blazor.Diagrams.Wasm;
     using System;
+    using System.Globalization;
     using System.Net.Http;
     using System.Threading.Tasks;
 
@@ -177,8 +178,9 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.OpenElement(79, "input");
             builder.AddAttribute(80, "type", "number");
             builder.AddAttribute(81, "value", "50");
-            // CurrentZoom accepts 0 to 30 in steps of 0.5. The other numeric inputs use 10 to 500
-            // in steps of 5, and those values go to the diagram unscaled.
+            // CurrentZoom accepts 0 to 30 in steps of 0.5, MinZoom 0.1 to 1 in steps of 0.1 and
+            // MaxZoom 1 to 30 in steps of 0.5. The offsets use 10 to 500 in steps of 5. All values
+            // go to the diagram unscaled.
             builder.AddAttribute(82, "min", "0");
             builder.AddAttribute(83, "max", "30");
             builder.AddAttribute(84, "step", "0.5");
@@ -189,10 +191,10 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddMarkupContent(87, "<b>MinZoom:</b>");
             builder.OpenElement(88, "input");
             builder.AddAttribute(89, "type", "number");
-            builder.AddAttribute(90, "value", "50");
-            builder.AddAttribute(91, "min", "10");
-            builder.AddAttribute(92, "max", "500");
-            builder.AddAttribute(93, "step", "5");
+            builder.AddAttribute(90, "value", "0.2");
+            builder.AddAttribute(91, "min", "0.1");
+            builder.AddAttribute(92, "max", "1");
+            builder.AddAttribute(93, "step", "0.1");
             builder.AddAttribute(94, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, OnMinZoomChange));
             builder.CloseElement();
             builder.AddMarkupContent(95, "<br>");
@@ -200,10 +202,10 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddMarkupContent(96, "<b>MaxZoom:</b>");
             builder.OpenElement(97, "input");
             builder.AddAttribute(98, "type", "number");
-            builder.AddAttribute(99, "value", "50");
-            builder.AddAttribute(100, "min", "10");
-            builder.AddAttribute(101, "max", "500");
-            builder.AddAttribute(102, "step", "5");
+            builder.AddAttribute(99, "value", "1.5");
+            builder.AddAttribute(100, "min", "1");
+            builder.AddAttribute(101, "max", "30");
+            builder.AddAttribute(102, "step", "0.5");
             builder.AddAttribute(103, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, OnMaxZoomChange));
             builder.CloseElement();
             builder.AddMarkupContent(104, "<br>");
@@ -235,15 +237,16 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
 
         void OnHorizontalOffsetChange(ChangeEventArgs args)
         {
-            // Double.Parse needs a non-empty number string. Clearing the box sends an empty value,
-            // which throws FormatException. Parsing also follows the current culture's decimal
-            // separator.
-            horizontalOffset = Double.Parse(args.Value.ToString());
+            // The box sends its number with a '.' decimal point whatever the culture. Clearing the
+            // box sends an empty value, which leaves the offset as it is.
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offset)) return;
+            horizontalOffset = offset;
         }
 
         void OnVerticalOffsetChange(ChangeEventArgs args)
         {
-            verticalOffset = Double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offset)) return;
+            verticalOffset = offset;
         }
 
         void OnChange(ChangeEventArgs args)
@@ -256,17 +259,20 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
         }
         void OnCurrentZoomChange(ChangeEventArgs args)
         {
-            currentZoom = Double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double zoom)) return;
+            currentZoom = zoom;
         }
 
         void OnMinZoomChange(ChangeEventArgs args)
         {
-            minZoom = Double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double zoom)) return;
+            minZoom = zoom;
         }
 
         void OnMaxZoomChange(ChangeEventArgs args)
         {
-            maxZoom = Double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double zoom)) return;
+            maxZoom = zoom;
         }
 
         void OnCanAutoScrollChange(ChangeEventArgs args)

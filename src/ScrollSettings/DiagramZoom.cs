@@ -148,9 +148,9 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddMarkupContent(83, "<b>MinZoom:</b>\r\n    ");
             builder.OpenElement(84, "input");
             builder.AddAttribute(85, "type", "number");
-            builder.AddAttribute(86, "min", "10");
-            builder.AddAttribute(87, "max", "500");
-            builder.AddAttribute(88, "step", "0.5");
+            builder.AddAttribute(86, "min", "0.1");
+            builder.AddAttribute(87, "max", "1");
+            builder.AddAttribute(88, "step", "0.1");
             builder.AddAttribute(89, "value", BindConverter.FormatValue(minZoom, CultureInfo.InvariantCulture));
             builder.AddAttribute(90, "onchange", EventCallback.Factory.CreateBinder(this, (double value) => minZoom = value, minZoom, CultureInfo.InvariantCulture));
             builder.SetUpdatesAttributeName("value");
@@ -159,8 +159,8 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddMarkupContent(92, "<b>MaxZoom:</b>\r\n    ");
             builder.OpenElement(93, "input");
             builder.AddAttribute(94, "type", "number");
-            builder.AddAttribute(95, "min", "10");
-            builder.AddAttribute(96, "max", "500");
+            builder.AddAttribute(95, "min", "1");
+            builder.AddAttribute(96, "max", "30");
             builder.AddAttribute(97, "step", "0.5");
             builder.AddAttribute(98, "value", BindConverter.FormatValue(maxZoom, CultureInfo.InvariantCulture));
             builder.AddAttribute(99, "onchange", EventCallback.Factory.CreateBinder(this, (double value) => maxZoom = value, maxZoom, CultureInfo.InvariantCulture));
@@ -181,8 +181,8 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
         private double currentZoom { get; set; } = 1;
         private double minZoom { get; set; } = 0.2;
         /// <summary>
-        /// Initial zoom window is 0.2 to 1.5, with 1 as the starting zoom. The MinZoom and MaxZoom
-        /// inputs declare min 10, so the browser flags these starting values as out of range.
+        /// Initial zoom window is 0.2 to 1.5, with 1 as the starting zoom. The MinZoom input offers
+        /// 0.1 to 1 and the MaxZoom input 1 to 30.
         /// </summary>
         private double maxZoom { get; set; } = (double)1.5;
         private Rect scrollableArea { get; set; } = new Rect();

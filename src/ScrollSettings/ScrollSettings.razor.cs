@@ -1,6 +1,7 @@
 namespace WasmNativeImplementation.Pages.ScrollSettings
 {
     using System;
+    using System.Globalization;
     using System.Text.Json;
 
     using Microsoft.AspNetCore.Components;
@@ -123,8 +124,8 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.OpenElement(51, "input");
             builder.AddAttribute(52, "type", "number");
             builder.AddAttribute(53, "value", "50");
-            // This field allows 0 to 30 in steps of 0.5, while the MinZoom and MaxZoom fields use
-            // 10 to 500 in steps of 5.
+            // This field allows 0 to 30 in steps of 0.5, the MinZoom field 0.1 to 1 in steps of 0.1
+            // and the MaxZoom field 1 to 30 in steps of 0.5.
             builder.AddAttribute(54, "min", "0");
             builder.AddAttribute(55, "max", "30");
             builder.AddAttribute(56, "step", "0.5");
@@ -135,10 +136,10 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddMarkupContent(59, "<b>MinZoom:</b>\r\n    ");
             builder.OpenElement(60, "input");
             builder.AddAttribute(61, "type", "number");
-            builder.AddAttribute(62, "value", "50");
-            builder.AddAttribute(63, "min", "10");
-            builder.AddAttribute(64, "max", "500");
-            builder.AddAttribute(65, "step", "5");
+            builder.AddAttribute(62, "value", "0.2");
+            builder.AddAttribute(63, "min", "0.1");
+            builder.AddAttribute(64, "max", "1");
+            builder.AddAttribute(65, "step", "0.1");
             builder.AddAttribute(66, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, OnMinZoomChange));
             builder.CloseElement();
             builder.AddMarkupContent(67, "\r\n    <br>\r\n    ");
@@ -146,10 +147,10 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddMarkupContent(68, "<b>MaxZoom:</b>\r\n    ");
             builder.OpenElement(69, "input");
             builder.AddAttribute(70, "type", "number");
-            builder.AddAttribute(71, "value", "50");
-            builder.AddAttribute(72, "min", "10");
-            builder.AddAttribute(73, "max", "500");
-            builder.AddAttribute(74, "step", "5");
+            builder.AddAttribute(71, "value", "1.5");
+            builder.AddAttribute(72, "min", "1");
+            builder.AddAttribute(73, "max", "30");
+            builder.AddAttribute(74, "step", "0.5");
             builder.AddAttribute(75, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, OnMaxZoomChange));
             builder.CloseElement();
             builder.AddMarkupContent(76, "\r\n    <br>\r\n\r\n\r\n");
@@ -188,14 +189,16 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
 
         private void OnHorizontalOffsetChange(ChangeEventArgs args)
         {
-            // double.Parse uses the current culture and throws FormatException on an empty field,
-            // so clearing the number input raises an exception from the handler.
-            horizontalOffset = double.Parse(args.Value.ToString());
+            // The field sends its number with a '.' decimal point whatever the culture; a cleared
+            // field sends an empty text and leaves the offset as it is.
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offset)) return;
+            horizontalOffset = offset;
         }
 
         private void OnVerticalOffsetChange(ChangeEventArgs args)
         {
-            verticalOffset = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offset)) return;
+            verticalOffset = offset;
         }
 
         private void OnChange(ChangeEventArgs args)
@@ -207,17 +210,20 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
 
         private void OnCurrentZoomChange(ChangeEventArgs args)
         {
-            currentZoom = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double zoom)) return;
+            currentZoom = zoom;
         }
 
         private void OnMinZoomChange(ChangeEventArgs args)
         {
-            minZoom = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double zoom)) return;
+            minZoom = zoom;
         }
 
         private void OnMaxZoomChange(ChangeEventArgs args)
         {
-            maxZoom = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double zoom)) return;
+            maxZoom = zoom;
         }
 
         private void OnCanAutoScrollChange(ChangeEventArgs args)

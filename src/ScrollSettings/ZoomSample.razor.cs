@@ -156,9 +156,9 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddMarkupContent(83, "<b>MinZoom:</b>\r\n    ");
             builder.OpenElement(84, "input");
             builder.AddAttribute(85, "type", "number");
-            builder.AddAttribute(86, "min", "10");
-            builder.AddAttribute(87, "max", "500");
-            builder.AddAttribute(88, "step", "0.5");
+            builder.AddAttribute(86, "min", "0.1");
+            builder.AddAttribute(87, "max", "1");
+            builder.AddAttribute(88, "step", "0.1");
             builder.AddAttribute(89, "value", BindConverter.FormatValue(minZoom, CultureInfo.InvariantCulture));
             builder.AddAttribute(90, "onchange", EventCallback.Factory.CreateBinder(this, value => minZoom = value, minZoom, CultureInfo.InvariantCulture));
             builder.SetUpdatesAttributeName("value");
@@ -167,8 +167,8 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddMarkupContent(92, "<b>MaxZoom:</b>\r\n    ");
             builder.OpenElement(93, "input");
             builder.AddAttribute(94, "type", "number");
-            builder.AddAttribute(95, "min", "10");
-            builder.AddAttribute(96, "max", "500");
+            builder.AddAttribute(95, "min", "1");
+            builder.AddAttribute(96, "max", "30");
             builder.AddAttribute(97, "step", "0.5");
             builder.AddAttribute(98, "value", BindConverter.FormatValue(maxZoom, CultureInfo.InvariantCulture));
             builder.AddAttribute(99, "onchange", EventCallback.Factory.CreateBinder(this, value => maxZoom = value, maxZoom, CultureInfo.InvariantCulture));

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Bunit;
 using Syncfusion.Blazor.Diagrams.Wasm;
@@ -27,6 +28,19 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal("translate(-240 -50) scale(1)", View(cut));
             inputs[2].Change("0.1");
             Assert.Equal("translate(-32 -10) scale(0.2)", View(cut));
+            inputs[0].Change("");       // a cleared field leaves the view as it is
+            Assert.Equal("translate(-32 -10) scale(0.2)", View(cut));
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                inputs[2].Change("0.5");    // the field sends a '.' decimal point whatever the culture
+                Assert.Equal("translate(-80 -10) scale(0.5)", View(cut));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -44,6 +58,40 @@ namespace WasmNativeImplementation.Tests
             var inputs = cut.FindAll("input[type=number]");
             Assert.StartsWith("-996.33", inputs[0].GetAttribute("value"));
             Assert.Equal("1.5", inputs[2].GetAttribute("value"));
+        }
+
+        [Fact]
+        public void ClearedOffsetFieldLeavesThePanViewAsItIs()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<DiagramPan>();
+            var view = View(cut);
+            cut.FindAll("input[type=number]")[0].Change("");
+            Assert.Equal(view, View(cut));
+        }
+
+        [Theory]
+        [InlineData(typeof(DiagramZoom))]
+        [InlineData(typeof(ZoomSample))]
+        [InlineData(typeof(DiagramPan))]
+        public void ZoomLimitFieldsStepThroughZoomFactorsAroundTheStartingZoom(Type page)
+        {
+            using var ctx = new BunitContext();
+            var inputs = BasicElementsTests.Render(ctx, page).FindAll("input[type=number]");
+            static string Range(AngleSharp.Dom.IElement input) => string.Join(" ", new[] { "min", "max", "step" }.Select(input.GetAttribute));
+            // the spinner takes MinZoom from 0.2 by tenths up to 1, MaxZoom from 1.5 by halves up to 30, as CurrentZoom
+            Assert.Equal("0.1 1 0.1", Range(inputs[3]));
+            Assert.Equal("1 30 0.5", Range(inputs[4]));
+        }
+
+        [Fact]
+        public void ScrollButtonScrollsTheBoxToItsOffsets()
+        {
+            using var ctx = new BunitContext();
+            ctx.JSInterop.Mode = JSRuntimeMode.Loose;
+            ctx.Render<Scroll>().Find("input[value=scroll]").Click();
+            // the left and the top offset both reach the page script
+            Assert.Equal<object>(new object[] { "parentDiv", 200d, 200d }, ctx.JSInterop.VerifyInvoke("onChangeScrollValues").Arguments);
         }
 
         static string Rect(AngleSharp.Dom.IElement rect) => string.Join(",", new[] { "x", "y", "width", "height" }.Select(rect.GetAttribute));
