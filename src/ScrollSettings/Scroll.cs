@@ -39,6 +39,10 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.OpenElement(10, "div");
             builder.AddAttribute(11, "id", "parentDiv");
             builder.AddAttribute(12, "style", "width:500px;height:300px;overflow:auto");
+            // These are set as DOM element attributes, not as scroll properties, so OnScroll moves
+            // the scroll position through the page script.
+            builder.AddAttribute(13, "scrollLeft", (object)ScrollLeft);
+            builder.AddAttribute(14, "scrollTop", (object)ScrollTop);
             builder.AddMarkupContent(15, "\r\n    <div id=\"childDiv\" style=\"width:1500px;height:1500px\"></div>\r\n");
             builder.CloseElement();
         }
@@ -50,8 +54,6 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
         {
             ScrollLeft = 200;
             ScrollTop = 200;
-            // The scroll position is a property of the element, not an attribute the render could
-            // write, so the page script sets it.
             await JSRuntime.InvokeVoidAsync("onChangeScrollValues", "parentDiv", ScrollLeft, ScrollTop);
         }
 
