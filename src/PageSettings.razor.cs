@@ -1,5 +1,6 @@
 using Syncfusion.Blazor.Diagrams.Wasm;
 using System;
+using System.Globalization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
@@ -79,7 +80,7 @@ namespace WasmNativeImplementation.Pages
             builder.AddMarkupContent(33, "<b>Page: Width</b>\r\n    ");
             builder.OpenElement(34, "input");
             builder.AddAttribute(35, "type", "number");
-            builder.AddAttribute(36, "value", "50");
+            builder.AddAttribute(36, "value", "300");
             builder.AddAttribute(37, "min", "10");
             builder.AddAttribute(38, "max", "500");
             builder.AddAttribute(39, "step", "5");
@@ -90,7 +91,7 @@ namespace WasmNativeImplementation.Pages
             builder.AddMarkupContent(42, "<b>Height</b>\r\n    ");
             builder.OpenElement(43, "input");
             builder.AddAttribute(44, "type", "number");
-            builder.AddAttribute(45, "value", "50");
+            builder.AddAttribute(45, "value", "300");
             builder.AddAttribute(46, "min", "10");
             builder.AddAttribute(47, "max", "500");
             builder.AddAttribute(48, "step", "5");
@@ -195,15 +196,17 @@ namespace WasmNativeImplementation.Pages
 
         void OnPageWidthChange(ChangeEventArgs args)
         {
-            // double.Parse uses the current culture. An empty or non-numeric field throws a
-            // FormatException, and the HTML min, max and step limits are not enforced here. For
+            // The number is read with a decimal point. An empty or non-numeric field leaves the
+            // width as it is, and the HTML min, max and step limits are not enforced here. For
             // example, "250" gives 250.
-            PageWidth = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double width)) return;
+            PageWidth = width;
         }
 
         void OnPageHeightChange(ChangeEventArgs args)
         {
-            PageHeight = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double height)) return;
+            PageHeight = height;
         }
 
         void OnPageOrientationChange(ChangeEventArgs args)

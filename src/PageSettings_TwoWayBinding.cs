@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
@@ -69,9 +70,9 @@ namespace WasmNativeImplementation.Pages
             BuildButton(builder, 14, "Save", OnSave);
             BuildButton(builder, 15, "Load", OnLoad);
             builder.AddMarkupContent(16, "<br>\r\n    <b>Page: Width</b>\r\n    ");
-            BuildNumberInput(builder, 17, "50", "10", "500", OnPageWidthChange);
+            BuildNumberInput(builder, 17, "300", "10", "500", OnPageWidthChange);
             builder.AddMarkupContent(18, "\r\n    <b>Height</b>\r\n    ");
-            BuildNumberInput(builder, 19, "50", "10", "500", OnPageHeightChange);
+            BuildNumberInput(builder, 19, "300", "10", "500", OnPageHeightChange);
             builder.AddMarkupContent(20, "\r\n    <br>\r\n    <b>Orientation:</b>\r\n    ");
             BuildSelect(builder, 21, OnPageOrientationChange, "shapes", null, null,
                 (PageOrientation.Landscape, "Landscape"),
@@ -348,16 +349,18 @@ namespace WasmNativeImplementation.Pages
         private SfDiagramWasm diagram;
         private string json;
         /// <summary>
-        /// The text from the number input is parsed into a double. The PageSettings component then
-        /// receives it on the next render.
+        /// The text from the number input is parsed into a double; empty or non-numeric text leaves
+        /// the value as it is. The PageSettings component then receives it on the next render.
         /// </summary>
         private void OnPageWidthChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
-            PageWidth = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double width)) return;
+            PageWidth = width;
         }
         private void OnPageHeightChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
-            PageHeight = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double height)) return;
+            PageHeight = height;
         }
         private void OnPageOrientationChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
@@ -378,19 +381,23 @@ namespace WasmNativeImplementation.Pages
         }
         private void OnMarginLeftChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
-            marginLeft = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double left)) return;
+            marginLeft = left;
         }
         private void OnMarginRightChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
-            marginRight = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double right)) return;
+            marginRight = right;
         }
         private void OnMarginTopChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
-            marginTop = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double top)) return;
+            marginTop = top;
         }
         private void OnMarginBottomChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
-            marginBottom = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double bottom)) return;
+            marginBottom = bottom;
         }
         private void BgmColorChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {

@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Syncfusion.Blazor.Diagrams.Wasm;
 using System;
+using System.Globalization;
 
 namespace WasmNativeImplementation.Pages
 {
@@ -60,8 +61,8 @@ namespace WasmNativeImplementation.Pages
             AddButton(builder, 14, "Load", OnLoad);
             builder.AddMarkupContent(15, "<br>");
 
-            AddNumberInput(builder, 16, "Page: Width", "50", "10", "500", OnPageWidthChange);
-            AddNumberInput(builder, 17, "Height", "50", "10", "500", OnPageHeightChange);
+            AddNumberInput(builder, 16, "Page: Width", "300", "10", "500", OnPageWidthChange);
+            AddNumberInput(builder, 17, "Height", "300", "10", "500", OnPageHeightChange);
             builder.AddMarkupContent(18, "<br>");
 
             builder.AddMarkupContent(19, "<b>Orientation:</b>");
@@ -306,10 +307,10 @@ namespace WasmNativeImplementation.Pages
         /// <param name="args"></param>
         private void OnPageWidthChange(ChangeEventArgs args)
         {
-            // The value of a number input arrives as a string. double.Parse uses the current
-            // culture and throws FormatException on an empty string, for example when the field is
-            // cleared.
-            PageWidth = double.Parse(args.Value.ToString());
+            // The value of a number input arrives as a string with a decimal point. An empty
+            // string, for example when the field is cleared, leaves the width as it is.
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double width)) return;
+            PageWidth = width;
         }
 
         /// <summary>
@@ -318,8 +319,9 @@ namespace WasmNativeImplementation.Pages
         /// <param name="args"></param>
         private void OnPageHeightChange(ChangeEventArgs args)
         {
-            // Parsing follows the same rule as the width, so an empty value throws.
-            PageHeight = double.Parse(args.Value.ToString());
+            // Parsing follows the same rule as the width, so an empty value changes nothing.
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double height)) return;
+            PageHeight = height;
         }
 
         /// <summary>
@@ -354,9 +356,10 @@ namespace WasmNativeImplementation.Pages
         /// <param name="args"></param>
         private void OnMarginLeftChange(ChangeEventArgs args)
         {
-            // This parse is culture-dependent and throws on an empty field. The min and max limits
-            // of 0 and 100 apply only in the browser and are not checked here.
-            marginLeft = double.Parse(args.Value.ToString());
+            // An empty field changes nothing. The min and max limits of 0 and 100 apply only in
+            // the browser and are not checked here.
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double left)) return;
+            marginLeft = left;
         }
 
         /// <summary>
@@ -366,7 +369,8 @@ namespace WasmNativeImplementation.Pages
         private void OnMarginRightChange(ChangeEventArgs args)
         {
             // This parse follows the same rules as the left margin.
-            marginRight = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double right)) return;
+            marginRight = right;
         }
 
         /// <summary>
@@ -376,7 +380,8 @@ namespace WasmNativeImplementation.Pages
         private void OnMarginTopChange(ChangeEventArgs args)
         {
             // This parse follows the same rules as the left margin.
-            marginTop = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double top)) return;
+            marginTop = top;
         }
 
         /// <summary>
@@ -386,7 +391,8 @@ namespace WasmNativeImplementation.Pages
         private void OnMarginBottomChange(ChangeEventArgs args)
         {
             // This parse follows the same rules as the left margin.
-            marginBottom = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double bottom)) return;
+            marginBottom = bottom;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ namespace WasmNativeImplementation.Pages.GridLines
     {
         using Syncfusion.Blazor.Diagrams.Wasm;
         using System;
+        using System.Globalization;
         using System.Web;
         using Microsoft.AspNetCore.Components.Web;
         using Microsoft.AspNetCore.Components;
@@ -79,9 +80,9 @@ namespace WasmNativeImplementation.Pages.GridLines
 
                 // The width and height inputs allow 10 to 500 in steps of 5; the value each change
                 // sends is parsed by OnPageWidthChange or OnPageHeightChange.
-                this.AddNumberInput(builder, 23, "Page: Width", "50", "10", "500", this.OnPageWidthChange);
+                this.AddNumberInput(builder, 23, "Page: Width", "300", "10", "500", this.OnPageWidthChange);
                 builder.AddMarkupContent(24, "\r\n    ");
-                this.AddNumberInput(builder, 25, "Height", "50", "10", "500", this.OnPageHeightChange);
+                this.AddNumberInput(builder, 25, "Height", "300", "10", "500", this.OnPageHeightChange);
                 builder.AddMarkupContent(26, "\r\n    <br>\r\n\r\n    <b>Orientation:</b>\r\n    ");
 
                 builder.OpenElement(27, "select");
@@ -363,7 +364,8 @@ namespace WasmNativeImplementation.Pages.GridLines
             {
                 // The number input sends its text, so the value is parsed here; the same holds for
                 // the height and the four margin handlers.
-                this.PageWidth = Double.Parse(args.Value.ToString());
+                if (!Double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double width)) return;
+                this.PageWidth = width;
             }
 
             /// <summary>
@@ -371,7 +373,8 @@ namespace WasmNativeImplementation.Pages.GridLines
             /// </summary>
             void OnPageHeightChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
             {
-                this.PageHeight = Double.Parse(args.Value.ToString());
+                if (!Double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double height)) return;
+                this.PageHeight = height;
             }
 
             /// <summary>
@@ -408,7 +411,8 @@ namespace WasmNativeImplementation.Pages.GridLines
             /// </summary>
             void OnMarginLeftChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
             {
-                this.marginLeft = Double.Parse(args.Value.ToString());
+                if (!Double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double left)) return;
+                this.marginLeft = left;
             }
 
             /// <summary>
@@ -416,7 +420,8 @@ namespace WasmNativeImplementation.Pages.GridLines
             /// </summary>
             void OnMarginRightChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
             {
-                this.marginRight = Double.Parse(args.Value.ToString());
+                if (!Double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double right)) return;
+                this.marginRight = right;
             }
 
             /// <summary>
@@ -424,7 +429,8 @@ namespace WasmNativeImplementation.Pages.GridLines
             /// </summary>
             void OnMarginTopChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
             {
-                this.marginTop = Double.Parse(args.Value.ToString());
+                if (!Double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double top)) return;
+                this.marginTop = top;
             }
 
             /// <summary>
@@ -432,7 +438,8 @@ namespace WasmNativeImplementation.Pages.GridLines
             /// </summary>
             void OnMarginBottomChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
             {
-                this.marginBottom = Double.Parse(args.Value.ToString());
+                if (!Double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double bottom)) return;
+                this.marginBottom = bottom;
             }
 
             /// <summary>

@@ -112,5 +112,24 @@ namespace WasmNativeImplementation.Tests
             cut.Find("input[value=scroll-Js]").Click();
             ctx.JSInterop.VerifyInvoke("onChangeScrollValues");
         }
+
+        [Theory]
+        [InlineData(typeof(Pages.GridLines.PageSettingsSample))]
+        [InlineData(typeof(Pages.PageSettingsSample))]
+        [InlineData(typeof(Pages.PageSettingsSample1))]
+        [InlineData(typeof(Pages.PageSettings_TwoWayBinding))]
+        public void SizeFieldsShowThePageAndClearedFieldsKeepIt(Type page)
+        {
+            using var ctx = new BunitContext();
+            var cut = BasicElementsTests.Render(ctx, page);
+            var numbers = cut.FindAll("input[type=number]");
+            Assert.Equal(new[] { "300", "300" }, numbers.Take(2).Select(n => n.GetAttribute("value")));
+            string Drawn() => string.Join(";", cut.FindAll(".e-pages rect").Select(Rect));
+            var drawn = Drawn();
+            // the size fields, then the margin fields where the page has them
+            foreach (var number in numbers)
+                number.Change("");
+            Assert.Equal(drawn, Drawn());
+        }
     }
 }
