@@ -2,6 +2,7 @@
 namespace WasmNativeImplementation.Pages.Connectors
 {
     using System;
+    using System.Globalization;
     using System.Linq;
     using System.Threading.Tasks;
     using Microsoft.AspNetCore.Components;
@@ -290,7 +291,7 @@ namespace WasmNativeImplementation.Pages.Connectors
             // "2", so parsing yields a valid index into the three-item collection.
             int index = int.Parse(args.Value.ToString());
             // Every handler below works on this field. Until a connector is picked it stays null,
-            // so changing any other control first dereferences null.
+            // and each of them returns without a change.
             Connector = ConnectorCollection[index];
         }
 
@@ -300,6 +301,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         private void LabelWidthChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
 
             // The sentinel maps to a null width; any other option parses with the current culture,
             // and the offered values are whole numbers, so this parse is not affected by the
@@ -320,6 +322,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         private void LabelHeightChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             if (args.Value.ToString() == "undefined")
             {
                 Connector.Annotations[0].Height = null;
@@ -337,9 +340,10 @@ namespace WasmNativeImplementation.Pages.Connectors
         private void LabelOffsetChange(ChangeEventArgs args)
         {
             // Offset is a fraction along the connector path. The options 0, 0.5 and 1 stand for
-            // the start, the middle and the end, and "0.5" is parsed with the current culture's
-            // decimal separator.
-            Connector.Annotations[0].Offset = double.Parse(args.Value.ToString());
+            // the start, the middle and the end, and "0.5" is parsed with the invariant culture's
+            // decimal point.
+            if (Connector == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offset)) return;
+            Connector.Annotations[0].Offset = offset;
         }
 
         /// <summary>
@@ -348,6 +352,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         private void LabelDisplacementXChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             // Writes X in place on the existing Displacement object, so the Y set by
             // LabelDisplacementYChange is kept.
             Connector.Annotations[0].Displacement.X = double.Parse(args.Value.ToString());
@@ -355,6 +360,7 @@ namespace WasmNativeImplementation.Pages.Connectors
 
         private void LabelDisplacementYChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             Connector.Annotations[0].Displacement.Y = double.Parse(args.Value.ToString());
         }
 
@@ -364,6 +370,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         private void ConnectorVisibleChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             // The checkbox onchange gives a boolean value, which this cast depends on; any other
             // value type would throw here.
             Connector.Annotations[0].Visibility = (bool)args.Value;
@@ -374,6 +381,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// </summary>
         private void UpdateStyle()
         {
+            if (Connector == null) return;
             // BeginUpdate and EndUpdate bracket the style replacement and the TextAlign change, so
             // the diagram handles both together instead of after each assignment.
             Diagram.BeginUpdate();
@@ -399,6 +407,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The change event args</param>
         public void FillColorChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             //Updating the fill color of the Label in the connector.
             Connector.Annotations[0].Style.Fill = (string)args.Value;
         }
@@ -409,6 +418,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         public void TextAlignChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             // Sets the Text alignment of the connector Label.
             Connector.Annotations[0].Style.TextAlign = (TextAlign)Enum.Parse(typeof(TextAlign), args.Value.ToString());
         }
@@ -419,6 +429,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         public void LabelAlignment(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             //previously we have positioned Annotation using offset property, Beyond that we can provide Alignment to Annotation
             //The Label can be aligned relative to the final point(target), source point and it can also be aligned in center.
             Connector.Annotations[0].Alignment = (AnnotationAlignment)Enum.Parse(typeof(AnnotationAlignment), args.Value.ToString());
@@ -430,6 +441,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         public void TextDecorationChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             // Sets the Text decoration of the connector Label.
             Connector.Annotations[0].Style.TextDecoration = (TextDecoration)Enum.Parse(typeof(TextDecoration), args.Value.ToString());
         }
@@ -440,6 +452,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         public void TextOverflowChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             // Sets the Text overflow of the connector Label.
             Connector.Annotations[0].Style.TextOverflow = (TextOverflow)Enum.Parse(typeof(TextOverflow), args.Value.ToString());
         }
@@ -450,6 +463,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         public void TextWrappingChange(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             // Sets the Text wrap of the connector Label.
             Connector.Annotations[0].Style.TextWrapping = (TextWrap)Enum.Parse(typeof(TextWrap), args.Value.ToString());
         }
@@ -470,9 +484,10 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The select option event args</param>
         public void OpacityChange(ChangeEventArgs args)
         {
-            // The number box sends a string; an empty box makes double.Parse throw, and a typed
-            // value outside 0 to 1 is passed through without clamping.
-            Connector.Annotations[0].Style.Opacity = double.Parse(args.Value.ToString());
+            // The number box sends a string with a decimal point; an empty box leaves the opacity
+            // as it is, and a typed value outside 0 to 1 is passed through without clamping.
+            if (Connector == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double opacity)) return;
+            Connector.Annotations[0].Style.Opacity = opacity;
         }
 
         /// <summary>
@@ -481,6 +496,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The change event args</param>
         public void LabelHAlignment(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             // Enum.Parse is case-sensitive here, so the option texts must match the enum member
             // names exactly.
             Connector.Annotations[0].HorizontalAlignment = (HorizontalAlignment)Enum.Parse(typeof(HorizontalAlignment), args.Value.ToString());
@@ -492,6 +508,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <param name="args">The change event args</param>
         public void LabelVAlignment(ChangeEventArgs args)
         {
+            if (Connector == null) return;
             Connector.Annotations[0].VerticalAlignment = (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), args.Value.ToString());
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Bunit;
 using Microsoft.AspNetCore.Components;
@@ -118,6 +119,11 @@ namespace WasmNativeImplementation.Tests
             using var ctx = new BunitContext();
             var cut = ctx.Render<ConnectorWithLabel>();
             string Label() => cut.Find("#connector1").InnerHtml;
+            // before a connector is picked, a label control or UpdateStyle changes nothing
+            var unpicked = Label();
+            cut.FindAll("select")[1].Change("50");
+            cut.Find("button").Click();
+            Assert.Equal(unpicked, Label());
             var selects = cut.FindAll("select");
             selects[0].Change("0");
             void Changes(Action change)
@@ -138,7 +144,34 @@ namespace WasmNativeImplementation.Tests
             foreach (var (select, value) in new[] { (7, "Blue"), (8, "Right"), (9, "Underline"), (10, "Clip"), (11, "Wrap"), (12, "Top"), (13, "Left") })
                 Changes(() => cut.FindAll("select")[select].Change(value));
             Changes(() => cut.Find("input[type=number]").Change("0.5"));
+            // a cleared opacity box keeps the opacity
+            var opaque = Label();
+            cut.Find("input[type=number]").Change("");
+            Assert.Equal(opaque, Label());
             Assert.Equal(new[] { "Path", "Elemen", "t" }, cut.FindAll("#connector1 tspan").Select(t => t.TextContent));
+        }
+
+        [Fact]
+        public void MiddleOffsetAndOpacityKeepTheirDecimalPointInACommaCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using var ctx = new BunitContext();
+                var cut = ctx.Render<ConnectorWithLabel>();
+                var label = cut.FindComponent<SfDiagramWasm>().Instance.Connectors[0].Annotations[0];
+                cut.FindAll("select")[0].Change("0");
+                cut.FindAll("select")[3].Change("0");
+                cut.FindAll("select")[3].Change("0.5");
+                Assert.Equal(0.5, label.Offset);
+                cut.Find("input[type=number]").Change("0.5");
+                Assert.Equal(0.5, label.Style.Opacity);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
