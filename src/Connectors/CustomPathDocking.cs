@@ -11,6 +11,9 @@ namespace WasmNativeImplementation.Pages.Connectors
     {
         private DiagramObjectCollection<Node> nodes = new DiagramObjectCollection<Node>();
         private DiagramObjectCollection<Connector> connectors = new DiagramObjectCollection<Connector>();
+        // Count the AddCustomPath and AddPathConnector clicks, so each added node and connector
+        // gets its own ID: node1, node2, ... and connector5, connector6, ...
+        private int customPaths, pathConnectors;
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -133,7 +136,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         {
             Node node1 = new Node()
             {
-                ID = "node1",
+                ID = "node" + ++customPaths,
                 OffsetX = 500,
                 OffsetY = 300,
                 Width = 200,
@@ -155,7 +158,7 @@ namespace WasmNativeImplementation.Pages.Connectors
             // clicking this button first leaves a connector whose target ID matches no node.
             Connector connector1 = new Connector()
             {
-                ID = "connector5",
+                ID = "connector" + (4 + ++pathConnectors),
                 SourcePoint = new Point() { X = 200, Y = 400 },
                 TargetID = "node1",
                 Type = Segments.Straight
