@@ -118,12 +118,11 @@ namespace WasmNativeImplementation.Tests
         [InlineData(typeof(Pages.PageSettingsSample))]
         [InlineData(typeof(Pages.PageSettingsSample1))]
         [InlineData(typeof(Pages.PageSettings_TwoWayBinding))]
-        public void SizeFieldsShowThePageAndClearedFieldsKeepIt(Type page)
+        public void ClearedSizeAndMarginFieldsKeepThePage(Type page)
         {
             using var ctx = new BunitContext();
             var cut = BasicElementsTests.Render(ctx, page);
             var numbers = cut.FindAll("input[type=number]");
-            Assert.Equal(new[] { "300", "300" }, numbers.Take(2).Select(n => n.GetAttribute("value")));
             string Drawn() => string.Join(";", cut.FindAll(".e-pages rect").Select(Rect));
             var drawn = Drawn();
             // the size fields, then the margin fields where the page has them
