@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using Syncfusion.Blazor.Diagrams.Wasm;
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace WasmNativeImplementation.Pages.Nodes
@@ -175,15 +176,16 @@ namespace WasmNativeImplementation.Pages.Nodes
         public async Task Chahngenodeshape()
         {
             // Style edits between BeginUpdate and EndUpdate are applied together when EndUpdate is
-            // awaited.
+            // awaited. Index 4 is the first clone added; before any clone, node6 itself turns red.
             diagram.BeginUpdate();
-            NodeCollection[4].Style.Fill = "Red";
+            NodeCollection[NodeCollection.Count > 4 ? 4 : 0].Style.Fill = "Red";
             await diagram.EndUpdate();
         }
         public async Task Changegroup()
         {
             diagram.BeginUpdate();
-            NodeCollection[6].Style.Fill = "Red";
+            // The last group: the latest clone of group1 once CloneGroup has run, else group1.
+            NodeCollection.Last(node => node is Group).Style.Fill = "Red";
             await diagram.EndUpdate();
         }
 

@@ -23,12 +23,12 @@ namespace WasmNativeImplementation.Pages.Nodes
         SfDiagramWasm Diagram;
         /// <summary>
         /// The node chosen in the Node Selection list. It stays null until a choice is made, and
-        /// every label, port, stop and gradient handler dereferences it.
+        /// every label, port, stop and gradient handler does nothing while it is null.
         /// </summary>
         Node node;
         /// <summary>
         /// The connector chosen in the Connector Selection list. It stays null until a choice is
-        /// made, and the connector label handlers dereference it.
+        /// made, and the connector label handlers do nothing while it is null.
         /// </summary>
         Connector connector;
         /// <summary>
@@ -167,7 +167,7 @@ namespace WasmNativeImplementation.Pages.Nodes
             builder.AddContent(9, placeholder);
             builder.CloseElement();
             // The option count is fixed at four and does not follow the collection size. A value
-            // only works while that index exists in the list it selects from.
+            // picks an item only while that index exists in the list it selects from.
             for (int i = 0; i < 4; i++)
             {
                 // Sequence numbers 10 to 12 repeat on every pass. Blazor accepts repeated numbers
@@ -422,15 +422,15 @@ namespace WasmNativeImplementation.Pages.Nodes
         {
             // The value is the option's index string. int.Parse throws on anything non-numeric.
             int selectedValue = int.Parse(args.Value.ToString());
-            // The indexer throws if the index is at or beyond Nodes.Count, for example after Clear
-            // or Reset.
-            node = Nodes[selectedValue];
+            // An index at or beyond Nodes.Count, for example after Clear or Reset, picks no node.
+            node = selectedValue < Nodes.Count ? Nodes[selectedValue] : null;
         }
         void OnSelectConnector(ChangeEventArgs args)
         {
             int selectedValue = int.Parse(args.Value.ToString());
-            // Same index rule as OnSelectNode, checked against Connectors.Count.
-            connector = Connectors[selectedValue];
+            // Same index rule as OnSelectNode, checked against Connectors.Count: "Connector 4"
+            // picks none while only three connectors exist.
+            connector = selectedValue < Connectors.Count ? Connectors[selectedValue] : null;
         }
 
         void AddNode()
@@ -457,6 +457,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void SetItemNode()
         {
+            if (Nodes.Count == 0) return;
             Node newNode = new Node
             {
                 ID = "node9",
@@ -515,10 +516,12 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void ClearLabel()
         {
+            if (node == null) return;
             node.Annotations.Clear();
         }
         void ClearConLabel()
         {
+            if (connector == null) return;
             connector.Annotations.Clear();
         }
         void RemoveConnector()
@@ -527,6 +530,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void SetItemConnector()
         {
+            if (Connectors.Count == 0) return;
             Connector newConnector = new Connector()
             {
                 ID = "connector6",
@@ -554,6 +558,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void AddConLabel()
         {
+            if (connector == null) return;
             PathAnnotation annotation = new PathAnnotation
             {
                 Content = "Firstsasasasasasa   Node Firstsasasasasasa   Node Firstsasasasasasa    Node Firstsasasasasasa    Node Firstsasasasasasa Node",
@@ -565,11 +570,13 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void RemoveConLabel()
         {
+            if (connector == null || connector.Annotations.Count == 0) return;
             // Needs at least one annotation on the selected connector. ClearConLabel leaves none.
             connector.Annotations.RemoveAt(0);
         }
         void SetItemConLabel()
         {
+            if (connector == null || connector.Annotations.Count == 0) return;
             PathAnnotation annotation = new PathAnnotation
             {
                 ID = "annotation1",
@@ -582,6 +589,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void ResetConLabel()
         {
+            if (connector == null) return;
             DiagramObjectCollection<PathAnnotation> collection = new DiagramObjectCollection<PathAnnotation>();
             PathAnnotation annotation1 = new PathAnnotation
             {
@@ -603,6 +611,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void AddLabel()
         {
+            if (node == null) return;
             ShapeAnnotation annotation = new ShapeAnnotation
             {
                 ID = "annotation2",
@@ -615,11 +624,13 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void RemoveLabel()
         {
+            if (node == null || node.Annotations.Count == 0) return;
             // Needs at least one annotation on the selected node.
             node.Annotations.RemoveAt(0);
         }
         void SetItemLabel()
         {
+            if (node == null || node.Annotations.Count == 0) return;
             ShapeAnnotation annotation = new ShapeAnnotation
             {
                 ID = "annotation1",
@@ -631,6 +642,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void ResetLabel()
         {
+            if (node == null) return;
             DiagramObjectCollection<ShapeAnnotation> collection = new DiagramObjectCollection<ShapeAnnotation>();
             ShapeAnnotation annotation1 = new ShapeAnnotation
             {
@@ -648,6 +660,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void AddPort()
         {
+            if (node == null) return;
             PointPort port = new PointPort
             {
                 ID = "port5",
@@ -660,12 +673,14 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void RemovePort()
         {
+            if (node == null || node.Ports.Count < 2) return;
             // Removes the second port, not the first. The node must have at least two ports, which
             // a node that has only been through AddPort after ClearPort does not.
             node.Ports.RemoveAt(1);
         }
         void SetItemPort()
         {
+            if (node == null || node.Ports.Count == 0) return;
             PointPort port = new PointPort
             {
                 ID = "port6",
@@ -680,6 +695,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void ResetPort()
         {
+            if (node == null) return;
             DiagramObjectCollection<PointPort> collection = new DiagramObjectCollection<PointPort>();
             PointPort port1 = new PointPort
             {
@@ -703,14 +719,17 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void ClearPort()
         {
+            if (node == null) return;
             node.Ports.Clear();
         }
         /// <summary>
-        /// The gradient handlers below all need a selected node whose Style.Gradient is non-null.
-        /// Only node3 and node4 start with one, and GradientChange supplies one for any other node.
+        /// The gradient handlers below all need a selected node whose Style.Gradient is non-null,
+        /// and do nothing without one. Only node3 and node4 start with one, and GradientChange
+        /// supplies one for any other node.
         /// </summary>
         void AddStops()
         {
+            if (node?.Style.Gradient == null) return;
             GradientStop stop = new GradientStop
             {
                 Color = "red",
@@ -721,16 +740,19 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void RemoveStops()
         {
+            if (node?.Style.Gradient == null || node.Style.Gradient.Stops.Count < 2) return;
             // Removes the second stop, so at least two stops are needed.
             node.Style.Gradient.Stops.RemoveAt(1);
         }
         void SetItemStops()
         {
+            if (node?.Style.Gradient == null || node.Style.Gradient.Stops.Count == 0) return;
             // Needs at least one stop present.
             node.Style.Gradient.Stops[0] = new GradientStop { Color = "red", Offset = 25 };
         }
         void ResetStops()
         {
+            if (node?.Style.Gradient == null) return;
             // Keeps the current gradient object and its type, and swaps only its stop list.
             Gradient g = node.Style.Gradient;
             DiagramObjectCollection<GradientStop> collection = new DiagramObjectCollection<GradientStop>();
@@ -740,6 +762,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         }
         void ClearStops()
         {
+            if (node?.Style.Gradient == null) return;
             node.Style.Gradient.Stops.Clear();
         }
         /// <summary>
@@ -747,6 +770,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         /// </summary>
         public void GradientChange(ChangeEventArgs args)
         {
+            if (node == null) return;
             string selectedValue = args.Value.ToString();
             if (selectedValue == "linear")
             {

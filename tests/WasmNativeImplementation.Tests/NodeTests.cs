@@ -72,8 +72,15 @@ namespace WasmNativeImplementation.Tests
         {
             using var ctx = new BunitContext();
             var cut = ctx.Render<LabelWithSize>();
+            // before a node is picked the controls change nothing
+            cut.Find("input[type=number]").Change("45");
+            cut.FindAll("#properties select")[11].Change("Red");
+            Assert.Null(cut.Find("g#node3").GetAttribute("transform"));
             cut.Find("#selectionOption").Change("3");
             cut.Find("input[type=number]").Change("45");
+            Assert.Equal("rotate(45 450 100)", cut.Find("g#node3").GetAttribute("transform"));
+            // a cleared box leaves the angle as it is
+            cut.Find("input[type=number]").Change("");
             Assert.Equal("rotate(45 450 100)", cut.Find("g#node3").GetAttribute("transform"));
             cut.Find("input[value=Bold]").Click();
             cut.Find("input[value=Italic]").Click();
@@ -145,15 +152,21 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal("174", cut.FindAll("#node1 .e-port")[1].GetAttribute("y"));
             cut.Find("input[value=Remove-Port]").Click();
             Assert.Equal("294", cut.Find("#node1 .e-port").GetAttribute("x"));
-            // the boxes act on the first port of the selected node
-            cut.Find("g#node5").Click();
+            // the boxes act on the first port of the selected node: with none selected, on none
             var boxes = cut.FindAll("input[type=checkbox]");
+            boxes[0].Change(false);
+            Assert.Single(cut.FindAll("#node1 .e-port"));
+            cut.Find("g#node5").Click();
             boxes[0].Change(false);
             Assert.Empty(cut.FindAll("#node5 .e-port"));
             boxes[0].Change(true);
             Assert.Single(cut.FindAll("#node5 .e-port"));
             cut.FindAll("input[type=checkbox]")[1].Change(true);
             Assert.Empty(cut.FindAll("#node5 .e-port"));
+            // with node1's last port removed, the port controls have nothing to change
+            cut.Find("input[value=Remove-Port]").Click();
+            cut.FindAll("#properties select")[4].Change("Blue");
+            Assert.Empty(cut.FindAll("#node1 .e-port"));
         }
 
         [Fact]
@@ -225,6 +238,47 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal(2, diagram.Connectors.Count);
             Assert.NotEqual("connector1", diagram.Connectors[1].ID);
             Assert.StartsWith("M100 100 L200 100", cut.Find($"g[id='{diagram.Connectors[1].ID}'] path").GetAttribute("d"));
+        }
+
+        [Fact]
+        public void RestyleButtonsTurnTheOriginalsRedBeforeAnyCloneAndTheGroupCloneAfter()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<ClonningSample>();
+            var diagram = cut.FindComponent<SfDiagramWasm>().Instance;
+            cut.Find("input[value=Chahngenodeshape]").Click();
+            Assert.Equal("Red", cut.Find("g#node6 .e-figure path").GetAttribute("fill"));
+            // in on-screen order: node6's clone is at 4, node4's and node5's at 5 and 6, the group's at 7
+            cut.Find("input[value=CloneNode]").Click();
+            cut.Find("input[value=CloneGroup]").Click();
+            cut.Find("input[value=Changegroup]").Click();
+            Assert.Equal("Red", diagram.Nodes[7].Style.Fill);
+            Assert.NotEqual("Red", diagram.Nodes[6].Style.Fill);
+            Assert.NotEqual("Red", diagram.Nodes[3].Style.Fill);
+        }
+
+        [Fact]
+        public void CollectionButtonsLeaveTheDiagramWithoutTheirItem()
+        {
+            using var ctx = new BunitContext();
+            var cut = ctx.Render<CollectionChanges>();
+            void Click(int row, string button) => cut.FindAll("#properties tr")[row].QuerySelector($"input[value={button}]").Click();
+            var before = Drawn(cut);
+            // no node or connector picked yet
+            Click(4, "Add");
+            Click(5, "Add");
+            // "Connector 4" while three connectors exist picks none
+            cut.FindAll("select")[1].Change("3");
+            Click(5, "Add");
+            // node1 has no gradient for the stops to go in
+            cut.FindAll("select")[0].Change("0");
+            Click(7, "Add");
+            Assert.Equal(before, Drawn(cut));
+            // no label left to remove or replace
+            Click(4, "Clear");
+            Click(4, "Remove");
+            Click(4, "SetItem");
+            Assert.Empty(cut.FindAll("g#node1 .e-annotation"));
         }
 
         [Fact]

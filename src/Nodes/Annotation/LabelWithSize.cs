@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using Microsoft.AspNetCore.Components;
 using Syncfusion.Blazor.Diagrams.Wasm;
@@ -1447,6 +1448,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
 
     private void LabelWidthChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // The "null" option sends the string "undefined", which clears the label width back to
         // unset. Any other option value must be numeric text, or double.Parse throws.
         if (args.Value.ToString() == "undefined")
@@ -1463,6 +1465,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
 
     private void LabelHeightChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // Same scheme as the label width: "undefined" clears the height, and every other value is
         // parsed as a number.
         if (args.Value.ToString() == "undefined")
@@ -1477,6 +1480,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     }
     private void NodeWidthChange(ChangeEventArgs args)
     {
+        if (node == null) return;
 
         if (args.Value.ToString() == "undefined")
         {
@@ -1498,6 +1502,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     }
     private void NodeHeightChange(ChangeEventArgs args)
     {
+        if (node == null) return;
 
         // "undefined" clears the node height. Otherwise the option text becomes the new height; 0
         // is a valid choice and is passed through as is.
@@ -1515,6 +1520,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     }
     private void NodeMinWidthChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // "undefined" clears the minimum width. Options 0 to 200 set it directly; nothing here
         // checks the value against MaxWidth or the current Width.
         if (args.Value.ToString() == "undefined")
@@ -1531,6 +1537,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     }
     private void NodeMinHeightChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // Same pattern for the minimum height; the order between min and max is not checked here.
         if (args.Value.ToString() == "undefined")
         {
@@ -1546,6 +1553,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     }
     private void NodeMaxWidthChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // "undefined" clears the maximum width; other options set it. The value is not compared
         // with MinWidth.
         if (args.Value.ToString() == "undefined")
@@ -1562,6 +1570,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     }
     private void NodeMaxHeightChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // Same pattern for the maximum height.
         if (args.Value.ToString() == "undefined")
         {
@@ -1582,13 +1591,15 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
         // The label offset is a fraction of the node's bounds. For example, 0 is the left edge,
         // 0.5 the middle and 1 the right edge. Only the first annotation of the selected node
         // moves.
-        node.Annotations[0].Offset.X = double.Parse(args.Value.ToString());
+        if (node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetX)) return;
+        node.Annotations[0].Offset.X = offsetX;
 
     }
     private void LabelOffsetYChange(ChangeEventArgs args)
     {
         // Same fractions on the vertical axis: 0 is the top, 0.5 the middle, 1 the bottom.
-        node.Annotations[0].Offset.Y = double.Parse(args.Value.ToString());
+        if (node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetY)) return;
+        node.Annotations[0].Offset.Y = offsetY;
 
     }
 
@@ -1597,13 +1608,15 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     private void RotateAngleChange(ChangeEventArgs args)
     {
         // The number box limits the angle to 0 to 360 in steps of 5 when stepping. Typed text
-        // still reaches this parse as entered.
-        node.RotateAngle = double.Parse(args.Value.ToString());
+        // still reaches this parse as entered; a cleared box leaves the angle as it is.
+        if (node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double angle)) return;
+        node.RotateAngle = angle;
     }
 
     //Visibility of the label
     private void NodeVisibleChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // For a checkbox, Blazor sends a bool in ChangeEventArgs.Value, so a direct cast works
         // here. It applies to the first label of the selected node.
         node.Annotations[0].Visibility = (bool)args.Value;
@@ -1632,6 +1645,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     //Fill Text
     public void FillColorChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // The colour name goes to the label's fill as given. The options offer named colours and
         // "Transparent".
         node.Annotations[0].Style.Fill = (string)args.Value;
@@ -1639,6 +1653,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     //Text Align
     public void TextAlignChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // The option value must match a TextAlign member name exactly, since Enum.Parse here is
         // case-sensitive. A name with no match throws.
         node.Annotations[0].Style.TextAlign = (TextAlign)Enum.Parse(typeof(TextAlign), args.Value.ToString());
@@ -1646,6 +1661,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     //Text Decoration
     public void TextDecorationChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // Option values "None", "Overline", "Underline" and "LineThrough" are parsed by name into
         // TextDecoration. A renamed option must still match a member name.
         node.Annotations[0].Style.TextDecoration = (TextDecoration)Enum.Parse(typeof(TextDecoration), args.Value.ToString());
@@ -1653,12 +1669,14 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     //Text Overflow
     public void TextOverflowChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // Option values "Wrap", "Clip" and "Ellipsis" are parsed by name into TextOverflow.
         node.Annotations[0].Style.TextOverflow = (TextOverflow)Enum.Parse(typeof(TextOverflow), args.Value.ToString());
     }
     //Text Wrapping
     public void TextWrappingChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // Option values "WrapWithOverflow", "Wrap" and "NoWrap" are parsed by name into TextWrap.
         node.Annotations[0].Style.TextWrapping = (TextWrap)Enum.Parse(typeof(TextWrap), args.Value.ToString());
     }
@@ -1673,12 +1691,14 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     public void OpacityChange(ChangeEventArgs args)
     {
         // The number box offers 0 to 1 in steps of 0.1, for example 0.3 for a faint label. The
-        // parsed value is stored as it arrives.
-        node.Annotations[0].Style.Opacity = double.Parse(args.Value.ToString());
+        // parsed value is stored as it arrives; a cleared box leaves the opacity as it is.
+        if (node == null || !double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double opacity)) return;
+        node.Annotations[0].Style.Opacity = opacity;
     }
     //font size
     public void FontSizeChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // The option value is what gets applied, not its visible text. The option shown as "null"
         // sends 15.
         node.Annotations[0].Style.FontSize = double.Parse(args.Value.ToString());
@@ -1686,6 +1706,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     //Handle HorizontalAlignment
     public void LabelHAlignment(ChangeEventArgs args)
     {
+        if (node == null) return;
         // Parsed by name into HorizontalAlignment from "Stretch", "Left", "Right", "Center" or
         // "Auto".
         node.Annotations[0].HorizontalAlignment = (HorizontalAlignment)Enum.Parse(typeof(HorizontalAlignment), args.Value.ToString());
@@ -1693,6 +1714,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     //font family
     public async Task FontFamilyChange(ChangeEventArgs args)
     {
+        if (node == null) return;
         // The font change is batched and EndUpdate is awaited, so the handler's task finishes only
         // after the diagram has taken the new font.
         Diagram.BeginUpdate();
@@ -1702,6 +1724,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     //Handle VerticalAlignment
     public void LabelVAlignment(ChangeEventArgs args)
     {
+        if (node == null) return;
         // Parsed by name into VerticalAlignment from "Stretch", "Top", "Bottom", "Center" or
         // "Auto".
         node.Annotations[0].VerticalAlignment = (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), args.Value.ToString());
@@ -1710,6 +1733,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     //Make text bold
     public async Task EnableBold()
     {
+        if (node == null) return;
         Diagram.BeginUpdate();
         // Each click flips Bold on the first label of the selected node. Two clicks return it to
         // its starting state.
@@ -1728,6 +1752,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     //Make text italics
     public async Task EnableItalic()
     {
+        if (node == null) return;
         Diagram.BeginUpdate();
         // Each click flips Italic the same way, inside an awaited update batch.
         if (node.Annotations[0].Style.Italic)
@@ -1744,7 +1769,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     }
     /// <summary>
     /// The node that every side control edits. Only OnSelectNode assigns it, so the handlers act on
-    /// whichever shape was last picked in the Node Selection list.
+    /// whichever shape was last picked in the Node Selection list, and do nothing before a pick.
     /// </summary>
     Node node;
     /// <summary>

@@ -1,6 +1,7 @@
 #pragma warning disable BL0005
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -226,8 +227,8 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 
 
 
-            // node1 has exactly one port at the start, so the handlers that index Ports[0] without
-            // checking Count work until Remove-Port empties it. After that, those handlers throw.
+            // node1 has exactly one port at the start, so the handlers that change Ports[0] work
+            // until Remove-Port empties it. After that, those handlers do nothing.
             Node node1 = new Node()
             {
                 OffsetX = 300,
@@ -370,6 +371,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		{
 			var value = (string)args.Value;
 			Node node = (Node)this.NodeCollection[0];
+			if (node.Ports.Count == 0) return;
 			node.Ports[0].Style.Fill = value;
 		}
 		
@@ -377,6 +379,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		{
 			var value = (string)args.Value;
 			Node node = (Node)this.NodeCollection[0];
+			if (node.Ports.Count == 0) return;
 
 			node.Ports[0].Style.StrokeColor = value;
 		}
@@ -389,6 +392,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		{
 			double value = double.Parse(args.Value.ToString());
 			Node node = (Node)this.NodeCollection[0];
+			if (node.Ports.Count == 0) return;
 			node.Ports[0].Style.StrokeWidth = value;
 		}
 		
@@ -396,6 +400,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		{
 			double value = double.Parse(args.Value.ToString());
 			Node node = (Node)this.NodeCollection[0];
+			if (node.Ports.Count == 0) return;
 			node.Ports[0].Width = value;
 		}
 		/// <summary>
@@ -404,8 +409,9 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		/// </summary>
 		public void portOpacity(ChangeEventArgs args)
 		{
-			double value = double.Parse(args.Value.ToString());
+			if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double value)) return;
 			Node node = (Node)this.NodeCollection[0];
+			if (node.Ports.Count == 0) return;
 			node.Ports[0].Style.Opacity = value;
 			this.opacity = value;
 		}
@@ -413,6 +419,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		{
 			var value = (string)args.Value;
 			Node node = (Node)this.NodeCollection[0];
+			if (node.Ports.Count == 0) return;
 
 			node.Ports[0].Style.StrokeDashArray = value;
 		}
@@ -421,6 +428,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		{
 			double value = double.Parse(args.Value.ToString());
 			Node node = (Node)this.NodeCollection[0];
+			if (node.Ports.Count == 0) return;
 
 			node.Ports[0].Height = value;
 		}
@@ -485,15 +493,16 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		
 		/// <summary>
 		/// The visibility checkboxes act on the first selected node, not on NodeCollection[0], so a
-		/// node must be selected first. Each checkbox sets or clears only its own flag with | or
-		/// &amp; ~, and leaves the other visibility flags as they are. For example, Visible | Hover
-		/// with Hover cleared becomes Visible.
+		/// node must be selected first; with none selected they do nothing. Each checkbox sets or
+		/// clears only its own flag with | or &amp; ~, and leaves the other visibility flags as they
+		/// are. For example, Visible | Hover with Hover cleared becomes Visible.
 		/// </summary>
 		public void portvisibility(ChangeEventArgs args)
 		{
 			// This handler casts the value to bool. The other visibility handlers compare its text
 			// with "True".
 			var visibilty = (bool)args.Value;
+			if (diagram.SelectedItems.Nodes.Count == 0) return;
 			object actualObject = diagram.SelectedItems.Nodes[0];
 			Node node = actualObject as Node;
 			if (node.Ports.Count > 0)
@@ -511,6 +520,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portvisibilityHidden(ChangeEventArgs args)
 		{
 			var visibilty = args.Value.ToString();
+			if (diagram.SelectedItems.Nodes.Count == 0) return;
 			object actualObject = diagram.SelectedItems.Nodes[0];
 			Node node = actualObject as Node;
 			if (node.Ports.Count > 0)
@@ -528,6 +538,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portvisibilityHover(ChangeEventArgs args)
 		{
 			var visibilty = args.Value.ToString();
+			if (diagram.SelectedItems.Nodes.Count == 0) return;
 			object actualObject = diagram.SelectedItems.Nodes[0];
 			Node node = actualObject as Node;
 			if (node.Ports.Count > 0)
@@ -545,6 +556,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portvisibilityConnect(ChangeEventArgs args)
 		{
 			var visibilty = args.Value.ToString();
+			if (diagram.SelectedItems.Nodes.Count == 0) return;
 			object actualObject = diagram.SelectedItems.Nodes[0];
 			Node node = actualObject as Node;
 			if (node.Ports.Count > 0)
@@ -568,8 +580,9 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		/// </summary>
 		public void PortOffsetXChange(ChangeEventArgs args)
 		{
-			double value = double.Parse(args.Value.ToString());
+			if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double value)) return;
 			Node node = NodeCollection[0];
+			if (node.Ports.Count == 0) return;
 			node.Ports[0].Offset = new Point { X = value, Y = node.Ports[0].Offset.Y };
 			this.offsetX = value;
 		}
@@ -579,8 +592,9 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
         /// </summary>
         public void PortOffsetYChange(ChangeEventArgs args)
         {
-            double value = double.Parse(args.Value.ToString());
+            if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double value)) return;
             Node node = NodeCollection[0];
+            if (node.Ports.Count == 0) return;
             node.Ports[0].Offset = new Point { X = node.Ports[0].Offset.X, Y = value };
             this.offsetY = value;
         }
