@@ -84,16 +84,6 @@ namespace WasmNativeImplementation.Tests
             Assert.Equal("1 30 0.5", Range(inputs[4]));
         }
 
-        [Fact]
-        public void ScrollButtonScrollsTheBoxToItsOffsets()
-        {
-            using var ctx = new BunitContext();
-            ctx.JSInterop.Mode = JSRuntimeMode.Loose;
-            ctx.Render<Scroll>().Find("input[value=scroll]").Click();
-            // the left and the top offset both reach the page script
-            Assert.Equal<object>(new object[] { "parentDiv", 200d, 200d }, ctx.JSInterop.VerifyInvoke("onChangeScrollValues").Arguments);
-        }
-
         static string Rect(AngleSharp.Dom.IElement rect) => string.Join(",", new[] { "x", "y", "width", "height" }.Select(rect.GetAttribute));
 
         [Fact]
@@ -152,13 +142,16 @@ namespace WasmNativeImplementation.Tests
         }
 
         [Fact]
-        public void ScrollJsButtonAsksThePageScriptToScrollTheBox()
+        public void ScrollButtonsAskThePageScriptToScrollTheBox()
         {
             using var ctx = new BunitContext();
-            ctx.JSInterop.SetupVoid("onChangeScrollValues", "parentDiv", 200, 200);
+            ctx.JSInterop.Mode = JSRuntimeMode.Loose;
             var cut = ctx.Render<Scroll>();
+            cut.Find("input[value=scroll]").Click();
+            // the left and the top offset both reach the page script
+            Assert.Equal<object>(new object[] { "parentDiv", 200d, 200d }, ctx.JSInterop.VerifyInvoke("onChangeScrollValues").Arguments);
             cut.Find("input[value=scroll-Js]").Click();
-            ctx.JSInterop.VerifyInvoke("onChangeScrollValues");
+            ctx.JSInterop.VerifyInvoke("onChangeScrollValues", 2);
         }
 
         [Theory]
