@@ -32,7 +32,7 @@ namespace WasmNativeImplementation.Pages
                 __builder2.OpenComponent<Syncfusion.Blazor.Diagrams.Wasm.SnapSettings>(9);
                 // SnapConstraints.None turns off both the grid lines and snapping, so dragged
                 // nodes land exactly where they are dropped.
-                __builder2.AddAttribute(10, "Constraints", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Diagrams.Wasm.SnapConstraints>((Syncfusion.Blazor.Diagrams.Wasm.SnapConstraints)(Syncfusion.Blazor.Diagrams.Wasm.SnapConstraints.None)));
+                __builder2.AddAttribute(10, "Constraints", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Diagrams.Wasm.SnapConstraints>(Syncfusion.Blazor.Diagrams.Wasm.SnapConstraints.None));
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(11, "\r\n        ");
                 __builder2.OpenComponent<Syncfusion.Blazor.Diagrams.Wasm.DiagramTemplates>(12);
@@ -41,9 +41,9 @@ namespace WasmNativeImplementation.Pages
                 // with any other ID renders only whitespace.
                 __builder2.AddAttribute(13, "NodeTemplate", (Microsoft.AspNetCore.Components.RenderFragment<Syncfusion.Blazor.Diagrams.Wasm.Node>)((context) => (__builder3) => {
                     __builder3.AddMarkupContent(14, "\r\n");
-                    // The template context is cast to NodeBase to read the ID. Renaming "node1" in
-                    // OnInitialized without changing it here leaves that node empty.
-                    if (((Syncfusion.Blazor.Diagrams.Wasm.NodeBase)context).ID == "node1")
+                    // Renaming "node1" in OnInitialized without changing it here leaves that node
+                    // empty.
+                    if (context.ID == "node1")
                     {
                         __builder3.AddContent(15, "                        ");
                         __builder3.OpenComponent<Syncfusion.Blazor.CircularGauge.SfCircularGauge>(16);
@@ -245,7 +245,7 @@ namespace WasmNativeImplementation.Pages
                     }
                     // This is a separate if rather than an else, but the two IDs differ, so at
                     // most one branch ever runs for a node.
-                    if (((Syncfusion.Blazor.Diagrams.Wasm.NodeBase)context).ID == "node2")
+                    if (context.ID == "node2")
                     {
                         __builder3.AddContent(129, "                        ");
                         // No value is bound, so the nullable DateTime leaves the calendar with no
