@@ -198,7 +198,6 @@ double offsetX = 1;
                 this.nodes[i - 1].Style.StrokeWidth = 2;
                 this.nodes[i - 1].Style.StrokeDashArray = "2,2";
                 this.nodes[i - 1].Style.Opacity = 0.9d;
-                var r = this.nodes[i - 1].Style.GetType().ToString();
             }
           
                 
