@@ -495,15 +495,12 @@ namespace WasmNativeImplementation.Shared
                 // Item template. It runs once per data item, and context is that item.
                 listBuilder.AddAttribute(32, "Template", (RenderFragment<DataModel>)(context => itemBuilder =>
                 {
-                    // Copied into a local inside the template so that the click lambda captures
-                    // this row's item.
-                    var currentData = context;
                     itemBuilder.OpenElement(33, "div");
                     itemBuilder.AddAttribute(34, "class", "sf-list-li ");
                     // The callback is created with this component as receiver. After OnSelect
                     // returns, Blazor re-renders this component, and that re-render is what swaps
                     // the title, the sample and the notes.
-                    itemBuilder.AddAttribute(35, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, e => OnSelect(currentData)));
+                    itemBuilder.AddAttribute(35, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, e => OnSelect(context)));
                     itemBuilder.OpenElement(36, "span");
                     itemBuilder.AddAttribute(37, "class", "sf-list-text");
                     // AddContent encodes the text. This makes it different from the
