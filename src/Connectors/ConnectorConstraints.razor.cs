@@ -41,7 +41,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// <summary>
         /// The symbols shown in the palette
         /// </summary>
-        DiagramObjectCollection<NodeBase> Tnodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> flowSymbols = new DiagramObjectCollection<NodeBase>();
 
 
         DiagramConstraints diagramConstraints = DiagramConstraints.Default;
@@ -162,31 +162,31 @@ namespace WasmNativeImplementation.Pages.Connectors
             symbolSizeWidth = 80;
             symbolSizeHeight = 80;
             #region Flow Symbols
-            Tnodes = new DiagramObjectCollection<NodeBase>();
+            flowSymbols = new DiagramObjectCollection<NodeBase>();
             // Enables bridging in the diagram
             diagramConstraints |= DiagramConstraints.Bridging;
 
-            // Tnodes feeds only the palette. The canvas node that also uses the ID "node1" lives
+            // flowSymbols feeds only the palette. The canvas node that also uses the ID "node1" lives
             // in the separate nodes collection.
-            Node node1 = new Node()
+            Node decision = new Node()
             {
                 ID = "node1",
                 Shape = new FlowShape { Type = Shapes.Flow, Shape = FlowShapes.Decision },
             };
 
-            Tnodes.Add(node1);
-            Node node2 = new Node()
+            flowSymbols.Add(decision);
+            Node document = new Node()
             {
                 Shape = new FlowShape { Type = Shapes.Flow, Shape = FlowShapes.Document }
             };
 
-            Tnodes.Add(node2);
-            // Creates a fixed user handle1 as ports
+            flowSymbols.Add(document);
+            // Creates port21
             NodePorts2 = new DiagramObjectCollection<PointPort>();
             // Port offsets are fractions of the node size. (0,0) is the top-left corner, (0.5,0.5)
             // the centre and (1,0.5) the middle of the right edge. On a 50 by 50 node, (1,0.5)
             // lands at 50,25 from the top-left.
-            PointPort fixedUserHandle1 = new PointPort()
+            PointPort port21 = new PointPort()
             {
                 ID = "port21",
                 // Sets the position of port
@@ -205,9 +205,9 @@ namespace WasmNativeImplementation.Pages.Connectors
             };
             // port22 below sets no Constraints, so it keeps the library default. port21 and port23
             // explicitly allow both incoming and outgoing connections.
-            NodePorts2.Add(fixedUserHandle1);
-            // Creates a fixed user handle2 as ports
-            PointPort fixedUserHandle2 = new PointPort()
+            NodePorts2.Add(port21);
+            // Creates port22
+            PointPort port22 = new PointPort()
             {
                 ID = "port22",
                 // Sets the position of port
@@ -223,9 +223,9 @@ namespace WasmNativeImplementation.Pages.Connectors
                     StrokeColor = "blue"
                 }
             };
-            NodePorts2.Add(fixedUserHandle2);
-            // Creates a fixed user handle3 as ports
-            PointPort fixedUserHandle3 = new PointPort()
+            NodePorts2.Add(port22);
+            // Creates port23
+            PointPort port23 = new PointPort()
             {
                 ID = "port23",
                 // Sets the position of port
@@ -242,11 +242,11 @@ namespace WasmNativeImplementation.Pages.Connectors
                     StrokeColor = "blue"
                 }
             };
-            NodePorts2.Add(fixedUserHandle3);
+            NodePorts2.Add(port23);
 
             #region Nodes
             // Defines the first node
-            Node node = new Node()
+            Node node1 = new Node()
             {
 
                 // Sets the unique id for the node
@@ -282,14 +282,14 @@ namespace WasmNativeImplementation.Pages.Connectors
             };
 
             // Disables resizing the node towards east and north
-            node.Constraints &= ~(NodeConstraints.ResizeEast | NodeConstraints.ResizeNorth);
+            node1.Constraints &= ~(NodeConstraints.ResizeEast | NodeConstraints.ResizeNorth);
 
             // Adds the node to the nodes collection
-            nodes.Add(node);
+            nodes.Add(node1);
             #endregion
             #region Nodes
             // Defines node2
-            Node node3 = new Node()
+            Node node2 = new Node()
             {
 
                 // Sets the unique id for the node
@@ -303,15 +303,15 @@ namespace WasmNativeImplementation.Pages.Connectors
                 Width = 50,
                 Height = 50,
 
-                // Adds the fixed user handle object to the ports of the node
+                // Adds the ports port21 to port23 to the node
                 Ports = NodePorts2
             };
 
             // Adds the node to the nodes collection
-            nodes.Add(node3);
+            nodes.Add(node2);
 
             // Defines node3
-            Node node4 = new Node()
+            Node node3 = new Node()
             {
 
                 // Sets the unique id for the node
@@ -327,7 +327,7 @@ namespace WasmNativeImplementation.Pages.Connectors
             };
 
             // Adds the node to the nodes collection
-            nodes.Add(node4);
+            nodes.Add(node3);
             #endregion
             #region Connectors
             // Defines the first connector
@@ -702,10 +702,10 @@ namespace WasmNativeImplementation.Pages.Connectors
             });
             #endregion
             
-            // Palettes is assigned last so that it wraps the finished Tnodes collection.
+            // Palettes is assigned last so that it wraps the finished flowSymbols collection.
             Palettes = new DiagramObjectCollection<Palette>
             {
-                new Palette { Symbols=Tnodes, Title="Flow Shapes", Id="Flow Shapes" }
+                new Palette { Symbols=flowSymbols, Title="Flow Shapes", Id="Flow Shapes" }
             };
         }
         /// <summary>
@@ -723,7 +723,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         /// This turns the user handle flag on or off for the whole selector rather than for a
         /// single item.
         /// </summary>
-        private void ValueChange2(object value)
+        private void UserHandle(object value)
         {
             var args = value as ChangeEventArgs;
             if ((bool)args.Value)
@@ -1090,13 +1090,13 @@ namespace WasmNativeImplementation.Pages.Connectors
         {
             diagram.ClearSelection();
         }
-        private void OnRotate()
+        private void OnScale()
         {
             // This scales the selection by 1.2 across and 1 down, about its centre (0.5, 0.5). A
             // 100-wide node becomes 120 wide and keeps its height.
             diagram.Scale(diagram.SelectedItems, 1.2, 1, new Point(0.5, 0.5));
         }
-        private void ValueChange7(object value)
+        private void SnapToLines(object value)
         {
             var args = value as ChangeEventArgs;
             if ((bool)args.Value)
