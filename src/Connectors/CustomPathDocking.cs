@@ -22,7 +22,7 @@ namespace WasmNativeImplementation.Pages.Connectors
 
             builder.OpenElement(1, "div");
             builder.AddAttribute(2, "id", "properties");
-            AddButton(builder, 3, null, "AddCustomPath", AddImage);
+            AddButton(builder, 3, null, "AddCustomPath", AddCustomPath);
             builder.AddMarkupContent(4, "\r\n    <br>\r\n    ");
             AddButton(builder, 5, null, "AddPathConnector", AddCon);
             builder.AddMarkupContent(6, "\r\n    <br>\r\n    ");
@@ -132,7 +132,7 @@ namespace WasmNativeImplementation.Pages.Connectors
             connectors.Add(connector1);
              }
    
-        private void AddImage()
+        private void AddCustomPath()
         {
             Node node1 = new Node()
             {
@@ -156,14 +156,14 @@ namespace WasmNativeImplementation.Pages.Connectors
 
             // This targets "node1", which exists only after AddCustomPath has been clicked;
             // clicking this button first leaves a connector whose target ID matches no node.
-            Connector connector1 = new Connector()
+            Connector connector = new Connector()
             {
                 ID = "connector" + (4 + ++pathConnectors),
                 SourcePoint = new Point() { X = 200, Y = 400 },
                 TargetID = "node1",
                 Type = Segments.Straight
             };
-            connectors.Add(connector1);
+            connectors.Add(connector);
         }
         private void Addtext()
         {
