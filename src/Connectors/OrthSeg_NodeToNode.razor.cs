@@ -126,25 +126,25 @@ namespace WasmNativeImplementation.Pages.Connectors
 
             var directions = new Direction[] { Direction.Right, Direction.Left, Direction.Top, Direction.Bottom };
             var ports = new string[] { "port1", "port2", "port3", "port4" };
-            var sourceNodeIds = new string[] { "node0", "node2", "node6", "node8" };
-            var targetNodeIds = new string[] { "node3", "node1", "node7", "node5" };
+            var targetNodeIds = new string[] { "node0", "node2", "node6", "node8" };
+            var sourceNodeIds = new string[] { "node3", "node1", "node7", "node5" };
 
             // The id counter runs across both loops, so the 16 connectors get the unique IDs
             // connector0 to connector15.
             int id = 0;
-            for (int i = 0; i < targetNodeIds.Length; i++)
+            for (int i = 0; i < sourceNodeIds.Length; i++)
             {
                 // Every node pair gets one connector per entry in directions, so four connectors
                 // share the same two endpoints.
-                for (int j2 = 0; j2 < directions.Length; j2++)
+                for (int d = 0; d < directions.Length; d++)
                 {
                     var connector = new Connector()
                     {
                         ID = "connector" + id,
                         Type = Segments.Orthogonal,
                         
-                        TargetID = sourceNodeIds[i],
-                        SourceID = targetNodeIds[i],
+                        TargetID = targetNodeIds[i],
+                        SourceID = sourceNodeIds[i],
                     };
                     connectors.Add(connector);
                     id++;

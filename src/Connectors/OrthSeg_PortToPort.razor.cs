@@ -56,10 +56,10 @@ namespace WasmNativeImplementation.Pages.Connectors
         protected override void OnInitialized()
         {
 
-            // i is the column multiplier, x the column spacing and s the row Y. Columns fall at X
+            // i is the column multiplier, x the column spacing and y the row Y. Columns fall at X
             // = 100, 400, 700 and rows at Y = 100, 300, 500.
             int i = 1;
-            int s = 100;
+            int y = 100;
             int x = 100;
 
             Direction[] directions = {
@@ -100,7 +100,7 @@ namespace WasmNativeImplementation.Pages.Connectors
                 {
                     ID = "node" + j,
                     OffsetX = i * x,
-                    OffsetY = s,
+                    OffsetY = y,
                     Width = 50,
                     Height = 50,
                     Ports = new DiagramObjectCollection<PointPort>()
@@ -167,18 +167,18 @@ namespace WasmNativeImplementation.Pages.Connectors
                 i = i + 3;
 
                 // After three columns i reaches 10 (1, 4, 7, then 10), so it wraps to the first
-                // column and s moves down one row.
+                // column and y moves down one row.
                 if (i == 10)
                 {
                     i = 1;
                     x = 100;
-                    s = s + 200;
+                    y = y + 200;
                 }
             }
             // A running counter keeps connector IDs unique across all four nested loops.
             int id = 0;
 
-            for (int s_3 = 0; s_3 < sources.Length; s_3++)
+            for (int k = 0; k < sources.Length; k++)
             {
                 for (int p1 = 0; p1 < ports.Length; p1++)
                 {
@@ -190,16 +190,16 @@ namespace WasmNativeImplementation.Pages.Connectors
                         for (int d = 0; d < directions.Length; d++)
                         {
                             // create a connector
-                            Connector connectors1 = new Connector
+                            Connector connector = new Connector
                             {
                                 ID = "connector" + id,
                                 Type = Segments.Orthogonal,
-                                TargetID = targets[s_3],
-                                SourceID = sources[s_3],
+                                TargetID = targets[k],
+                                SourceID = sources[k],
                                 SourcePortID = ports[p1],
                                 TargetPortID = ports[p2],
                             };
-                            connectors.Add(connectors1);
+                            connectors.Add(connector);
                             id++;
                         }
                     }
