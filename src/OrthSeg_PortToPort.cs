@@ -18,8 +18,8 @@ namespace WasmNativeImplementation.Pages
             __builder.AddAttribute(1, "ID", "diagram");
             __builder.AddAttribute(2, "Width", "1000px");
             __builder.AddAttribute(3, "Height", "1000px");
-            __builder.AddAttribute(4, "Nodes", (global::Syncfusion.Blazor.Diagrams.Wasm.DiagramObjectCollection<Node>)nodes);
-            __builder.AddAttribute(5, "Connectors", (global::Syncfusion.Blazor.Diagrams.Wasm.DiagramObjectCollection<Connector>)connectors);
+            __builder.AddAttribute(4, "Nodes", nodes);
+            __builder.AddAttribute(5, "Connectors", connectors);
             __builder.CloseComponent();
         }
 
