@@ -25,10 +25,10 @@ namespace WasmNativeImplementation.Pages
 
         protected override void OnInitialized()
         {
-            // j steps 1, 4, 7, so OffsetX = j * cordY gives columns at 100, 400 and 700. cordX is
+            // j steps 1, 4, 7, so OffsetX = j * cordX gives columns at 100, 400 and 700. cordY is
             // the row's OffsetY: 100, then 300, then 500. Together they lay out a 3x3 grid, node0
             // to node8 in row order.
-            int j = 1, cordX = 100, cordY = 100;
+            int j = 1, cordY = 100, cordX = 100;
             for (int i = 0; i < 9; i++)
             {
                 // Port IDs repeat on every node. Connectors pick a port by node ID plus port ID,
@@ -36,8 +36,8 @@ namespace WasmNativeImplementation.Pages
                 var node = new Node
                 {
                     ID = "node" + i,
-                    OffsetX = j * cordY,
-                    OffsetY = cordX,
+                    OffsetX = j * cordX,
+                    OffsetY = cordY,
                     Width = 50,
                     Height = 50,
                     Ports = new DiagramObjectCollection<PointPort>()
@@ -84,7 +84,7 @@ namespace WasmNativeImplementation.Pages
 
                 j += 3;
                 // After the third column j reaches 10. This reset starts the next row.
-                if (j == 10) { j = 1; cordY = 100; cordX += 200; }
+                if (j == 10) { j = 1; cordX = 100; cordY += 200; }
             }
             var Directionarr = new[]
             {
