@@ -21,74 +21,32 @@ namespace WasmNativeImplementation.Pages.Connectors
             __builder.OpenElement(0, "input");
             __builder.AddAttribute(1, "type", "button");
             __builder.AddAttribute(2, "value", "Save");
-            __builder.AddAttribute(3, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, 
-#nullable restore
-#line 95 "BezierSegment1.razor"
-             Save
-
-#line default
-#line hidden
-#nullable disable
-            ));
+            __builder.AddAttribute(3, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, Save));
             __builder.CloseElement();
             __builder.AddMarkupContent(4, "\r\n");
             __builder.OpenElement(5, "input");
             __builder.AddAttribute(6, "type", "button");
             __builder.AddAttribute(7, "value", "Load");
-            __builder.AddAttribute(8, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, 
-#nullable restore
-#line 96 "BezierSegment1.razor"
-             Load
-
-#line default
-#line hidden
-#nullable disable
-            ));
+            __builder.AddAttribute(8, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, Load));
             __builder.CloseElement();
             __builder.AddMarkupContent(9, "\r\n");
             __builder.OpenComponent<Syncfusion.Blazor.Diagrams.Wasm.SfDiagramWasm>(10);
             __builder.AddAttribute(11, "Width", "1000px");
             __builder.AddAttribute(12, "Height", "500px");
-            __builder.AddAttribute(13, "Nodes", 
-#nullable restore
-#line 98 "BezierSegment1.razor"
-                   nodes
-
-#line default
-#line hidden
-#nullable disable
-            );
+            __builder.AddAttribute(13, "Nodes", nodes);
             // The two-way binding writes the diagram's updated collection back into the field, so
             // the nodes field follows changes made inside the diagram, including a Load.
             __builder.AddAttribute(14, "NodesChanged", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback<Syncfusion.Blazor.Diagrams.Wasm.DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.Node>>>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Syncfusion.Blazor.Diagrams.Wasm.DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.Node>>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => nodes = __value, nodes))));
-            __builder.AddAttribute(15, "Connectors", 
-#nullable restore
-#line 98 "BezierSegment1.razor"
-                                             connectors
-
-#line default
-#line hidden
-#nullable disable
-            );
+            __builder.AddAttribute(15, "Connectors", connectors);
             __builder.AddAttribute(16, "ConnectorsChanged", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback<Syncfusion.Blazor.Diagrams.Wasm.DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.Connector>>>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Syncfusion.Blazor.Diagrams.Wasm.DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.Connector>>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => connectors = __value, connectors))));
             // Captures the diagram instance that Save and Load call; the field stays null until
             // this capture runs on render.
             __builder.AddComponentReferenceCapture(17, (__value) => {
-#nullable restore
-#line 98 "BezierSegment1.razor"
-                                                                                  diagram = (Syncfusion.Blazor.Diagrams.Wasm.SfDiagramWasm)__value;
-
-#line default
-#line hidden
-#nullable disable
+                diagram = (Syncfusion.Blazor.Diagrams.Wasm.SfDiagramWasm)__value;
             }
             );
             __builder.CloseComponent();
         }
-        #pragma warning restore 1998
-#nullable restore
-#line 100 "BezierSegment1.razor"
-       
 
     /// <summary>
     /// Nodes and connectors are filled here, before the first render, so the diagram's initial
@@ -281,9 +239,5 @@ namespace WasmNativeImplementation.Pages.Connectors
         // a new Save reloads the same snapshot.
         await diagram.LoadDiagram(data);
     }
-
-#line default
-#line hidden
-#nullable disable
     }
 }
