@@ -74,7 +74,7 @@ namespace WasmNativeImplementation.Pages.layout
 			builder.OpenElement(22, "input");
 			builder.AddAttribute(23, "type", "button");
 			builder.AddAttribute(24, "value", "AddNode");
-			builder.AddAttribute(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, AddImage));
+			builder.AddAttribute(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, AddNode));
 			builder.CloseElement();
 			builder.AddMarkupContent(26, "\r\n");
 			builder.CloseElement();
@@ -538,11 +538,11 @@ namespace WasmNativeImplementation.Pages.layout
 			if (!int.TryParse(args.Value.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int n)) return;
 			right = n;
 		}
-		private async System.Threading.Tasks.Task AddImage()
+		private async System.Threading.Tasks.Task AddNode()
 		{
 
 			// The first click builds node18 and connector17, the next node19 and connector18, and so on.
-			Node n7 = new Node()
+			Node node = new Node()
 			{
 				ID = "node" + (18 + leaves),
 				Width = 70,
@@ -555,9 +555,9 @@ namespace WasmNativeImplementation.Pages.layout
 			diagram.BeginUpdate();
 			// The node is added before the connector because the connector's TargetID refers to
 			// the new node.
-			await nodes.AddAsync(n7);
+			await nodes.AddAsync(node);
 
-			Connector c12 = new Connector()
+			Connector connector = new Connector()
 			{
 				ID = "connector" + (17 + leaves),
 				TargetDecorator = new Decorator()
@@ -566,12 +566,12 @@ namespace WasmNativeImplementation.Pages.layout
 					PathData = "M20 12 L4 12 L4 22 L22 22 L22 14 L20 14 L20 12 L22 14 Z"
 				}
 			};
-			c12.SourceID = "node17";
+			connector.SourceID = "node17";
 			// node17 defines a port "right" at X=1, so the new branch leaves from the right edge
 			// of node17.
-			c12.SourcePortID = "right";
-			c12.TargetID = n7.ID;
-			await connectors.AddAsync(c12);
+			connector.SourcePortID = "right";
+			connector.TargetID = node.ID;
+			await connectors.AddAsync(connector);
 			leaves++;
 			// The tree gains a node, so positions are computed again with the current spacing and
 			// orientation.
