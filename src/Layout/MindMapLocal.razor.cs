@@ -428,7 +428,7 @@ namespace WasmNativeImplementation.Pages.layout
 			(connector as Connector).TargetDecorator.Shape = DecoratorShapes.Arrow;
 		}
 
-		void OnSelectNode(Microsoft.AspNetCore.Components.ChangeEventArgs args)
+		void OnOrientationChanged(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
 			// Values other than the four listed leave the orientation unchanged; a null Value
 			// throws on ToString.

@@ -74,7 +74,7 @@ namespace WasmNativeImplementation.Pages.layout
             builder.OpenElement(3, "table");
             AddSelectRow(builder, 4, " Fixed Node ", OnFixedNode, "FixedNode",
                 ("Null", "Null "), ("Node1", "Node1 "), ("Node2", "Node2"), ("Node3", "Node3"), ("Node4", "Node4"));
-            AddSelectRow(builder, 5, " Orientation ", OnSelectNode, "Orientation",
+            AddSelectRow(builder, 5, " Orientation ", OnOrientationChanged, "Orientation",
                 ("topToBottom", "Top to Bottom "), ("bottomToTop", "Bottom to top"), ("rightToLeft", "Right to left"), ("leftToRight", "Left to right"));
             AddSelectRow(builder, 6, " Horizontal Alignment ", horizontal, "HorizontalAlignment",
                 ("topToBottom", "Auto"), ("bottomToTop", "Left"), ("rightToLeft", "Right"), ("leftToRight", "Center"));
@@ -336,7 +336,7 @@ namespace WasmNativeImplementation.Pages.layout
             // fields take effect right away.
             diagram.DoLayout();
         }
-        private void OnSelectNode(ChangeEventArgs args)
+        private void OnOrientationChanged(ChangeEventArgs args)
         {
             string orient = args.Value.ToString();
             switch (orient)
