@@ -91,7 +91,7 @@ namespace WasmNativeImplementation.Pages.Layout
         private void RenderDiagramSettings(RenderTreeBuilder builder)
         {
             builder.OpenComponent<DataSourceSettings>(0);
-            builder.AddAttribute(1, "DataSource", (object)DataSource);
+            builder.AddAttribute(1, "DataSource", DataSource);
             // Binding Id to Name and ParentId to Category builds the tree from the flat list.
             builder.AddAttribute(2, "Id", "Name");
             builder.AddAttribute(3, "ParentId", "Category");

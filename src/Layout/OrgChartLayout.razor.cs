@@ -14,7 +14,7 @@ namespace WasmNativeImplementation.Pages.layout
     /// <summary>
     /// Represents the OrgChart layout.
     /// </summary>
-    [RouteAttribute("/OrgChartLayout")]
+    [Route("/OrgChartLayout")]
     public class OrgChartLayout : ComponentBase
     {
         #region Private Field
@@ -338,8 +338,7 @@ namespace WasmNativeImplementation.Pages.layout
         }
         private void OnOrientationChanged(ChangeEventArgs args)
         {
-            string orient = args.Value.ToString();
-            switch (orient)
+            switch (args.Value.ToString())
             {
                 case "topToBottom":
                     oreintation = LayoutOrientation.TopToBottom;
@@ -422,8 +421,7 @@ namespace WasmNativeImplementation.Pages.layout
         /// </summary>
         private void OnRowsChanged(ChangeEventArgs args)
         {
-            var rowsValue = args.Value.ToString();
-            switch (rowsValue)
+            switch (args.Value.ToString())
             {
                 case "0":
                     rows = 0;
@@ -445,8 +443,7 @@ namespace WasmNativeImplementation.Pages.layout
 
         private void horizontal(ChangeEventArgs args)
         {
-            string horizontal = args.Value.ToString();
-            switch (horizontal)
+            switch (args.Value.ToString())
             {
                 case "topToBottom":
                     horizontalAlignment = HorizontalAlignment.Auto;
@@ -464,8 +461,7 @@ namespace WasmNativeImplementation.Pages.layout
         }
         private void vertical(ChangeEventArgs args)
         {
-            string verticalValue = args.Value.ToString();
-            switch (verticalValue)
+            switch (args.Value.ToString())
             {
                 case "topToBottom":
                     verticalAlignment = VerticalAlignment.Top;
