@@ -14,7 +14,7 @@ namespace WasmNativeImplementation.Pages.layout
     /// <summary>
     /// Represents the OrgChart layout.
     /// </summary>
-    [RouteAttribute("/OrgChartLayout")]
+    [Route("/OrgChartLayout")]
     public class OrgChartLayout : ComponentBase
     {
         #region Private Field
@@ -74,7 +74,7 @@ namespace WasmNativeImplementation.Pages.layout
             builder.OpenElement(3, "table");
             AddSelectRow(builder, 4, " Fixed Node ", OnFixedNode, "FixedNode",
                 ("Null", "Null "), ("Node1", "Node1 "), ("Node2", "Node2"), ("Node3", "Node3"), ("Node4", "Node4"));
-            AddSelectRow(builder, 5, " Orientation ", OnSelectNode, "Orientation",
+            AddSelectRow(builder, 5, " Orientation ", OnOrientationChanged, "Orientation",
                 ("topToBottom", "Top to Bottom "), ("bottomToTop", "Bottom to top"), ("rightToLeft", "Right to left"), ("leftToRight", "Left to right"));
             AddSelectRow(builder, 6, " Horizontal Alignment ", horizontal, "HorizontalAlignment",
                 ("topToBottom", "Auto"), ("bottomToTop", "Left"), ("rightToLeft", "Right"), ("leftToRight", "Center"));
@@ -336,10 +336,9 @@ namespace WasmNativeImplementation.Pages.layout
             // fields take effect right away.
             diagram.DoLayout();
         }
-        private void OnSelectNode(ChangeEventArgs args)
+        private void OnOrientationChanged(ChangeEventArgs args)
         {
-            string orient = args.Value.ToString();
-            switch (orient)
+            switch (args.Value.ToString())
             {
                 case "topToBottom":
                     oreintation = LayoutOrientation.TopToBottom;
@@ -422,8 +421,7 @@ namespace WasmNativeImplementation.Pages.layout
         /// </summary>
         private void OnRowsChanged(ChangeEventArgs args)
         {
-            var rowsValue = args.Value.ToString();
-            switch (rowsValue)
+            switch (args.Value.ToString())
             {
                 case "0":
                     rows = 0;
@@ -445,8 +443,7 @@ namespace WasmNativeImplementation.Pages.layout
 
         private void horizontal(ChangeEventArgs args)
         {
-            string horizontal = args.Value.ToString();
-            switch (horizontal)
+            switch (args.Value.ToString())
             {
                 case "topToBottom":
                     horizontalAlignment = HorizontalAlignment.Auto;
@@ -464,8 +461,7 @@ namespace WasmNativeImplementation.Pages.layout
         }
         private void vertical(ChangeEventArgs args)
         {
-            string verticalValue = args.Value.ToString();
-            switch (verticalValue)
+            switch (args.Value.ToString())
             {
                 case "topToBottom":
                     verticalAlignment = VerticalAlignment.Top;
