@@ -54,7 +54,7 @@ namespace WasmNativeImplementation.Pages
 
         }
 
-        private void UpdateHeading()
+        private void AddSymbols()
         {
             Node Flow = new Node()
             {
@@ -119,13 +119,13 @@ namespace WasmNativeImplementation.Pages
         }
 
 
-        private void UpdateHeading1()
+        private void RemoveSymbol()
         {
             // Removes the symbol with ID "node1" from the "Flow Shapes" palette.
             PaletteInstance.RemovePaletteItem("Flow Shapes", "node1");
         }
 
-        private void UpdateHeading2()
+        private void AddPalettes()
         {
             DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette> palettes = new DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette>();
 
@@ -177,7 +177,7 @@ namespace WasmNativeImplementation.Pages
         /// Adds the Decision node and the native node straight into the first palette's symbol
         /// collection. A palette must already exist, or the [0] index fails.
         /// </summary>
-        private void UpdateHeading5()
+        private void AddSymbolsToFirstPalette()
         {
             Node node = new Node()
             {
@@ -206,7 +206,7 @@ namespace WasmNativeImplementation.Pages
         /// Only the Process node goes into the new palette, whose ID is "newplaetteFlow Shapes".
         /// The Decision node and native node are built but never added.
         /// </summary>
-        private void UpdateHeading6()
+        private void AddPalette()
         {
             DiagramObjectCollection<NodeBase> nodes = new DiagramObjectCollection<NodeBase>();
             nodes = new DiagramObjectCollection<NodeBase>();
@@ -247,13 +247,13 @@ namespace WasmNativeImplementation.Pages
             });
         }
 
-        private void UpdateHeading3()
+        private void RemoveFlowShapesPalette()
         {
-            // Removes the palette whose ID is "Flow Shapes", the ID given in UpdateHeading8.
+            // Removes the palette whose ID is "Flow Shapes", the ID given in ReplacePalettes.
             PaletteInstance.RemovePalettes("Flow Shapes");
         }
 
-        private void UpdateHeading8()
+        private void ReplacePalettes()
         {
             DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette> palettes = new DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette>();
             palettes.Add(new Syncfusion.Blazor.Diagram.SymbolPalette.Palette()
@@ -272,17 +272,17 @@ namespace WasmNativeImplementation.Pages
         /// These three handlers each change only the first palette and need at least one palette to
         /// exist.
         /// </summary>
-        private void UpdateHeading9()
+        private void SetHeaderIcon()
         {
             PaletteInstance.Palettes[0].IconCss = "e-ddb-icons e-basssic";
         }
 
-        private void UpdateHeading10()
+        private void SetHeaderTitle()
         {
             PaletteInstance.Palettes[0].Title = "NewTitle";
         }
 
-        private void UpdateHeading11()
+        private void CollapseFirstPalette()
         {
             PaletteInstance.Palettes[0].IsExpanded = false;
         }
@@ -335,7 +335,7 @@ namespace WasmNativeImplementation.Pages
         /// Replaces all symbols in the first palette with the rectangle through the heptagon plus
         /// the native node.
         /// </summary>
-        private void UpdateHeading7()
+        private void ReplaceSymbolsOfFirstPalette()
         {
             Node Nativenode = new Node()
             {

@@ -40,7 +40,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
         /// Adds three symbols to the palette with ID "Flow Shapes". Calling this again adds further
         /// items that reuse the same symbol IDs.
         /// </summary>
-        void UpdateHeading()
+        void AddSymbols()
         {
             Node node = new()
             {
@@ -84,14 +84,14 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
             };
             PaletteInstance.AddPaletteItem("Flow Shapes", node2);
         }
-        void UpdateHeading1()
+        void RemoveSymbol()
         {
             PaletteInstance.RemovePaletteItem("Flow Shapes", "node1");
         }
 
 
 
-        void UpdateHeading2()
+        void AddPalettes()
         {
             DiagramObjectCollection<Palette> Palettes = new DiagramObjectCollection<Palette>();
             // T4nodes and T3nodes are fields. Other handlers reuse T3nodes later, so this method
@@ -217,7 +217,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
         /// The symbols are added straight into the first palette's collection instead of going
         /// through AddPaletteItem. This fails when no palettes exist.
         /// </summary>
-        void UpdateHeading5()
+        void AddSymbolsToFirstPalette()
         {
             Node node = new()
             {
@@ -236,7 +236,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
             PaletteInstance.Palettes[0].Symbols.Add(node1);
         }
 
-        void UpdateHeading6()
+        void AddPalette()
         {
             DiagramObjectCollection<NodeBase> T3nodes = new DiagramObjectCollection<NodeBase>() {
 
@@ -270,13 +270,13 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
             PaletteInstance.Palettes.Add(NewPalette);
         }
 
-        void UpdateHeading3()
+        void RemoveFlowShapesPalette()
         {
             // Removal is by palette ID, not by title.
             PaletteInstance.RemovePalettes("Flow Shapes");
         }
 
-        void UpdateHeading8()
+        void ReplacePalettes()
         {
             var Palettes = new DiagramObjectCollection<Palette>()
       {
@@ -288,22 +288,23 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
         }
       };
             // The component's own Palettes field is replaced, not the instance's. T3nodes is null
-            // here unless UpdateHeading2 has already run.
+            // here unless AddPalettes has already run.
             this.Palettes = Palettes;
         }
 
-        void UpdateHeading9()
+        void SetHeaderIcon()
         {
-            // Handlers 9 to 11 always act on index 0 and fail when the palette list is empty.
+            // This handler and the next two always act on index 0 and fail when the palette list
+            // is empty.
             PaletteInstance.Palettes[0].IconCss = "e-ddb-icons e-basssic";
         }
 
-        void UpdateHeading10()
+        void SetHeaderTitle()
         {
             PaletteInstance.Palettes[0].Title = "NewTitle";
         }
 
-        void UpdateHeading11()
+        void CollapseFirstPalette()
         {
             // Collapses the first palette. Nothing in this class sets Expanded back to true.
             PaletteInstance.Palettes[0].Expanded = false;
@@ -346,7 +347,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
             symbolSizeHeight = double.Parse(args.Value.ToString());
         }
 
-        void UpdateHeading7()
+        void ReplaceSymbolsOfFirstPalette()
         {
             DiagramObjectCollection<NodeBase> Nodes;
             Node nativeNode = new()
