@@ -29,13 +29,13 @@ namespace WasmNativeImplementation.Pages
         /// Typed as NodeBase rather than Node, so these collections can hold connectors as well as
         /// shapes.
         /// </summary>
-        DiagramObjectCollection<NodeBase> Tnodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T6nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T2nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T3nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T4nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T5nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> Gnodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T7nodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> flowSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> nativeSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> connectorSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> bpmnSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> basicSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> imageSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> groupSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> htmlSymbols = new DiagramObjectCollection<NodeBase>();
     }
 }

@@ -129,8 +129,8 @@ namespace WasmNativeImplementation.Pages
         {
             DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette> palettes = new DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette>();
 
-            T4nodes = new DiagramObjectCollection<NodeBase>();
-            Node T4node1 = new Node()
+            basicSymbols = new DiagramObjectCollection<NodeBase>();
+            Node basicNode = new Node()
             {
                 ID = "NewNode",
                 Shape = new BasicShape()
@@ -139,7 +139,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Rectangle
                 }
             };
-            T4nodes.Add(T4node1);
+            basicSymbols.Add(basicNode);
 
 
             Node Nativenode = new Node()
@@ -151,16 +151,16 @@ namespace WasmNativeImplementation.Pages
                 }
             };
 
-            // The first new palette reuses T3nodes, and the second holds the rectangle node
+            // The first new palette reuses bpmnSymbols, and the second holds the rectangle node
             // "NewNode". The native node created above is not added.
             palettes = new DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette>()
             {
                 new Syncfusion.Blazor.Diagram.SymbolPalette.Palette()
-                {  Symbols = T3nodes,
+                {  Symbols = bpmnSymbols,
                   Title = "New palette1",
                   ID = "newPalette1"},
                new Syncfusion.Blazor.Diagram.SymbolPalette.Palette()
-                {  Symbols = T4nodes,
+                {  Symbols = basicSymbols,
                   Title = "New palette2",
                   ID = "newPalette2"}
             };
@@ -258,12 +258,12 @@ namespace WasmNativeImplementation.Pages
             DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette> palettes = new DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette>();
             palettes.Add(new Syncfusion.Blazor.Diagram.SymbolPalette.Palette()
             {
-                Symbols =T3nodes,
+                Symbols =bpmnSymbols,
                 Title = "Flow Shapes",
                 ID = "Flow Shapes"
             });
 
-            // Replaces the whole palette list with one "Flow Shapes" palette built from T3nodes,
+            // Replaces the whole palette list with one "Flow Shapes" palette built from bpmnSymbols,
             // rather than changing PaletteInstance in place.
             Palettes = palettes;
         }

@@ -34,7 +34,7 @@ namespace WasmNativeImplementation.Pages
             /**************************************************
                 SymbolPalette: Defining the symbols of flow shape to set symbols. 
             ***************************************************/
-            Tnodes = new DiagramObjectCollection<NodeBase>();
+            flowSymbols = new DiagramObjectCollection<NodeBase>();
             // The flow shapes below set no ID and no size. The renumbering loop further down
             // assigns both.
             Node n1 = new Node
@@ -46,7 +46,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Decision
                 }
             };
-            Tnodes.Add(n1);
+            flowSymbols.Add(n1);
             Node n2 = new Node
             {
                 Shape = new FlowShape()
@@ -55,7 +55,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Document
                 }
             };
-            Tnodes.Add(n2);
+            flowSymbols.Add(n2);
             Node n3 = new Node
             {
                 Shape = new FlowShape()
@@ -64,7 +64,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.PreDefinedProcess
                 }
             };
-            Tnodes.Add(n3);
+            flowSymbols.Add(n3);
             Node n4 = new Node
             {
                 Shape = new FlowShape()
@@ -73,7 +73,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Terminator
                 }
             };
-            Tnodes.Add(n4);
+            flowSymbols.Add(n4);
             Node n5 = new Node
             {
                 Shape = new FlowShape()
@@ -82,7 +82,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.PaperTap
                 }
             };
-            Tnodes.Add(n5);
+            flowSymbols.Add(n5);
             Node n6 = new Node
             {
                 Shape = new FlowShape()
@@ -91,7 +91,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.DirectData
                 }
             };
-            Tnodes.Add(n6);
+            flowSymbols.Add(n6);
             Node n7 = new Node
             {
                 Shape = new FlowShape()
@@ -100,7 +100,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.SequentialData
                 }
             };
-            Tnodes.Add(n7);
+            flowSymbols.Add(n7);
             Node n8 = new Node
             {
                 Shape = new FlowShape()
@@ -109,7 +109,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Sort
                 }
             };
-            Tnodes.Add(n8);
+            flowSymbols.Add(n8);
             Node n9 = new Node
             {
                 Shape = new FlowShape()
@@ -118,7 +118,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.MultiDocument
                 }
             };
-            Tnodes.Add(n9);
+            flowSymbols.Add(n9);
             Node n10 = new Node
             {
                 Shape = new FlowShape()
@@ -127,7 +127,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Collate
                 }
             };
-            Tnodes.Add(n10);
+            flowSymbols.Add(n10);
             Node n11 = new Node
             {
                 Shape = new FlowShape()
@@ -136,7 +136,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.SummingJunction
                 }
             };
-            Tnodes.Add(n11);
+            flowSymbols.Add(n11);
             Node n12 = new Node
             {
                 Shape = new FlowShape()
@@ -145,7 +145,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Or
                 }
             };
-            Tnodes.Add(n12);
+            flowSymbols.Add(n12);
             Node n13 = new Node
             {
                 Shape = new FlowShape()
@@ -154,7 +154,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.InternalStorage
                 }
             };
-            Tnodes.Add(n13);
+            flowSymbols.Add(n13);
             Node n14 = new Node
             {
                 Shape = new FlowShape()
@@ -163,7 +163,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Extract
                 }
             };
-            Tnodes.Add(n14);
+            flowSymbols.Add(n14);
             Node n15 = new Node
             {
                 Shape = new FlowShape()
@@ -172,7 +172,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.ManualOperation
                 }
             };
-            Tnodes.Add(n15);
+            flowSymbols.Add(n15);
             Node n16 = new Node
             {
                 Shape = new FlowShape()
@@ -181,7 +181,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Merge
                 }
             };
-            Tnodes.Add(n16);
+            flowSymbols.Add(n16);
             Node n17 = new Node
             {
                 Shape = new FlowShape()
@@ -190,7 +190,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.OffPageReference
                 }
             };
-            Tnodes.Add(n17);
+            flowSymbols.Add(n17);
             Node n18 = new Node
             {
                 Shape = new FlowShape()
@@ -199,7 +199,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.SequentialAccessStorage
                 }
             };
-            Tnodes.Add(n18);
+            flowSymbols.Add(n18);
             Node n19 = new Node
             {
                 Shape = new FlowShape()
@@ -208,7 +208,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Annotation
                 }
             };
-            Tnodes.Add(n19);
+            flowSymbols.Add(n19);
             Node n20 = new Node
             {
                 Shape = new FlowShape()
@@ -217,7 +217,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Annotation2
                 }
             };
-            Tnodes.Add(n20);
+            flowSymbols.Add(n20);
             Node n21 = new Node
             {
                 Shape = new FlowShape()
@@ -226,12 +226,12 @@ namespace WasmNativeImplementation.Pages
                     Shape = FlowShapeType.Data
                 }
             };
-            Tnodes.Add(n21);
+            flowSymbols.Add(n21);
 
             /**************************************************
                 SymbolPalette: Defining the symbols of connector to set symbols. 
             ***************************************************/
-            T2nodes = new DiagramObjectCollection<NodeBase>();
+            connectorSymbols = new DiagramObjectCollection<NodeBase>();
             // The palette's connectors are free-standing lines defined only by two points, and
             // they are attached to no node. The target point sets the line's extent, for example
             // 20 x 20 here and 40 x 40 for the others.
@@ -250,7 +250,7 @@ namespace WasmNativeImplementation.Pages
                     Y = 20
                 }
             };
-            T2nodes.Add(c);
+            connectorSymbols.Add(c);
             // This has the same geometry as connector00 but uses orthogonal routing, a larger
             // extent and a stroke of 2, so the variants can be compared side by side.
             Connector c1 = new Connector
@@ -269,7 +269,7 @@ namespace WasmNativeImplementation.Pages
                     Y = 40
                 }
             };
-            T2nodes.Add(c1);
+            connectorSymbols.Add(c1);
             // This differs from connector0 only in its red stroke.
             Connector c2 = new Connector
             {
@@ -287,7 +287,7 @@ namespace WasmNativeImplementation.Pages
                     Y = 40
                 }
             };
-            T2nodes.Add(c2);
+            connectorSymbols.Add(c2);
             // The Bezier variant uses the same points and red style as connector1, so only the
             // segment type differs.
             Connector c3 = new Connector
@@ -306,7 +306,7 @@ namespace WasmNativeImplementation.Pages
                     Y = 40
                 }
             };
-            T2nodes.Add(c3);
+            connectorSymbols.Add(c3);
             int xDisplacement = 100;
             int yDisplacement = 100;
             int width = 50;
@@ -314,13 +314,13 @@ namespace WasmNativeImplementation.Pages
             double strokeWidth = 1;
             // Sets each flow symbol's ID to "node" plus its 1-based position, replacing any ID
             // given above. For example, the Decision symbol stays "node1" and Data becomes
-            // "node21". A new flow shape added to Tnodes gets the next number, so IDs stay unique
+            // "node21". A new flow shape added to flowSymbols gets the next number, so IDs stay unique
             // only while this loop runs after every flow shape has been added.
-            for (int i = 1; i <= Tnodes.Count; i++)
+            for (int i = 1; i <= flowSymbols.Count; i++)
             {
-                ((Tnodes[i - 1] as Node)).ID = "node" + i.ToString();
-                (Tnodes[i - 1] as Node).Width = width;
-                (Tnodes[i - 1] as Node).Height = height;
+                ((flowSymbols[i - 1] as Node)).ID = "node" + i.ToString();
+                (flowSymbols[i - 1] as Node).Width = width;
+                (flowSymbols[i - 1] as Node).Height = height;
                 // This grows by 1.5 per symbol before the every-sixth check, so the reset below
                 // overrides the increment on multiples of six.
                 strokeWidth = strokeWidth + 1.5;
@@ -333,14 +333,14 @@ namespace WasmNativeImplementation.Pages
                     xDisplacement = 100;
                     yDisplacement += 200;
                 }
-                (Tnodes[i - 1] as Node).Style.Fill = "#19aa8d";
-                var a = ((((Tnodes[i - 1] as Node)).Style).GetType()).ToString();
+                (flowSymbols[i - 1] as Node).Style.Fill = "#19aa8d";
+                var a = ((((flowSymbols[i - 1] as Node)).Style).GetType()).ToString();
             }
 
             /**************************************************
                 SymbolPalette: Defining the symbols of Basic Shape to set symbols. 
             ***************************************************/
-            T4nodes = new DiagramObjectCollection<NodeBase>();
+            basicSymbols = new DiagramObjectCollection<NodeBase>();
             // Basic shapes set only the shape type. Their ID and size are left to the palette's
             // defaults.
             Node ne = new Node
@@ -351,7 +351,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Rectangle
                 }
             };
-            T4nodes.Add(ne);
+            basicSymbols.Add(ne);
             Node n101 = new Node
             {
                 Shape = new BasicShape()
@@ -360,7 +360,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Ellipse
                 }
             };
-            T4nodes.Add(n101);
+            basicSymbols.Add(n101);
             Node n102 = new Node
             {
                 Shape = new BasicShape()
@@ -369,7 +369,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Hexagon
                 }
             };
-            T4nodes.Add(n102);
+            basicSymbols.Add(n102);
             Node n103 = new Node
             {
                 Shape = new BasicShape()
@@ -378,7 +378,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Parallelogram
                 }
             };
-            T4nodes.Add(n103);
+            basicSymbols.Add(n103);
             Node n104 = new Node
             {
                 Shape = new BasicShape()
@@ -387,7 +387,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Triangle
                 }
             };
-            T4nodes.Add(n104);
+            basicSymbols.Add(n104);
             Node n105 = new Node
             {
                 Shape = new BasicShape()
@@ -396,7 +396,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Plus
                 }
             };
-            T4nodes.Add(n105);
+            basicSymbols.Add(n105);
             Node n106 = new Node
             {
                 Shape = new BasicShape()
@@ -405,7 +405,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Star
                 }
             };
-            T4nodes.Add(n106);
+            basicSymbols.Add(n106);
             Node n107 = new Node
             {
                 Shape = new BasicShape()
@@ -414,7 +414,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Pentagon
                 }
             };
-            T4nodes.Add(n107);
+            basicSymbols.Add(n107);
             Node n108 = new Node
             {
                 Shape = new BasicShape()
@@ -423,12 +423,12 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Heptagon
                 }
             };
-            T4nodes.Add(n108);
+            basicSymbols.Add(n108);
 
             /**************************************************
                 SymbolPalette: Defining the symbols of image shape to set symbols. 
             ***************************************************/
-            T5nodes = new DiagramObjectCollection<NodeBase>();
+            imageSymbols = new DiagramObjectCollection<NodeBase>();
             Node n109 = new Node
             {
                 Shape = new ImageShape()
@@ -437,7 +437,7 @@ namespace WasmNativeImplementation.Pages
                     Source = "https://www.w3schools.com/images/w3schools_green.jpg"
                 }
             };
-            T5nodes.Add(n109);
+            imageSymbols.Add(n109);
             Node n110 = new Node
             {
                 Shape = new ImageShape()
@@ -446,7 +446,7 @@ namespace WasmNativeImplementation.Pages
                     Source = "https://i.imgur.com/Rr1jAAn.jpg"
                 }
             };
-            T5nodes.Add(n110);
+            imageSymbols.Add(n110);
             Node n111 = new Node
             {
                 Shape = new ImageShape()
@@ -455,7 +455,7 @@ namespace WasmNativeImplementation.Pages
                     Source = "https://i.imgur.com/kvuSM04.jpg"
                 }
             };
-            T5nodes.Add(n111);
+            imageSymbols.Add(n111);
             Node n112 = new Node
             {
                 Shape = new ImageShape()
@@ -464,12 +464,12 @@ namespace WasmNativeImplementation.Pages
                     Source = "http://codeskulptor-demos.commondatastorage.googleapis.com/pang/FDqGDmc.png"
                 }
             };
-            T5nodes.Add(n112);
+            imageSymbols.Add(n112);
 
             /**************************************************
                 SymbolPalette: Defining the symbols of native shapes to set symbols. 
             ***************************************************/
-            T6nodes = new DiagramObjectCollection<NodeBase>();
+            nativeSymbols = new DiagramObjectCollection<NodeBase>();
             // Native and HTML symbols carry explicit IDs because nothing below renames them.
             Node n113 = new Node
             {
@@ -479,7 +479,7 @@ namespace WasmNativeImplementation.Pages
                     Type = Shapes.Native
                 }
             };
-            T6nodes.Add(n113);
+            nativeSymbols.Add(n113);
             Node n114 = new Node
             {
                 ID = "Nativenode2",
@@ -488,12 +488,12 @@ namespace WasmNativeImplementation.Pages
                     Type = Shapes.Native
                 }
             };
-            T6nodes.Add(n114);
+            nativeSymbols.Add(n114);
 
             /**************************************************
                 SymbolPalette: Defining the symbols of html shapes to set symbols. 
             ***************************************************/
-            T7nodes = new DiagramObjectCollection<NodeBase>();
+            htmlSymbols = new DiagramObjectCollection<NodeBase>();
             Node n115 = new Node
             {
                 ID = "node1checknode",
@@ -502,7 +502,7 @@ namespace WasmNativeImplementation.Pages
                     Type = Shapes.HTML,
                 }
             };
-            T7nodes.Add(n115);
+            htmlSymbols.Add(n115);
             Node n116 = new Node
             {
                 ID = "node2checknode",
@@ -511,52 +511,52 @@ namespace WasmNativeImplementation.Pages
                     Type = Shapes.HTML,
                 }
             };
-            T7nodes.Add(n116);
+            htmlSymbols.Add(n116);
 
             /**************************************************
                 SymbolPalette: Defining the symbols of NodeGroup Node to set symbols. 
             ***************************************************/
-            Gnodes = new DiagramObjectCollection<NodeBase>();
+            groupSymbols = new DiagramObjectCollection<NodeBase>();
             // The offsets and sizes position the two bell parts relative to each other inside the
             // group. The group's own 50 x 50 size is set separately.
             Node shapeBell2 = new Node { ID = "SHAPEBELL2", OffsetX = 52.5, OffsetY = 48.5, Width = 30, Height = 60 };
-            Gnodes.Add(shapeBell2);
+            groupSymbols.Add(shapeBell2);
             Node shapeBell3 = new Node { ID = "SHAPEBELL3", OffsetX = 30.625, OffsetY = 49, Width = 13.25, Height = 1 };
-            Gnodes.Add(shapeBell3);
+            groupSymbols.Add(shapeBell3);
             // Children lists the IDs of members added to the same collection. If SHAPEBELL2 or
             // SHAPEBELL3 is renamed, this list must change too, or the group loses that member.
             NodeGroup shapeBell = new NodeGroup { ID = "SHAPEBELL", Children = new string[] { "SHAPEBELL2", "SHAPEBELL3" }, Width = 50, Height = 50, };
-            Gnodes.Add(shapeBell);
+            groupSymbols.Add(shapeBell);
             // The path data uses the same coordinate space as the sibling paths, and
             // OffsetX/OffsetY place this child inside the group. Moving one child without the
             // others separates the drawing.
             Node svg2 = new Node { ID = "SHAPeLOUDSPEAKER2m0JVbP", Annotations = new DiagramObjectCollection<ShapeAnnotation> { new ShapeAnnotation { Content = "ChildNode1" } }, Shape = new PathShape { Type = Shapes.Path, Data = "M49.5 41.5 44.5 41.5 44.5 57.5 49.5 57.5 58.5 68.66 58.5 29.41 49.5 41.5" }, OffsetX = 51, OffsetY = 49, Width = 14, Height = 39.25 };
-            Gnodes.Add(svg2);
+            groupSymbols.Add(svg2);
             Node svg3 = new Node { ID = "SHAPeLOUDSPEAKER3HjVQee", OffsetX = 40.75, OffsetY = 45, Width = 7.5, Height = 1, Shape = new PathShape { Type = Shapes.Path, Data = "M 37 , 44.5 L 44.5 , 44.5" } };
-            Gnodes.Add(svg3);
+            groupSymbols.Add(svg3);
             Node svg4 = new Node { ID = "SHAPeLOUDSPEAKER4GxEBGB", OffsetX = 40.75, OffsetY = 55, Width = 7.5, Height = 1, Shape = new PathShape { Type = Shapes.Path, Data = "M 37 , 54.5 L 44.5 , 54.5" } };
-            Gnodes.Add(svg4);
+            groupSymbols.Add(svg4);
             Node svg5 = new Node { ID = "SHAPeLOUDSPEAKER5I0Btfg", OffsetX = 50, OffsetY = 49.5, Width = 1, Height = 16, Shape = new PathShape { Type = Shapes.Path, Data = "M 49.5 , 41.5 L 49.5 , 57.5" } };
-            Gnodes.Add(svg5);
+            groupSymbols.Add(svg5);
             // Children must match the four loudspeaker IDs above exactly, suffixes included. The
             // port offset is a fraction of the group's size, so X = 1, Y = 0.5 puts it at the
             // middle of the right edge.
             NodeGroup svg = new NodeGroup { ID = "SHAPeLOUDSPEAKER", Ports = new DiagramObjectCollection<PointPort> { new PointPort { ID = "GroupDefault", Visibility = PortVisibility.Visible, Offset = new DiagramPoint { X = 1, Y = 0.5 }, Height = 20, Width = 20 } }, Annotations = new DiagramObjectCollection<ShapeAnnotation>() { new ShapeAnnotation() { Content = "GroupNode" } }, Children = new string[] { "SHAPeLOUDSPEAKER2m0JVbP", "SHAPeLOUDSPEAKER3HjVQee",
                                                                                                                "SHAPeLOUDSPEAKER4GxEBGB","SHAPeLOUDSPEAKER5I0Btfg"} };
-            Gnodes.Add(svg);
+            groupSymbols.Add(svg);
 
             /**************************************************
                 SymbolPalette: Bind palette with some palette symbols/shapes. 
             ***************************************************/
             Palettes = new DiagramObjectCollection<Palette>{
-                new Palette(){Symbols= Tnodes,Title="Flow Shapes", ID="Flow Shapes" },
-                new Palette(){Symbols= T2nodes,Title="Connectors", IsExpanded = false },
-                new Palette(){Symbols= T3nodes,Title="BPMN Shapes", IsExpanded = false },
-                new Palette(){Symbols= T4nodes,Title="Basic Shapes", IsExpanded = false },
-                new Palette(){Symbols= T5nodes,Title="Image Shapes", IsExpanded = false },
-                new Palette(){Symbols= Gnodes,Title="NodeGroup Node", ID="NodeGroup Node", IsExpanded = false },
-                new Palette(){Symbols= T6nodes,Title="Native Shapes", IsExpanded = false },
-                new Palette(){Symbols= T7nodes,Title="HTML Shapes", IsExpanded = false }
+                new Palette(){Symbols= flowSymbols,Title="Flow Shapes", ID="Flow Shapes" },
+                new Palette(){Symbols= connectorSymbols,Title="Connectors", IsExpanded = false },
+                new Palette(){Symbols= bpmnSymbols,Title="BPMN Shapes", IsExpanded = false },
+                new Palette(){Symbols= basicSymbols,Title="Basic Shapes", IsExpanded = false },
+                new Palette(){Symbols= imageSymbols,Title="Image Shapes", IsExpanded = false },
+                new Palette(){Symbols= groupSymbols,Title="NodeGroup Node", ID="NodeGroup Node", IsExpanded = false },
+                new Palette(){Symbols= nativeSymbols,Title="Native Shapes", IsExpanded = false },
+                new Palette(){Symbols= htmlSymbols,Title="HTML Shapes", IsExpanded = false }
             };
         }
     }

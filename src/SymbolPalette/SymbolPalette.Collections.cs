@@ -31,14 +31,14 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
         /// </summary>
         DiagramObjectCollection<Palette> Palettes = new DiagramObjectCollection<Palette>();
         DiagramObjectCollection<Node> nodes = new DiagramObjectCollection<Node>();
-        DiagramObjectCollection<NodeBase> Tnodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T6nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T2nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T3nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T4nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T5nodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> Gnodes = new DiagramObjectCollection<NodeBase>();
-        DiagramObjectCollection<NodeBase> T7nodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> flowSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> nativeSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> connectorSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> bpmnSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> basicSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> imageSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> groupSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> htmlSymbols = new DiagramObjectCollection<NodeBase>();
 
     }
 }

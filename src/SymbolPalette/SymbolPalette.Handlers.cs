@@ -94,9 +94,9 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
         void AddPalettes()
         {
             DiagramObjectCollection<Palette> Palettes = new DiagramObjectCollection<Palette>();
-            // T4nodes and T3nodes are fields. Other handlers reuse T3nodes later, so this method
-            // must run first for them to see these symbols.
-            T4nodes = new DiagramObjectCollection<NodeBase>() {
+            // basicSymbols and bpmnSymbols are fields. ReplacePalettes reuses bpmnSymbols later, so
+            // this method must run first for it to see these symbols.
+            basicSymbols = new DiagramObjectCollection<NodeBase>() {
         new Node()
         {
           ID = "NewNode",
@@ -108,7 +108,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
                 ID = "Nativenode1",
                 Shape = new Shape() { Type = Shapes.Native, },
             };
-            T3nodes = new DiagramObjectCollection<NodeBase>()
+            bpmnSymbols = new DiagramObjectCollection<NodeBase>()
       {
         new Node()
         {
@@ -191,13 +191,13 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
       {
         new Palette()
         {
-          Symbols= T3nodes,
+          Symbols= bpmnSymbols,
           Title="New palette1",
           Id="newPalette1"
         },
         new Palette()
         {
-          Symbols= T4nodes,
+          Symbols= basicSymbols,
           Title="New palette2",
           Id="newPalette2"
         }
@@ -238,7 +238,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 
         void AddPalette()
         {
-            DiagramObjectCollection<NodeBase> T3nodes = new DiagramObjectCollection<NodeBase>() {
+            DiagramObjectCollection<NodeBase> newSymbols = new DiagramObjectCollection<NodeBase>() {
 
         new Node()
         {
@@ -261,7 +261,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
             };
             var NewPalette = new Palette()
             {
-                Symbols = T3nodes,
+                Symbols = newSymbols,
                 Title = "Flow Shapes newplaette",
                 Id = "newplaetteFlow Shapes"
             };
@@ -282,13 +282,13 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
       {
         new Palette()
         {
-          Symbols= T3nodes,
+          Symbols= bpmnSymbols,
           Title="Flow Shapes",
           Id="Flow Shapes"
         }
       };
-            // The component's own Palettes field is replaced, not the instance's. T3nodes is null
-            // here unless AddPalettes has already run.
+            // The component's own Palettes field is replaced, not the instance's. bpmnSymbols holds
+            // the BPMN symbols set up at the start, or those of AddPalettes once it has run.
             this.Palettes = Palettes;
         }
 

@@ -20,145 +20,145 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 
 			// Declares the size of the symbols
 			symbolSizeWidth = symbolSizeHeight = 80;
-			// tnode is reused for each shape, but every new Node() is a separate object. The
+			// flowNode is reused for each shape, but every new Node() is a separate object. The
 			// collection therefore holds 22 distinct flow nodes.
-			Tnodes = new DiagramObjectCollection<NodeBase>();
-			Node tnode;
-			tnode = new Node()
+			flowSymbols = new DiagramObjectCollection<NodeBase>();
+			Node flowNode;
+			flowNode = new Node()
 			{
 				ID = "node1",
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Decision }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Document }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.PreDefinedProcess }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Terminator }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.PaperTap }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.DirectData }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.SequentialData }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Sort }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.MultiDocument }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Collate }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.SummingJunction }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Or }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.InternalStorage }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Extract }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.ManualOperation }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Merge }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.OffPageReference }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.SequentialAccessStorage }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Annotation }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Annotation2 }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Data }
 			};
-			Tnodes.Add(tnode);
-			tnode = new Node()
+			flowSymbols.Add(flowNode);
+			flowNode = new Node()
 			{
 				// passing a shape which you want to add as node
 				Shape = new FlowShape() { Type = Shapes.Flow, Shape = FlowShapes.Card }
 			};
-			Tnodes.Add(tnode);
+			flowSymbols.Add(flowNode);
 
-			T2nodes = new DiagramObjectCollection<NodeBase>();
+			connectorSymbols = new DiagramObjectCollection<NodeBase>();
 			Connector connector;
 			connector = new Connector()
 			{
@@ -167,7 +167,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				SourcePoint = new Point() { X = 0, Y = 0 },
 				TargetPoint = new Point() { X = 20, Y = 20 },
 			};
-			T2nodes.Add(connector);
+			connectorSymbols.Add(connector);
 			connector = new Connector()
 			{
 				ID = "connector0",
@@ -176,7 +176,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				SourcePoint = new Point() { X = 0, Y = 0 },
 				TargetPoint = new Point() { X = 40, Y = 40 },
 			};
-			T2nodes.Add(connector);
+			connectorSymbols.Add(connector);
 			connector = new Connector()
 			{
 				ID = "connector1",
@@ -185,7 +185,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				SourcePoint = new Point() { X = 0, Y = 0 },
 				TargetPoint = new Point() { X = 40, Y = 40 },
 			};
-			T2nodes.Add(connector);
+			connectorSymbols.Add(connector);
 			connector = new Connector()
 			{
 				ID = "connector3",
@@ -194,10 +194,10 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				SourcePoint = new Point() { X = 0, Y = 0 },
 				TargetPoint = new Point() { X = 40, Y = 40 },
 			};
-			T2nodes.Add(connector);
+			connectorSymbols.Add(connector);
 
-			T3nodes = new DiagramObjectCollection<NodeBase>();
-			Node T3node = new Node()
+			bpmnSymbols = new DiagramObjectCollection<NodeBase>();
+			Node bpmnNode = new Node()
 			{
 				ID = "T3node",
 				// passing a shape which you want to add as node
@@ -205,33 +205,33 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				Width = 100,
 				Height = 100,
 			};
-			T3nodes.Add(T3node);
+			bpmnSymbols.Add(bpmnNode);
 
-			T3node = new Node()
+			bpmnNode = new Node()
 			{
 				ID = "T3node2",
 				// passing a shape which you want to add as node
 				Shape = new BpmnShape() { Type = Shapes.Bpmn, Shape = BpmnShapes.Event, Events = new BpmnSubEvent() { Event = BpmnEvents.NonInterruptingIntermediate }, }
 			};
-			T3nodes.Add(T3node);
+			bpmnSymbols.Add(bpmnNode);
 
-			T3node = new Node()
+			bpmnNode = new Node()
 			{
 				ID = "T3node3",
 				// passing a shape which you want to add as node
 				Shape = new BpmnShape() { Type = Shapes.Bpmn, Shape = BpmnShapes.Event, Events = new BpmnSubEvent() { Event = BpmnEvents.End } },
 			};
-			T3nodes.Add(T3node);
+			bpmnSymbols.Add(bpmnNode);
 
-			T3node = new Node()
+			bpmnNode = new Node()
 			{
 				ID = "T3node4",
 				// passing a shape which you want to add as node
 				Shape = new BpmnShape() { Type = Shapes.Bpmn, Shape = BpmnShapes.Activity, Activity = new BpmnActivity() { Activity = BpmnActivities.None } },
 			};
-			T3nodes.Add(T3node);
+			bpmnSymbols.Add(bpmnNode);
 
-			T3node = new Node()
+			bpmnNode = new Node()
 			{
 				ID = "T3node5",
 				Width = 70,
@@ -239,17 +239,17 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				// passing a shape which you want to add as node
 				Shape = new BpmnShape() { Type = Shapes.Bpmn, Shape = BpmnShapes.Activity, Activity = new BpmnActivity() { Activity = BpmnActivities.SubProcess, SubProcess = new BpmnSubProcess() { Collapsed = true, Boundary = BpmnBoundary.Event } } },
 			};
-			T3nodes.Add(T3node);
+			bpmnSymbols.Add(bpmnNode);
 
-			T3node = new Node()
+			bpmnNode = new Node()
 			{
 				ID = "T3node7",
 				// passing a shape which you want to add as node
 				Shape = new BpmnShape() { Type = Shapes.Bpmn, Shape = BpmnShapes.Gateway, Gateway = new BpmnGateway() { Type = BpmnGateways.Exclusive } },
 			};
-			T3nodes.Add(T3node);
+			bpmnSymbols.Add(bpmnNode);
 
-			T3node = new Node()
+			bpmnNode = new Node()
 			{
 				ID = "node2check",
 				Width = 100,
@@ -260,26 +260,26 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				// passing a shape which you want to add as node
 				Shape = new BpmnShape() { Type = Shapes.Bpmn, Shape = BpmnShapes.Activity, Activity = new BpmnActivity() { Activity = BpmnActivities.SubProcess, SubProcess = new BpmnSubProcess() { Collapsed = true, Type = BpmnSubProcessTypes.Transaction, Transaction = new BpmnTransactionSubProcess() { Failure = { Visible = false }, Success = { Visible = false }, Cancel = { Visible = false } } } } },
 			};
-			T3nodes.Add(T3node);
+			bpmnSymbols.Add(bpmnNode);
 			// The common size applied to every flow shape. It is smaller than the 80x80 symbol
 			// size, which leaves a margin inside each palette cell.
 			int w = 50;
 			int h = 50;
-			// Runs only after every flow shape is in Tnodes, so each one gets the same 50x50 size
+			// Runs only after every flow shape is in flowSymbols, so each one gets the same 50x50 size
 			// and fill. It also overwrites each ID by position: the first symbol becomes "node1"
 			// and the 22nd "node22". That makes the "node1" set above redundant, and an ID set on
 			// any later flow node would be replaced. Adding a shape shifts the IDs of every shape
 			// after it.
-			for (int i = 1; i <= Tnodes.Count; i++)
+			for (int i = 1; i <= flowSymbols.Count; i++)
 			{
-				(Tnodes[i - 1] as Node).ID = "node" + i.ToString();
-				(Tnodes[i - 1] as Node).Width = w;
-				(Tnodes[i - 1] as Node).Height = h;
+				(flowSymbols[i - 1] as Node).ID = "node" + i.ToString();
+				(flowSymbols[i - 1] as Node).Width = w;
+				(flowSymbols[i - 1] as Node).Height = h;
 
-				(Tnodes[i - 1] as Node).Style.Fill = "#19aa8d";
+				(flowSymbols[i - 1] as Node).Style.Fill = "#19aa8d";
 			}
 
-			T4nodes = new DiagramObjectCollection<NodeBase>()
+			basicSymbols = new DiagramObjectCollection<NodeBase>()
 			{
 				new Node()
 				{
@@ -328,7 +328,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				}
 			};
 
-			T5nodes = new DiagramObjectCollection<NodeBase>()
+			imageSymbols = new DiagramObjectCollection<NodeBase>()
 			{
 				new Node()
 				{
@@ -351,7 +351,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 					Shape = new Image() {Type = Shapes.Image, Source="http://codeskulptor-demos.commondatastorage.googleapis.com/pang/FDqGDmc.png" },
 				}
 			};
-			T6nodes = new DiagramObjectCollection<NodeBase>();
+			nativeSymbols = new DiagramObjectCollection<NodeBase>();
 			Node nativenode;
 			nativenode = new Node()
 			{
@@ -359,15 +359,15 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				// passing a shape which you want to add as node
 				Shape = new Shape() { Type = Shapes.Native },
 			};
-			T6nodes.Add(nativenode);
+			nativeSymbols.Add(nativenode);
 			nativenode = new Node()
 			{
 				ID = "Nativenode2",
 				// passing a shape which you want to add as node
 				Shape = new Shape() { Type = Shapes.Native },
 			};
-			T6nodes.Add(nativenode);
-			T7nodes = new DiagramObjectCollection<NodeBase>();
+			nativeSymbols.Add(nativenode);
+			htmlSymbols = new DiagramObjectCollection<NodeBase>();
 			Node htmlNode;
 			htmlNode = new Node()
 			{
@@ -375,15 +375,15 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				// passing a shape which you want to add as node
 				Shape = new Shape() { Type = Shapes.HTML },
 			};
-			T7nodes.Add(htmlNode);
+			htmlSymbols.Add(htmlNode);
 			htmlNode = new Node()
 			{
 				ID = "node2checknode",
 				// passing a shape which you want to add as node
 				Shape = new Shape() { Type = Shapes.HTML },
             };
-			T7nodes.Add(htmlNode);
-			Gnodes = new DiagramObjectCollection<NodeBase>();
+			htmlSymbols.Add(htmlNode);
+			groupSymbols = new DiagramObjectCollection<NodeBase>();
 			Node groupNodeChild;
 			groupNodeChild = new Node()
 			{
@@ -393,7 +393,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				Width = 30,
 				Height = 60,
 			};
-			Gnodes.Add(groupNodeChild);
+			groupSymbols.Add(groupNodeChild);
 
 			Node groupNodeChild1;
 			groupNodeChild1 = new Node()
@@ -404,7 +404,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				Width = 13.25,
 				Height = 1,
 			};
-			Gnodes.Add(groupNodeChild1);
+			groupSymbols.Add(groupNodeChild1);
 
 			// Children lists the nodes by ID, so these strings must match "SHAPEBELL2" and
 			// "SHAPEBELL3" exactly. If a child ID is renamed, this array must be renamed with it.
@@ -416,8 +416,8 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				Height = 50,
 			};
 			// The group is added after both of its children, so the IDs it names are already in
-			// Gnodes.
-			Gnodes.Add(group);
+			// groupSymbols.
+			groupSymbols.Add(group);
 			Node group1Node;
 			group1Node = new Node()
 			{
@@ -436,7 +436,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 				Width = 14,
 				Height = 39.25,
 			};
-			Gnodes.Add(group1Node);
+			groupSymbols.Add(group1Node);
 
 			Node groupProcess1;
 			groupProcess1 = new Node()
@@ -452,7 +452,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 					Data = "M 37 , 44.5 L 44.5 , 44.5"
 				},
 			};
-			Gnodes.Add(groupProcess1);
+			groupSymbols.Add(groupProcess1);
 
 			Node groupProcess2;
 			groupProcess2 = new Node()
@@ -468,9 +468,9 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 					Data = "M 37 , 54.5 L 44.5 , 54.5"
 				},
 			};
-			Gnodes.Add(groupProcess2);
-			Node groupNssode;
-			groupNssode = new Node()
+			groupSymbols.Add(groupProcess2);
+			Node groupProcess3;
+			groupProcess3 = new Node()
 			{
 				ID = "SHAPeLOUDSPEAKER5I0Btfg",
 				OffsetX = 50,
@@ -483,7 +483,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 					Data = "M 49.5 , 41.5 L 49.5 , 57.5"
 				},
 			};
-			Gnodes.Add(groupNssode);
+			groupSymbols.Add(groupProcess3);
 
 			Group speakerGroup;
 			// Each entry in Children must match the ID of a path node added above. The
@@ -510,45 +510,45 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
 			};
 
 			// The speaker group goes in last, after its four children.
-			Gnodes.Add(speakerGroup);
+			groupSymbols.Add(speakerGroup);
 			// Sections appear in the order listed here. Only "Flow Shapes" does not set Expanded
 			// to false, so the rest start collapsed.
 			Palettes = new DiagramObjectCollection<Palette>()
 			{
 				new Palette()
 				{
-					Symbols = Tnodes, Title = "Flow Shapes", Id = "Flow Shapes",
+					Symbols = flowSymbols, Title = "Flow Shapes", Id = "Flow Shapes",
 				},
 				new Palette()
 				{
-					Symbols = T2nodes, Title = "Connectors", Expanded = false
+					Symbols = connectorSymbols, Title = "Connectors", Expanded = false
 				},
 				new Palette()
 				{
-					Symbols = T3nodes, Title = "BPMN Shapes",
+					Symbols = bpmnSymbols, Title = "BPMN Shapes",
 					Expanded = false,
 				},
 				new Palette()
 				{
-					Symbols = T4nodes, Title = "Basic Shapes", Expanded = false,
+					Symbols = basicSymbols, Title = "Basic Shapes", Expanded = false,
 				},
 				new Palette()
 				{
-					Symbols = T5nodes, Title = "Image Shapes",
+					Symbols = imageSymbols, Title = "Image Shapes",
 					Expanded = false,
 				},
 				new Palette()
 				{
-					Symbols = Gnodes, Title = "Group Node", Id = "Group Node", Expanded = false,
+					Symbols = groupSymbols, Title = "Group Node", Id = "Group Node", Expanded = false,
 				},
 				new Palette()
 				{
-					Symbols = T6nodes, Title = "Native Shapes",
+					Symbols = nativeSymbols, Title = "Native Shapes",
 					Expanded = false,
 				},
 				new Palette()
 				{
-					Symbols = T7nodes, Title = "HTML Shapes",
+					Symbols = htmlSymbols, Title = "HTML Shapes",
 					Expanded = false,
 				},
 			};
