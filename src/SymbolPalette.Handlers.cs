@@ -170,7 +170,7 @@ namespace WasmNativeImplementation.Pages
         private void PropertyChange()
         {
             // Each call flips dragging between on and off for every palette.
-            PaletteInstance.AllowDrag = !(PaletteInstance.AllowDrag);
+            PaletteInstance.AllowDrag = !PaletteInstance.AllowDrag;
         }
 
         /// <summary>

@@ -318,7 +318,7 @@ namespace WasmNativeImplementation.Pages
             // only while this loop runs after every flow shape has been added.
             for (int i = 1; i <= flowSymbols.Count; i++)
             {
-                ((flowSymbols[i - 1] as Node)).ID = "node" + i.ToString();
+                (flowSymbols[i - 1] as Node).ID = "node" + i.ToString();
                 (flowSymbols[i - 1] as Node).Width = width;
                 (flowSymbols[i - 1] as Node).Height = height;
                 // This grows by 1.5 per symbol before the every-sixth check, so the reset below
@@ -334,7 +334,6 @@ namespace WasmNativeImplementation.Pages
                     yDisplacement += 200;
                 }
                 (flowSymbols[i - 1] as Node).Style.Fill = "#19aa8d";
-                var a = ((((flowSymbols[i - 1] as Node)).Style).GetType()).ToString();
             }
 
             /**************************************************

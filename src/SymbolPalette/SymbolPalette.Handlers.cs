@@ -319,7 +319,7 @@ namespace WasmNativeImplementation.Pages.SymbolPalette
         private void PaletteHeightChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
             // The raw input is stored as is. args.Value must not be null, or ToString throws.
-            paletteHeight = (args.Value.ToString());
+            paletteHeight = args.Value.ToString();
         }
 
         private void SymbolMarginChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
