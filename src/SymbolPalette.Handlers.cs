@@ -54,7 +54,7 @@ namespace WasmNativeImplementation.Pages
 
         }
 
-        private void UpdateHeading()
+        private void AddSymbols()
         {
             Node Flow = new Node()
             {
@@ -119,18 +119,18 @@ namespace WasmNativeImplementation.Pages
         }
 
 
-        private void UpdateHeading1()
+        private void RemoveSymbol()
         {
             // Removes the symbol with ID "node1" from the "Flow Shapes" palette.
             PaletteInstance.RemovePaletteItem("Flow Shapes", "node1");
         }
 
-        private void UpdateHeading2()
+        private void AddPalettes()
         {
             DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette> palettes = new DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette>();
 
-            T4nodes = new DiagramObjectCollection<NodeBase>();
-            Node T4node1 = new Node()
+            basicSymbols = new DiagramObjectCollection<NodeBase>();
+            Node basicNode = new Node()
             {
                 ID = "NewNode",
                 Shape = new BasicShape()
@@ -139,7 +139,7 @@ namespace WasmNativeImplementation.Pages
                     Shape = BasicShapeType.Rectangle
                 }
             };
-            T4nodes.Add(T4node1);
+            basicSymbols.Add(basicNode);
 
 
             Node Nativenode = new Node()
@@ -151,16 +151,16 @@ namespace WasmNativeImplementation.Pages
                 }
             };
 
-            // The first new palette reuses T3nodes, and the second holds the rectangle node
+            // The first new palette reuses bpmnSymbols, and the second holds the rectangle node
             // "NewNode". The native node created above is not added.
             palettes = new DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette>()
             {
                 new Syncfusion.Blazor.Diagram.SymbolPalette.Palette()
-                {  Symbols = T3nodes,
+                {  Symbols = bpmnSymbols,
                   Title = "New palette1",
                   ID = "newPalette1"},
                new Syncfusion.Blazor.Diagram.SymbolPalette.Palette()
-                {  Symbols = T4nodes,
+                {  Symbols = basicSymbols,
                   Title = "New palette2",
                   ID = "newPalette2"}
             };
@@ -170,14 +170,14 @@ namespace WasmNativeImplementation.Pages
         private void PropertyChange()
         {
             // Each call flips dragging between on and off for every palette.
-            PaletteInstance.AllowDrag = !(PaletteInstance.AllowDrag);
+            PaletteInstance.AllowDrag = !PaletteInstance.AllowDrag;
         }
 
         /// <summary>
         /// Adds the Decision node and the native node straight into the first palette's symbol
         /// collection. A palette must already exist, or the [0] index fails.
         /// </summary>
-        private void UpdateHeading5()
+        private void AddSymbolsToFirstPalette()
         {
             Node node = new Node()
             {
@@ -206,7 +206,7 @@ namespace WasmNativeImplementation.Pages
         /// Only the Process node goes into the new palette, whose ID is "newplaetteFlow Shapes".
         /// The Decision node and native node are built but never added.
         /// </summary>
-        private void UpdateHeading6()
+        private void AddPalette()
         {
             DiagramObjectCollection<NodeBase> nodes = new DiagramObjectCollection<NodeBase>();
             nodes = new DiagramObjectCollection<NodeBase>();
@@ -247,23 +247,23 @@ namespace WasmNativeImplementation.Pages
             });
         }
 
-        private void UpdateHeading3()
+        private void RemoveFlowShapesPalette()
         {
-            // Removes the palette whose ID is "Flow Shapes", the ID given in UpdateHeading8.
+            // Removes the palette whose ID is "Flow Shapes", the ID given in ReplacePalettes.
             PaletteInstance.RemovePalettes("Flow Shapes");
         }
 
-        private void UpdateHeading8()
+        private void ReplacePalettes()
         {
             DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette> palettes = new DiagramObjectCollection<Syncfusion.Blazor.Diagram.SymbolPalette.Palette>();
             palettes.Add(new Syncfusion.Blazor.Diagram.SymbolPalette.Palette()
             {
-                Symbols =T3nodes,
+                Symbols =bpmnSymbols,
                 Title = "Flow Shapes",
                 ID = "Flow Shapes"
             });
 
-            // Replaces the whole palette list with one "Flow Shapes" palette built from T3nodes,
+            // Replaces the whole palette list with one "Flow Shapes" palette built from bpmnSymbols,
             // rather than changing PaletteInstance in place.
             Palettes = palettes;
         }
@@ -272,17 +272,17 @@ namespace WasmNativeImplementation.Pages
         /// These three handlers each change only the first palette and need at least one palette to
         /// exist.
         /// </summary>
-        private void UpdateHeading9()
+        private void SetHeaderIcon()
         {
             PaletteInstance.Palettes[0].IconCss = "e-ddb-icons e-basssic";
         }
 
-        private void UpdateHeading10()
+        private void SetHeaderTitle()
         {
             PaletteInstance.Palettes[0].Title = "NewTitle";
         }
 
-        private void UpdateHeading11()
+        private void CollapseFirstPalette()
         {
             PaletteInstance.Palettes[0].IsExpanded = false;
         }
@@ -335,7 +335,7 @@ namespace WasmNativeImplementation.Pages
         /// Replaces all symbols in the first palette with the rectangle through the heptagon plus
         /// the native node.
         /// </summary>
-        private void UpdateHeading7()
+        private void ReplaceSymbolsOfFirstPalette()
         {
             Node Nativenode = new Node()
             {
