@@ -50,11 +50,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
 
         double minZoom { get; set; } = 0.2;
 
-        /// <summary>
-        /// 1.5f is a float literal widened to double. 1.5 is exact in binary, so the stored value
-        /// is exactly 1.5.
-        /// </summary>
-        double maxZoom { get; set; } = 1.5f;
+        double maxZoom { get; set; } = 1.5;
 
         Rect scrollableArea { get; set; } = new Rect();
 
@@ -252,10 +248,8 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
         void OnChange(ChangeEventArgs args)
         {
             // Enum.Parse is case-sensitive and throws ArgumentException for any name that is not a
-            // ScrollLimit member. The local is then copied into the field, which needs this.
-            // because the local has the same name.
-            var scrollLimit = Enum.Parse<ScrollLimit>(args.Value.ToString());
-            this.scrollLimit = scrollLimit;
+            // ScrollLimit member.
+            scrollLimit = Enum.Parse<ScrollLimit>(args.Value.ToString());
         }
         void OnCurrentZoomChange(ChangeEventArgs args)
         {

@@ -184,7 +184,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
         /// Initial zoom window is 0.2 to 1.5, with 1 as the starting zoom. The MinZoom input offers
         /// 0.1 to 1 and the MaxZoom input 1 to 30.
         /// </summary>
-        private double maxZoom { get; set; } = (double)1.5;
+        private double maxZoom { get; set; } = 1.5;
         private Rect scrollableArea { get; set; } = new Rect();
         private bool canAutoScroll { get; set; } = false;
         /// <summary>
@@ -238,8 +238,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
         {
             // Enum.Parse throws on any text that is not a ScrollLimit member name or numeric
             // value.
-            ScrollLimit value = (ScrollLimit)Enum.Parse(typeof(ScrollLimit), args.Value.ToString());
-            scrollLimit = value;
+            scrollLimit = (ScrollLimit)Enum.Parse(typeof(ScrollLimit), args.Value.ToString());
         }
         private void OnCurrentZoomChange(ChangeEventArgs args)
         {

@@ -41,8 +41,8 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.AddAttribute(12, "style", "width:500px;height:300px;overflow:auto");
             // These are set as DOM element attributes, not as scroll properties, so OnScroll moves
             // the scroll position through the page script.
-            builder.AddAttribute(13, "scrollLeft", (object)ScrollLeft);
-            builder.AddAttribute(14, "scrollTop", (object)ScrollTop);
+            builder.AddAttribute(13, "scrollLeft", ScrollLeft);
+            builder.AddAttribute(14, "scrollTop", ScrollTop);
             builder.AddMarkupContent(15, "\r\n    <div id=\"childDiv\" style=\"width:1500px;height:1500px\"></div>\r\n");
             builder.CloseElement();
         }

@@ -228,8 +228,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
         /// </summary>
         void OnChange(ChangeEventArgs args)
         {
-            ScrollLimit limitAsEnum = (ScrollLimit)Enum.Parse(typeof(ScrollLimit), args.Value.ToString());
-            scrollLimit = limitAsEnum;
+            scrollLimit = (ScrollLimit)Enum.Parse(typeof(ScrollLimit), args.Value.ToString());
         }
 
         /// <summary>
