@@ -99,7 +99,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.CloseElement();
             builder.AddMarkupContent(51, "<br>\r\n    ");
             builder.OpenElement(52, "button");
-            builder.AddAttribute(53, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnPanning1));
+            builder.AddAttribute(53, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnPanOnce));
             builder.AddContent(54, "Pan");
             builder.CloseElement();
             builder.AddMarkupContent(55, "<br>\r\n\r\n    ");
@@ -274,7 +274,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             // Zooms by a factor of 2 around the point (200,200).
             diagram.Zoom(2, new Point(200, 200));
             }
-   private void OnPanning1()
+   private void OnPanOnce()
        {
         diagram.Pan(-21.333374023437386,0,new Point(1440.6666666666667,-128));
        }

@@ -111,7 +111,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
             builder.CloseElement();
             builder.AddMarkupContent(51, "<br>\r\n    ");
             builder.OpenElement(52, "button");
-            builder.AddAttribute(53, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnPanning1));
+            builder.AddAttribute(53, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnPanOnce));
             builder.AddContent(54, "Pan");
             builder.CloseElement();
             builder.AddMarkupContent(55, "<br>\r\n\r\n    ");
@@ -279,7 +279,7 @@ namespace WasmNativeImplementation.Pages.ScrollSettings
         /// A single leftward pan of about 21.3 units about a fixed point. It matches the step that
         /// ends the last iteration of OnPanning.
         /// </summary>
-        void OnPanning1()
+        void OnPanOnce()
         {
             diagram.Pan(-21.333374023437386, 0, new Point(1440.6666666666667, -128));
         }
