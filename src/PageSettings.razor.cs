@@ -41,11 +41,8 @@ namespace WasmNativeImplementation.Pages
             {
                 content.AddMarkupContent(11, "\r\n        ");
                 content.OpenComponent<PageSettings>(12);
-                // The cast to double? is needed because the attribute is matched by type at
-                // runtime. Passing a plain double where a nullable parameter is declared would
-                // fail when parameters are set.
-                content.AddAttribute(13, "Width", (double?)PageWidth);
-                content.AddAttribute(14, "Height", (double?)PageHeight);
+                content.AddAttribute(13, "Width", PageWidth);
+                content.AddAttribute(14, "Height", PageHeight);
                 content.AddAttribute(15, "Orientation", pageOrientation);
                 content.AddAttribute(16, "MultiplePage", IsMultiplePage);
                 content.AddAttribute(17, "ShowPageBreaks", IsShowPageBreaks);
@@ -213,8 +210,7 @@ namespace WasmNativeImplementation.Pages
         {
             // Parsing is case-sensitive and expects the exact enum name produced by the option
             // values.
-            PageOrientation pageOrientation = (PageOrientation)Enum.Parse(typeof(PageOrientation), args.Value.ToString());
-            this.pageOrientation = pageOrientation;
+            pageOrientation = (PageOrientation)Enum.Parse(typeof(PageOrientation), args.Value.ToString());
         }
 
         void OnChangeMultiplePage(ChangeEventArgs args)

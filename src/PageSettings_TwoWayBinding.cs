@@ -365,8 +365,7 @@ namespace WasmNativeImplementation.Pages
         private void OnPageOrientationChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
             // Enum.Parse accepts an enum member name or its numeric text. Any other text throws.
-            PageOrientation pageOrien = (PageOrientation)Enum.Parse(typeof(PageOrientation), args.Value.ToString());
-            pageOrientation = pageOrien;
+            pageOrientation = (PageOrientation)Enum.Parse(typeof(PageOrientation), args.Value.ToString());
 
         }
         private void OnChangeMultiplePage(Microsoft.AspNetCore.Components.ChangeEventArgs args)
@@ -415,14 +414,11 @@ namespace WasmNativeImplementation.Pages
         }
         private void OnImageScaleChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
-            Scale scale = (Scale)Enum.Parse(typeof(Scale), args.Value.ToString());
-            imageScale = scale;
+            imageScale = (Scale)Enum.Parse(typeof(Scale), args.Value.ToString());
         }
         private void OnImageAlignmentChange(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
-            // The local variable hides the field, so the assignment below has to use this.
-            ImageAlignment imageAlignment = (ImageAlignment)Enum.Parse(typeof(ImageAlignment), args.Value.ToString());
-            this.imageAlignment = imageAlignment;
+            imageAlignment = (ImageAlignment)Enum.Parse(typeof(ImageAlignment), args.Value.ToString());
         }
 
         private void OnSave()

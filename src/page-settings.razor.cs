@@ -330,11 +330,9 @@ namespace WasmNativeImplementation.Pages
         /// <param name="args"></param>
         private void OnPageOrientationChange(ChangeEventArgs args)
         {
-            PageOrientation pageOrient;
             // The option value is the enum name written by AddOption. Enum.Parse throws
             // ArgumentException for a name that PageOrientation does not define.
-            pageOrient = (PageOrientation)Enum.Parse(typeof(PageOrientation), args.Value.ToString());
-            pageOrientation = pageOrient;
+            pageOrientation = (PageOrientation)Enum.Parse(typeof(PageOrientation), args.Value.ToString());
         }
 
         private void OnChangeMultiplePage(ChangeEventArgs args)
@@ -426,8 +424,7 @@ namespace WasmNativeImplementation.Pages
         private void OnImageScaleChange(ChangeEventArgs args)
         {
             // This parses the option's enum name, and an undefined name throws.
-            var scale = (Scale)Enum.Parse(typeof(Scale), args.Value.ToString());
-            imageScale = scale;
+            imageScale = (Scale)Enum.Parse(typeof(Scale), args.Value.ToString());
         }
 
         /// <summary>
@@ -437,8 +434,7 @@ namespace WasmNativeImplementation.Pages
         private void OnImageAlignmentChange(ChangeEventArgs args)
         {
             // This parses the option's enum name, and an undefined name throws.
-            var alignment = (ImageAlignment)Enum.Parse(typeof(ImageAlignment), args.Value.ToString());
-            imageAlignment = alignment;
+            imageAlignment = (ImageAlignment)Enum.Parse(typeof(ImageAlignment), args.Value.ToString());
         }
 
         private void OnSave()

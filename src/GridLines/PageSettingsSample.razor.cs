@@ -384,8 +384,7 @@ namespace WasmNativeImplementation.Pages.GridLines
             {
                 // The string from the select must be an exact PageOrientation member name for
                 // Enum.Parse to succeed.
-                PageOrientation orientation = (PageOrientation)Enum.Parse(typeof(PageOrientation), args.Value.ToString());
-                this.pageOrientation = orientation;
+                this.pageOrientation = (PageOrientation)Enum.Parse(typeof(PageOrientation), args.Value.ToString());
             }
 
             /// <summary>
@@ -471,8 +470,7 @@ namespace WasmNativeImplementation.Pages.GridLines
             {
                 // Scale options are rendered from enum members, so their names parse back to
                 // Scale.
-                Scale scale = (Scale)Enum.Parse(typeof(Scale), args.Value.ToString());
-                this.imageScale = scale;
+                this.imageScale = (Scale)Enum.Parse(typeof(Scale), args.Value.ToString());
             }
 
             /// <summary>
@@ -482,8 +480,7 @@ namespace WasmNativeImplementation.Pages.GridLines
             {
                 // Every alignment option is an ImageAlignment member name, so all ten choices
                 // parse back to the enum.
-                ImageAlignment alignment = (ImageAlignment)Enum.Parse(typeof(ImageAlignment), args.Value.ToString());
-                this.imageAlignment = alignment;
+                this.imageAlignment = (ImageAlignment)Enum.Parse(typeof(ImageAlignment), args.Value.ToString());
             }
 
            
