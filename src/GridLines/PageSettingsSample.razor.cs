@@ -1,4 +1,4 @@
-#pragma warning restore 1591
+#pragma warning disable 1591
 
 namespace WasmNativeImplementation.Pages.GridLines
     {
@@ -491,7 +491,7 @@ namespace WasmNativeImplementation.Pages.GridLines
             {
                 // The saved text is kept only in this field, so Load restores the state captured
                 // by the most recent Save.
-                this.json = diagram.SaveDiagram();;
+                this.json = diagram.SaveDiagram();
             }
             /// <summary>
             /// Method that LoadDiagram
@@ -504,4 +504,4 @@ namespace WasmNativeImplementation.Pages.GridLines
             }
         }
     }
-#pragma warning disable 1591
+#pragma warning restore 1591
