@@ -49,21 +49,21 @@ namespace WasmNativeImplementation.Pages.BasicElements
             // Two standalone templates go straight onto the canvas through BasicElements rather
             // than as nodes; SetTemplate is called twice so each gets its own element tree instead
             // of sharing children.
-            StackPanel ele1 = SetTemplate() as StackPanel;
-            ele1.OffsetX = 150;
-            ele1.OffsetY = 150;
-            ele1.RotateAngle = 50;
+            StackPanel verticalPanel = SetTemplate() as StackPanel;
+            verticalPanel.OffsetX = 150;
+            verticalPanel.OffsetY = 150;
+            verticalPanel.RotateAngle = 50;
             // The repeated semicolon is an empty statement and has no effect.
-            ele1.Style = new ShapeStyle() { Fill = "yellow", StrokeColor = "Red", StrokeWidth = 3, StrokeDashArray = "2,2" }; ;
-            basicElements.Add(ele1);
-            StackPanel ele2 = SetTemplate() as StackPanel;
+            verticalPanel.Style = new ShapeStyle() { Fill = "yellow", StrokeColor = "Red", StrokeWidth = 3, StrokeDashArray = "2,2" }; ;
+            basicElements.Add(verticalPanel);
+            StackPanel horizontalPanel = SetTemplate() as StackPanel;
             // Only the second panel is flipped, so the two columns sit side by side while the
             // first panel stacks them vertically.
-            ele2.Orientation = Orientation.Horizontal;
-            ele2.OffsetX = 400;
-            ele2.OffsetY = 150;
-            ele2.Style = new ShapeStyle() { Fill = "yellow", StrokeColor = "Red", StrokeWidth = 3, StrokeDashArray = "2,2" }; ;
-            basicElements.Add(ele2);
+            horizontalPanel.Orientation = Orientation.Horizontal;
+            horizontalPanel.OffsetX = 400;
+            horizontalPanel.OffsetY = 150;
+            horizontalPanel.Style = new ShapeStyle() { Fill = "yellow", StrokeColor = "Red", StrokeWidth = 3, StrokeDashArray = "2,2" }; ;
+            basicElements.Add(horizontalPanel);
         }
 
         /// <summary>
@@ -75,12 +75,12 @@ namespace WasmNativeImplementation.Pages.BasicElements
         private void NodeDefaults(IDiagramObject obj)
         {
             // Assumes the diagram hands only Node instances here; any other IDiagramObject makes
-            // obj1 null and the next line throws.
-            Node obj1 = obj as Node;
-            obj1.Style.Fill = "yellow";
+            // node null and the next line throws.
+            Node node = obj as Node;
+            node.Style.Fill = "yellow";
             // Offset is relative to the node bounds, so X = 1 places the label at the right edge,
             // halfway down.
-            obj1.Annotations = new DiagramObjectCollection<ShapeAnnotation>() { new ShapeAnnotation()
+            node.Annotations = new DiagramObjectCollection<ShapeAnnotation>() { new ShapeAnnotation()
             { 
                 Content = "Node Template",
                 VerticalAlignment = VerticalAlignment.Top,

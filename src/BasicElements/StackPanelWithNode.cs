@@ -70,9 +70,9 @@ namespace WasmNativeImplementation.Pages.BasicElements
         {
             // Assumes the diagram passes only Node instances; a null result would throw when Style
             // is set.
-            Node obj1 = obj as Node;
-            obj1.Style.Fill = "yellow";
-            obj1.Annotations = new DiagramObjectCollection<ShapeAnnotation>() { new ShapeAnnotation()
+            Node node = obj as Node;
+            node.Style.Fill = "yellow";
+            node.Annotations = new DiagramObjectCollection<ShapeAnnotation>() { new ShapeAnnotation()
             {
                 Content = "Node Template",
                 VerticalAlignment = VerticalAlignment.Top,
