@@ -53,8 +53,7 @@ namespace WasmNativeImplementation.Pages.BasicElements
             verticalPanel.OffsetX = 150;
             verticalPanel.OffsetY = 150;
             verticalPanel.RotateAngle = 50;
-            // The repeated semicolon is an empty statement and has no effect.
-            verticalPanel.Style = new ShapeStyle() { Fill = "yellow", StrokeColor = "Red", StrokeWidth = 3, StrokeDashArray = "2,2" }; ;
+            verticalPanel.Style = new ShapeStyle() { Fill = "yellow", StrokeColor = "Red", StrokeWidth = 3, StrokeDashArray = "2,2" };
             basicElements.Add(verticalPanel);
             StackPanel horizontalPanel = SetTemplate() as StackPanel;
             // Only the second panel is flipped, so the two columns sit side by side while the
@@ -62,7 +61,7 @@ namespace WasmNativeImplementation.Pages.BasicElements
             horizontalPanel.Orientation = Orientation.Horizontal;
             horizontalPanel.OffsetX = 400;
             horizontalPanel.OffsetY = 150;
-            horizontalPanel.Style = new ShapeStyle() { Fill = "yellow", StrokeColor = "Red", StrokeWidth = 3, StrokeDashArray = "2,2" }; ;
+            horizontalPanel.Style = new ShapeStyle() { Fill = "yellow", StrokeColor = "Red", StrokeWidth = 3, StrokeDashArray = "2,2" };
             basicElements.Add(horizontalPanel);
         }
 
