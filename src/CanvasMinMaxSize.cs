@@ -69,7 +69,7 @@ namespace WasmNativeImplementation.Pages
         };
 
         // No size is set here, so this canvas shows the minimum raising an empty canvas up to 125.
-        Canvas size2 = new Canvas()
+        Canvas minLimitedCanvas = new Canvas()
         {
             // Sets the offsetX of the canvas.
             OffsetX = 400,
@@ -94,7 +94,7 @@ namespace WasmNativeImplementation.Pages
         };
 
         // No size and no limits, so this empty canvas shows the default size for comparison.
-        Canvas size3 = new Canvas()
+        Canvas defaultCanvas = new Canvas()
         {
             // Sets the offsetX of the canvas.
             OffsetX = 600,
@@ -110,8 +110,8 @@ namespace WasmNativeImplementation.Pages
         basicElements.Add(canvas);
         // The three canvases sit 200 apart on X, starting at 200, so the 150-wide limited ones do
         // not overlap.
-        basicElements.Add(size2);
-        basicElements.Add(size3);
+        basicElements.Add(minLimitedCanvas);
+        basicElements.Add(defaultCanvas);
     }
 #line default
 #line hidden

@@ -19,7 +19,7 @@ namespace WasmNativeImplementation.Pages.BasicElements
         {
              // The explicit 200 by 200 size lies above MaxWidth and MaxHeight of 150, so this
              // canvas shows whether the maximum overrides the requested size.
-             Canvas minWidthHeight = new Canvas
+             Canvas maxLimitedCanvas = new Canvas
             {
                 Pivot = new Point() { X = 0, Y = 0 },
                 OffsetX = 200,
@@ -33,7 +33,7 @@ namespace WasmNativeImplementation.Pages.BasicElements
             };
             // With no explicit size and no children, this canvas shows how MinWidth and MinHeight
             // of 125 set its size.
-            Canvas maxWidthHeight = new Canvas
+            Canvas minLimitedCanvas = new Canvas
             {
                 Pivot = new Point() { X = 0, Y = 0 },
                 OffsetX = 400,
@@ -53,8 +53,8 @@ namespace WasmNativeImplementation.Pages.BasicElements
             };
             // The canvases are added left to right, with OffsetX values of 200, 400 and 600
             // keeping them apart.
-            basicElements.Add(minWidthHeight);
-            basicElements.Add(maxWidthHeight);
+            basicElements.Add(maxLimitedCanvas);
+            basicElements.Add(minLimitedCanvas);
             basicElements.Add(canvas);
         }
         
