@@ -3,9 +3,6 @@ using Syncfusion.Blazor.Diagrams.Wasm;
 namespace WasmNativeImplementation.Pages
 {
 	#line hidden
-	/// <summary>
-	/// The hyphen in the route becomes a double underscore in the class name; rename both together.
-	/// </summary>
 	public class Canvas2Child__RotateAngle : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998

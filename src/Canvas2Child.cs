@@ -3,9 +3,6 @@ using Syncfusion.Blazor.Diagrams.Wasm;
 namespace WasmNativeImplementation.Pages
 {
 	#line hidden
-	/// <summary>
-	/// Route and class name are kept in step with the file name.
-	/// </summary>
 	public class Canvas2Child : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998

@@ -3,9 +3,6 @@ using Syncfusion.Blazor.Diagrams.Wasm;
 namespace WasmNativeImplementation.Pages
 {
 	#line hidden
-	/// <summary>
-	/// Route and class name follow the file name; rename them together.
-	/// </summary>
 	public class CanvasMinMaxSize : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998

@@ -3,10 +3,6 @@ using Syncfusion.Blazor.Diagrams.Wasm;
 namespace WasmNativeImplementation.Pages
 {
 	#line hidden
-	/// <summary>
-	/// The route is the page address; the file name and the URL must change together or links to
-	/// this demo stop resolving.
-	/// </summary>
 	public class Canvas_Size_5Child : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998

@@ -3,10 +3,6 @@ using Syncfusion.Blazor.Diagrams.Wasm;
 namespace WasmNativeImplementation.Pages
 {
 	#line hidden
-	/// <summary>
-	/// The lowercase, hyphenated route maps to the class Child_absolute_position; keep them in
-	/// step.
-	/// </summary>
 	public class Child_absolute_position : global::Microsoft.AspNetCore.Components.ComponentBase
 	{
 		#pragma warning disable 1998
