@@ -33,7 +33,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         Rect scrollableArea { get; set; } = new Rect();
         bool canAutoScroll { get; set; }
         /// <summary>
-        /// These snap flags are the starting set. ValueChange1 restores exactly this set when
+        /// These snap flags are the starting set. SnapNone restores exactly this set when
         /// "None" is unchecked, so keep both lists in step.
         /// </summary>
         SnapConstraints Constraints = SnapConstraints.ShowLines | SnapConstraints.ShowHorizontalLines | SnapConstraints.ShowVerticalLines | SnapConstraints.SnapToLines | SnapConstraints.SnapToObject;
@@ -197,16 +197,16 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.AddMarkupContent(81, "<input type=\"text\" value=\"SnapConstraints\">\r\n    <br>\r\n    ");
             // Only the "checked" attribute is set at first render. Later changes to Constraints do
             // not re-tick or untick these boxes.
-            AddCheckBox(builder, 82, "None", "None", ValueChange1);
-            AddCheckBox(builder, 83, "ShowHorizontalLines", "ShowHorizontalLines", ValueChange2, true);
-            AddCheckBox(builder, 84, "ShowVerticalLines", "ShowVerticalLines", ValueChange3, true);
-            AddCheckBox(builder, 85, "ShowLines", "ShowLines", ValueChange4, true);
-            AddCheckBox(builder, 86, "SnapToHorizontalLines", "SnapToHorizontalLines", ValueChange5, true);
-            AddCheckBox(builder, 87, "SnapToVerticalLines", "SnapToVerticalLines", ValueChange6, true);
-            AddCheckBox(builder, 88, "SnapToLines", "SnapToLines", ValueChange7, true);
-            AddCheckBox(builder, 89, "SnapToObject", "SnapToObject", ValueChange8, true);
+            AddCheckBox(builder, 82, "None", "None", SnapNone);
+            AddCheckBox(builder, 83, "ShowHorizontalLines", "ShowHorizontalLines", ShowHorizontalLines, true);
+            AddCheckBox(builder, 84, "ShowVerticalLines", "ShowVerticalLines", ShowVerticalLines, true);
+            AddCheckBox(builder, 85, "ShowLines", "ShowLines", ShowLines, true);
+            AddCheckBox(builder, 86, "SnapToHorizontalLines", "SnapToHorizontalLines", SnapToHorizontalLines, true);
+            AddCheckBox(builder, 87, "SnapToVerticalLines", "SnapToVerticalLines", SnapToVerticalLines, true);
+            AddCheckBox(builder, 88, "SnapToLines", "SnapToLines", SnapToLines, true);
+            AddCheckBox(builder, 89, "SnapToObject", "SnapToObject", SnapToObject, true);
             // This is the only checkbox given an element id.
-            AddCheckBox(builder, 90, "All", "All", ValueChange9, true, "all");
+            AddCheckBox(builder, 90, "All", "All", SnapAll, true, "all");
 
             builder.AddMarkupContent(91, "<input type=\"text\" value=\"SelectorConstraints\">\r\n    <br>\r\n    ");
             // Selector checkboxes act on diagram.SelectedItems.Constraints, which is the selector
@@ -957,7 +957,7 @@ namespace WasmNativeImplementation.Pages.Interaction
 
         //SnapConstraints
         // SnapConstraints None
-        private void ValueChange1(object value)
+        private void SnapNone(object value)
         {
             // Checking clears every snap flag. Unchecking restores the initial set of the
             // Constraints field, not the state before the box was checked.
@@ -969,7 +969,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //ShowHorizontalLines
-        private void ValueChange2(object value)
+        private void ShowHorizontalLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -979,7 +979,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //ShowVerticalLines
-        private void ValueChange3(object value)
+        private void ShowVerticalLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -989,7 +989,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         // ShowLines
-        private void ValueChange4(object value)
+        private void ShowLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -999,7 +999,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //SnapToHorizontalLines
-        private void ValueChange5(object value)
+        private void SnapToHorizontalLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -1009,7 +1009,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //SnapToVerticalLines
-        private void ValueChange6(object value)
+        private void SnapToVerticalLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -1019,7 +1019,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //SnapToLines
-        private void ValueChange7(object value)
+        private void SnapToLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -1029,7 +1029,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         // SnapConstraints  SnapToObject
-        private void ValueChange8(object value)
+        private void SnapToObject(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -1039,7 +1039,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //SnapConstraints All
-        private void ValueChange9(object value)
+        private void SnapAll(object value)
         {
             var e = value as ChangeEventArgs;
             // Clearing removes every snap flag, since All covers them all.

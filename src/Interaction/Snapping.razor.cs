@@ -39,7 +39,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.OpenElement(4, "input");
             builder.AddAttribute(5, "type", "checkbox");
             builder.AddAttribute(6, "value", "None");
-            builder.AddAttribute(7, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange1));
+            builder.AddAttribute(7, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, SnapNone));
             builder.CloseElement();
             builder.AddMarkupContent(8, "None\n    <br>\n    ");
 
@@ -50,7 +50,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             // SnapConstraints.All. If the initial Constraints changes, these checked values must
             // change with it, or the boxes will not match the diagram.
             builder.AddAttribute(12, "checked", true);
-            builder.AddAttribute(13, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange2));
+            builder.AddAttribute(13, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ShowHorizontalLines));
             builder.CloseElement();
             builder.AddMarkupContent(14, "ShowHorizontalLines\n    <br>\n    ");
 
@@ -58,7 +58,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.AddAttribute(16, "type", "checkbox");
             builder.AddAttribute(17, "value", "ShowVerticalLines");
             builder.AddAttribute(18, "checked", true);
-            builder.AddAttribute(19, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange3));
+            builder.AddAttribute(19, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ShowVerticalLines));
             builder.CloseElement();
             builder.AddMarkupContent(20, "ShowVerticalLines\n    <br>\n    ");
 
@@ -66,7 +66,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.AddAttribute(22, "type", "checkbox");
             builder.AddAttribute(23, "value", "ShowLines");
             builder.AddAttribute(24, "checked", true);
-            builder.AddAttribute(25, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange4));
+            builder.AddAttribute(25, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ShowLines));
             builder.CloseElement();
             builder.AddMarkupContent(26, "ShowLines\n    <br>\n    ");
 
@@ -74,7 +74,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.AddAttribute(28, "type", "checkbox");
             builder.AddAttribute(29, "value", "SnapToHorizontalLines");
             builder.AddAttribute(30, "checked", true);
-            builder.AddAttribute(31, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange5));
+            builder.AddAttribute(31, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, SnapToHorizontalLines));
             builder.CloseElement();
             builder.AddMarkupContent(32, "SnapToHorizontalLines\n    <br>\n    ");
 
@@ -82,7 +82,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.AddAttribute(34, "type", "checkbox");
             builder.AddAttribute(35, "value", "SnapToVerticalLines");
             builder.AddAttribute(36, "checked", true);
-            builder.AddAttribute(37, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange6));
+            builder.AddAttribute(37, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, SnapToVerticalLines));
             builder.CloseElement();
             builder.AddMarkupContent(38, "SnapToVerticalLines\n    <br>\n    ");
 
@@ -90,7 +90,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.AddAttribute(40, "type", "checkbox");
             builder.AddAttribute(41, "value", "SnapToLines");
             builder.AddAttribute(42, "checked", true);
-            builder.AddAttribute(43, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange7));
+            builder.AddAttribute(43, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, SnapToLines));
             builder.CloseElement();
             builder.AddMarkupContent(44, "SnapToLines\n    <br>\n    ");
 
@@ -98,7 +98,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.AddAttribute(46, "type", "checkbox");
             builder.AddAttribute(47, "value", "SnapToObject");
             builder.AddAttribute(48, "checked", true);
-            builder.AddAttribute(49, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange8));
+            builder.AddAttribute(49, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, SnapToObject));
             builder.CloseElement();
             builder.AddMarkupContent(50, "SnapToObject\n    <br>\n    ");
 
@@ -107,7 +107,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.AddAttribute(53, "type", "checkbox");
             builder.AddAttribute(54, "value", "All");
             builder.AddAttribute(55, "checked", true);
-            builder.AddAttribute(56, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange9));
+            builder.AddAttribute(56, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, SnapAll));
             builder.CloseElement();
             builder.AddMarkupContent(57, "All\n    <br>\n    ");
 
@@ -265,7 +265,7 @@ namespace WasmNativeImplementation.Pages.Interaction
 				},
 			};
         }
-        private void ValueChange1(object value)
+        private void SnapNone(object value)
         {
             ChangeEventArgs? eventArgs = value as ChangeEventArgs;
             // The cast assumes Blazor passes a bool as the checkbox's change value. A null or
@@ -282,7 +282,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Constraints &= ~SnapConstraints.None;
             }
         }
-        private void ValueChange2(object value)
+        private void ShowHorizontalLines(object value)
         {
             ChangeEventArgs? eventArgs = value as ChangeEventArgs;
             if ((bool)eventArgs!.Value!)
@@ -297,7 +297,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Constraints &= ~SnapConstraints.ShowHorizontalLines;
             }
         }
-        private void ValueChange3(object value)
+        private void ShowVerticalLines(object value)
         {
             ChangeEventArgs? eventArgs = value as ChangeEventArgs;
             if ((bool)eventArgs!.Value!)
@@ -309,7 +309,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Constraints &= ~SnapConstraints.ShowVerticalLines;
             }
         }
-        private void ValueChange4(object value)
+        private void ShowLines(object value)
         {
             ChangeEventArgs? eventArgs = value as ChangeEventArgs;
             if ((bool)eventArgs!.Value!)
@@ -321,7 +321,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Constraints &= ~SnapConstraints.ShowLines;
             }
         }
-        private void ValueChange5(object value)
+        private void SnapToHorizontalLines(object value)
         {
             ChangeEventArgs? eventArgs = value as ChangeEventArgs;
             if ((bool)eventArgs!.Value!)
@@ -333,7 +333,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Constraints &= ~SnapConstraints.SnapToHorizontalLines;
             }
         }
-        private void ValueChange6(object value)
+        private void SnapToVerticalLines(object value)
         {
             ChangeEventArgs? eventArgs = value as ChangeEventArgs;
             if ((bool)eventArgs!.Value!)
@@ -345,7 +345,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Constraints &= ~SnapConstraints.SnapToVerticalLines;
             }
         }
-        private void ValueChange7(object value)
+        private void SnapToLines(object value)
         {
             ChangeEventArgs? eventArgs = value as ChangeEventArgs;
             if ((bool)eventArgs!.Value!)
@@ -357,7 +357,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Constraints &= ~SnapConstraints.SnapToLines;
             }
         }
-        private void ValueChange8(object value)
+        private void SnapToObject(object value)
         {
             ChangeEventArgs? eventArgs = value as ChangeEventArgs;
             if ((bool)eventArgs!.Value!)
@@ -369,7 +369,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Constraints &= ~SnapConstraints.SnapToObject;
             }
         }
-        private void ValueChange9(object value)
+        private void SnapAll(object value)
         {
             ChangeEventArgs? eventArgs = value as ChangeEventArgs;
             if ((bool)eventArgs!.Value!)
