@@ -1222,7 +1222,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             diagram.ClearSelection();
         }
 
-        private void OnRotate()
+        private void ResizeSelectedItem()
         {
             // Scales the selection by 1.2 horizontally and 1 vertically about its centre (pivot
             // 0.5, 0.5). A 100-wide item becomes 120 wide with its height unchanged.

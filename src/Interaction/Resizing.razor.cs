@@ -248,7 +248,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             };
             this.connectors.Add(connector6);
         }
-        private void ValueChange2(object value)
+        private void EnableSelectorThumb(object value)
         {
             ChangeEventArgs args = value as ChangeEventArgs;
             // The checkbox change event carries a bool in Value, which is why it is cast directly.
@@ -268,7 +268,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         {
             // While node11 is in the diagram, a further click adds its node with no ID, and the
             // diagram gives it a fresh one.
-            var node8 = new Node
+            var node = new Node
 {
     ID = nodes.Any(n => n.ID == "node11") ? null : "node11",
     Width = 100,
@@ -295,7 +295,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
     }
 };
-            nodes.Add(node8);
+            nodes.Add(node);
         }
 
         private void OnCopy()
@@ -514,14 +514,14 @@ namespace WasmNativeImplementation.Pages.Interaction
             diagram.ClearSelection();
         }
 
-        private void OnRotate()
+        private void ResizeSelectedItem()
         {
             // This scales the selection by 1.2 horizontally and 1 vertically about its centre
             // (0.5, 0.5). For example, a 100×75 node becomes 120×75 and grows 10 on each side
             // while its centre stays put.
             diagram.Scale(diagram.SelectedItems, 1.2, 1, new Point(0.5, 0.5));
         }
-        private void ValueChange7(object value)
+        private void SnapToLines(object value)
         {
             ChangeEventArgs args = value as ChangeEventArgs;
             if ((bool)args.Value)

@@ -76,7 +76,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             // Starts checked to match the initial Constraints, which include SnapToLines. If one
             // changes without the other, the first click toggles the wrong way.
             builder.AddAttribute(36, "checked", true);
-            builder.AddAttribute(37, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChange7));
+            builder.AddAttribute(37, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, SnapToLines));
             builder.CloseElement();
             builder.AddMarkupContent(38, "SnapToLines\r\n    <br>\r\n    ");
 
@@ -338,7 +338,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             diagram.Rotate(nodes[5], 45);
         }
 
-        private void ValueChange7(object value)
+        private void SnapToLines(object value)
         {
             var eventArgs = value as ChangeEventArgs;
 
