@@ -53,7 +53,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 diagramContent.AddAttribute(13, "ChildContent", (RenderFragment)(snapContent =>
                 {
                     // CommandManager is nested inside SnapSettings' child content. It receives the
-                    // same command collection instance that AddNode and RemoveCommand change at
+                    // same command collection instance that AddCommand and RemoveCommand change at
                     // runtime.
                     snapContent.OpenComponent<CommandManager>(14);
                     snapContent.AddAttribute(15, "Commands", command);
@@ -78,7 +78,7 @@ namespace WasmNativeImplementation.Pages.Interaction
 
             builder.OpenElement(23, "td");
             builder.OpenElement(24, "button");
-            builder.AddAttribute(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, AddNode));
+            builder.AddAttribute(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, AddCommand));
             builder.AddContent(26, "AddCommandCTRL+Q");
             builder.CloseElement();
             builder.CloseElement();
@@ -118,24 +118,24 @@ namespace WasmNativeImplementation.Pages.Interaction
             // follows a matching gesture.
             args.CanExecute = true;
         }
-        public void exe(CommandKeyArgs obj)
+        public void exe(CommandKeyArgs args)
         {
             // Dispatch is by command name, not by gesture. Both Ctrl+C and Ctrl+D carry the name
             // "copy", so either one reaches the SelectAll branch.
-            if (obj.Name == "customGroup")
+            if (args.Name == "customGroup")
             {
             diagram.Group();
             }
-            if (obj.Name == "customUnGroup")
+            if (args.Name == "customUnGroup")
             {
             diagram.UnGroup();
             }
-            if (obj.Name == "copy")
+            if (args.Name == "copy")
             {
             diagram.SelectAll();
 
             }
-            if (obj.Name == "new")
+            if (args.Name == "new")
             {
             diagram.SelectAll();
             }
@@ -222,7 +222,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         {
             diagram.ClearSelection();
         }
-         async Task AddNode()
+         async Task AddCommand()
         {
             // Each click appends another "new" entry bound to Ctrl+Q, so repeated clicks produce
             // duplicates with the same gesture. exe handles "new" by selecting all.
