@@ -212,7 +212,6 @@ namespace WasmNativeImplementation.Pages.Interaction
             }
             if (args.NewValue != null)
             {
-                ConnectionObject ele = args.NewValue;
                 EventValue += "\n args.NewValue.SourceID:" + args.NewValue.SourceID +
                     "\n args.NewValue.SourcePortID:" + args.NewValue.SourcePortID +
                     "\n args.NewValue.TargetID:" + args.NewValue.TargetID +
@@ -220,7 +219,6 @@ namespace WasmNativeImplementation.Pages.Interaction
             }
             if (args.OldValue != null)
             {
-                ConnectionObject ele = args.OldValue;
                 EventValue += "\n args.OldValue.SourceID:" + args.OldValue.SourceID +
                     "\n args.OldValue.SourcePortID:" + args.OldValue.SourcePortID +
                     "\n args.OldValue.TargetID:" + args.OldValue.TargetID +
