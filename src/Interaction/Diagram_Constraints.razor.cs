@@ -40,7 +40,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         SymbolMargin SymbolMargin = new SymbolMargin() { Left = 10, Right = 10, Top = 10, Bottom = 10 };
         string? paletteWidth, paletteHeight;
         DiagramObjectCollection<Palette> Palettes = new DiagramObjectCollection<Palette>();
-        DiagramObjectCollection<NodeBase> Tnodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> paletteSymbols = new DiagramObjectCollection<NodeBase>();
         DiagramTools diagramTools = DiagramTools.Default;
         DiagramObjectCollection<Node> nodes = new DiagramObjectCollection<Node>();
         DiagramObjectCollection<NodeBase> NodeBase = new DiagramObjectCollection<NodeBase>();
@@ -270,14 +270,14 @@ namespace WasmNativeImplementation.Pages.Interaction
 
             // These are the palette symbols, shown under the "Flow Shapes" palette built later in
             // this method.
-            Tnodes = new DiagramObjectCollection<NodeBase>();
+            paletteSymbols = new DiagramObjectCollection<NodeBase>();
             Node flow = new Node
             {
 
                 ID = "node1",
                 Shape = new FlowShape { Shape = FlowShapes.Process, Type = Shapes.Flow },
             };
-            Tnodes.Add(flow);
+            paletteSymbols.Add(flow);
 
 
             Node flow2 = new Node
@@ -285,7 +285,7 @@ namespace WasmNativeImplementation.Pages.Interaction
 
                 Shape = new FlowShape { Shape = FlowShapes.Decision, Type = Shapes.Flow },
             };
-            Tnodes.Add(flow2);
+            paletteSymbols.Add(flow2);
 
             // This must be assigned before n2 is constructed, because n2 takes this collection as
             // its Ports.
@@ -449,10 +449,10 @@ namespace WasmNativeImplementation.Pages.Interaction
             };
             node5.Constraints &= ~NodeConstraints.Resize;
             nodes.Add(node5);
-            // Form1 is reassigned below. Each Add has already stored its own Node, so reusing the
-            // variable does not affect node6.
-            Node Form1;
-            Form1 = new Node()
+            // The variable is reassigned below. Each Add has already stored its own Node, so reusing
+            // it does not affect node6.
+            Node node;
+            node = new Node()
             {
                 ID = "node6",
                 OffsetX = 2000,
@@ -471,9 +471,9 @@ namespace WasmNativeImplementation.Pages.Interaction
                 }
     }
             };
-            nodes.Add(Form1);
+            nodes.Add(node);
 
-            Form1 = new Node()
+            node = new Node()
             {
                 ID = "node7",
                 OffsetX = 300,
@@ -492,7 +492,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 }
     }
             };
-            nodes.Add(Form1);
+            nodes.Add(node);
             #endregion
 
             //connectors
@@ -582,13 +582,13 @@ namespace WasmNativeImplementation.Pages.Interaction
                     Y = 650
                 }
             });
-            // The palette shows the Tnodes built above. The assignment replaces the empty
+            // The palette shows the paletteSymbols built above. The assignment replaces the empty
             // initializer collection.
             Palettes = new DiagramObjectCollection<Palette>()
             {
                 new Palette()
             {
-                Symbols = Tnodes, Title = "Flow Shapes", Id = "Flow Shapes"
+                Symbols = paletteSymbols, Title = "Flow Shapes", Id = "Flow Shapes"
             }
                 ,};
 
@@ -677,7 +677,6 @@ namespace WasmNativeImplementation.Pages.Interaction
 
         private void InheritLineRouting(object value)
         {
-            var e = value as ChangeEventArgs;
             if (diagram.SelectedItems.Connectors.Count > 0)
             {
             }
@@ -802,7 +801,6 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         private void DragSelectedItem(object value)
         {
-            var e = value as ChangeEventArgs;
             if (diagram.SelectedItems.Nodes.Count > 0)
             {
                 diagram.Drag(diagram.SelectedItems.Nodes[0], 10, 10);
