@@ -16,7 +16,6 @@ namespace WasmNativeImplementation.Pages.Interaction
     using Microsoft.JSInterop;
     using Syncfusion.Blazor;
     using Syncfusion.Blazor.Diagrams.Wasm;
-    using Syncfusion.Blazor.Diagrams.Wasm;
     using WasmNativeImplementation.Shared;
     using Syncfusion.Blazor.SymbolPalette.Wasm;
 
@@ -25,7 +24,7 @@ namespace WasmNativeImplementation.Pages.Interaction
     public class Undoredo : ComponentBase
     {
         Syncfusion.Blazor.Diagrams.Wasm.SfDiagramWasm? diagram;
-        Syncfusion.Blazor.Diagrams.Wasm.Node node4;
+        Syncfusion.Blazor.Diagrams.Wasm.Node node5;
         Clipboard clipboard;
         bool canundo = true;
         bool canredo = true;
@@ -45,7 +44,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         Syncfusion.Blazor.SymbolPalette.Wasm.SymbolMargin SymbolMargin = new Syncfusion.Blazor.SymbolPalette.Wasm.SymbolMargin() { Left = 10, Right = 10, Top = 10, Bottom = 10 };
         string paletteWidth;
         string paletteHeight;
-        DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase> Tnodes = new DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase>();
+        DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase> paletteSymbols = new DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase>();
         Syncfusion.Blazor.Diagrams.Wasm.Size SymbolPreview;
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -82,13 +81,13 @@ namespace WasmNativeImplementation.Pages.Interaction
             // History is a child of the diagram. It supplies the CanLog, Undo and Redo callbacks
             // for every history entry the diagram records, including External entries pushed by
             // onCustomentry.
-            builder.AddAttribute(20, "ChildContent", (RenderFragment)(builder2 =>
+            builder.AddAttribute(20, "ChildContent", (RenderFragment)(childBuilder =>
             {
-                builder2.OpenComponent<History>(21);
-                builder2.AddAttribute(22, "CanLog", EventCallback.Factory.Create<HistoryEntry>(this, oncanlog));
-                builder2.AddAttribute(23, "Undo", EventCallback.Factory.Create<HistoryEntry>(this, onCustomUndo));
-                builder2.AddAttribute(24, "Redo", EventCallback.Factory.Create<HistoryEntry>(this, onCustomRedo));
-                builder2.CloseComponent();
+                childBuilder.OpenComponent<History>(21);
+                childBuilder.AddAttribute(22, "CanLog", EventCallback.Factory.Create<HistoryEntry>(this, oncanlog));
+                childBuilder.AddAttribute(23, "Undo", EventCallback.Factory.Create<HistoryEntry>(this, onCustomUndo));
+                childBuilder.AddAttribute(24, "Redo", EventCallback.Factory.Create<HistoryEntry>(this, onCustomRedo));
+                childBuilder.CloseComponent();
             }));
             // The diagram reference is null until the first render finishes. Handlers that use it
             // only run from user clicks, which come after that point.
@@ -316,7 +315,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             SymbolPreview.Height = 80;
             symbolSizeWidth = 80;
             symbolSizeHeight = 80;
-            Tnodes = new DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase>();
+            paletteSymbols = new DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase>();
             // This node lives in the palette's symbol list, not in the diagram's nodes, so it is
             // kept apart from the diagram node that also has the ID "node1".
             Node node1 = new Node()
@@ -324,12 +323,12 @@ namespace WasmNativeImplementation.Pages.Interaction
                 ID = "node1",
                 Shape = new FlowShape() { Type = Syncfusion.Blazor.Diagrams.Wasm.Shapes.Flow, Shape = FlowShapes.Decision }
             };
-            Tnodes.Add(node1);
+            paletteSymbols.Add(node1);
             Node symbolNode = new Node()
             {
                 Shape = new FlowShape() { Type = Syncfusion.Blazor.Diagrams.Wasm.Shapes.Flow, Shape = FlowShapes.Document }
             };
-            Tnodes.Add(symbolNode);
+            paletteSymbols.Add(symbolNode);
             // Port offsets are fractions of the node's size. (0,0) is the top-left corner,
             // (0.5,0.5) is the centre and (1,0.5) is the middle of the right edge. On node2, which
             // is 50x50, port23 therefore sits 50 right and 25 down from its top-left corner.
@@ -377,7 +376,6 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Height = 50,
             };
             DiagramObjectCollection<PointPort> collectionPort = new DiagramObjectCollection<PointPort>();
-            DiagramObjectCollection<PointPort> ports = collectionPort;
             PointPort port1 = new PointPort()
             {
                 ID = "Default",
@@ -386,7 +384,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Height = 20,
                 Width = 20,
             };
-            ports.Add(port1);
+            collectionPort.Add(port1);
             node.Ports = collectionPort;
             // This clears only the InConnect flag and keeps the node's other default constraints.
             // Connector ends cannot attach to this node itself, while its "Default" port is left
@@ -425,7 +423,6 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Type = Segments.Straight,
             };
             connectors.Add(connector1);
-            Connector connection1;
             // group1 is added after node1, node2 and connector1 because it names them as children.
             // group2 in turn names group1, which nests one group inside another.
             Group group1 = new Group()
@@ -454,7 +451,6 @@ namespace WasmNativeImplementation.Pages.Interaction
             // A path-shaped port draws PathData inside its 20x20 bounds, so the path's own
             // coordinates give its shape rather than its position.
             DiagramObjectCollection<PointPort> collectionPort1 = new DiagramObjectCollection<PointPort>();
-            DiagramObjectCollection<PointPort> ports1 = collectionPort1;
             PointPort port2 = new PointPort()
             {
                 ID = "Default",
@@ -465,12 +461,11 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Shape = PortShapes.Path,
                 PathData = "M100,200 C100,100 250,100 250,200 S400,300 400,200"
             };
-            ports1.Add(port2);
+            collectionPort1.Add(port2);
             group2.Ports = collectionPort1;
             nodes.Add(group2);
             // The field keeps this node for the OffsetX and OffsetY inputs and for onCustomentry.
-            // Its ID is "node5", which differs from the field name.
-            node4 = new Node()
+            node5 = new Node()
             {
                 ID = "node5",
                 Width = 100,
@@ -499,11 +494,11 @@ namespace WasmNativeImplementation.Pages.Interaction
             anno2.Add(descriptionannotation2);
             // Shape annotation offsets are fractions of the node's bounds. On this 100x100 node,
             // (0.6,0.5) is 60 right and 50 down from its top-left corner.
-            node4.Annotations = anno2;
-            nodes.Add(node4);
+            node5.Annotations = anno2;
+            nodes.Add(node5);
             // At OffsetX and OffsetY 2000 this node sits far outside the 800x800 viewport, so it
             // only shows after scrolling or panning.
-            Node node5 = new Node()
+            Node node6 = new Node()
             {
                 ID = "node6",
                 OffsetX = 2000,
@@ -512,7 +507,6 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Height = 130
             };
             DiagramObjectCollection<PointPort> collection = new DiagramObjectCollection<PointPort>();
-            DiagramObjectCollection<PointPort> ports2 = collection;
             PointPort port202 = new PointPort()
             {
                 ID = "Default",
@@ -522,9 +516,9 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Height = 20,
                 Width = 20,
             };
-            ports2.Add(port202);
-            node5.Ports = collection;
-            nodes.Add(node5);
+            collection.Add(port202);
+            node6.Ports = collection;
+            nodes.Add(node6);
             Node node7 = new Node()
             {
                 ID = "node7",
@@ -534,7 +528,6 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Height = 75
             };
             DiagramObjectCollection<PointPort> collection1 = new DiagramObjectCollection<PointPort>();
-            DiagramObjectCollection<PointPort> ports3 = collection1;
             PointPort port203 = new PointPort()
             {
                 ID = "Default",
@@ -544,7 +537,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Height = 20,
                 Width = 20,
             };
-            ports3.Add(port203);
+            collection1.Add(port203);
             node7.Ports = collection1;
             nodes.Add(node7);
             Connector connector6 = new Connector()
@@ -553,7 +546,6 @@ namespace WasmNativeImplementation.Pages.Interaction
                 TargetPoint = new Point() { X = 340, Y = 150 }
             };
             DiagramObjectCollection<ConnectorSegment> segments = new DiagramObjectCollection<ConnectorSegment>();
-            DiagramObjectCollection<ConnectorSegment> Segment1 = segments;
             // A straight segment ends at its Point, so this connector bends once at (300,200) on
             // its way from (200,100) to (340,150).
             StraightSegment segment1 = new StraightSegment()
@@ -561,7 +553,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 Type = Syncfusion.Blazor.Diagrams.Wasm.Segments.Straight,
                 Point = new Point() { X = 300, Y = 200 }
             };
-            Segment1.Add(segment1);
+            segments.Add(segment1);
             connector6.Segments = segments;
             connectors.Add(connector6);
             Connector connector7 = new Connector()
@@ -596,11 +588,10 @@ namespace WasmNativeImplementation.Pages.Interaction
             };
             anno1.Add(descriptionannotation4);
             connector7.Annotations = anno1;
-            connection1 = connector7;
             // This adds the flag to the connector's existing constraints without clearing any of
             // them.
-            connection1.Constraints |= ConnectorConstraints.InheritPortConstraints;
-            connectors.Add(connection1);
+            connector7.Constraints |= ConnectorConstraints.InheritPortConstraints;
+            connectors.Add(connector7);
             connectors.Add(new Connector()
             {
                 Type = Syncfusion.Blazor.Diagrams.Wasm.Segments.Orthogonal,
@@ -613,9 +604,9 @@ namespace WasmNativeImplementation.Pages.Interaction
                 SourcePoint = new Point() { X = 270, Y = 450 },
                 TargetPoint = new Point() { X = 300, Y = 650 }
             });
-            // The symbol palette reads Tnodes, so the palette symbols are built before this point.
+            // The symbol palette reads paletteSymbols, so the palette symbols are built before this point.
             Palettes = new DiagramObjectCollection<Syncfusion.Blazor.SymbolPalette.Wasm.Palette>();
-            Palettes.Add(new Syncfusion.Blazor.SymbolPalette.Wasm.Palette() { Symbols = Tnodes, Title = "Flow Shapes", Id = "Flow Shapes" });
+            Palettes.Add(new Syncfusion.Blazor.SymbolPalette.Wasm.Palette() { Symbols = paletteSymbols, Title = "Flow Shapes", Id = "Flow Shapes" });
         }
 
 
@@ -653,7 +644,6 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         private void DragSelectedItem(object value)
         {
-            var arg = value as ChangeEventArgs;
             diagram.StartGroupAction();
             if (diagram.SelectedItems.Nodes.Count > 0)
             {
@@ -672,7 +662,6 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         private void ResizeSelectedItem(object value)
         {
-            var arg = value as ChangeEventArgs;
             diagram.StartGroupAction();
             if (diagram.SelectedItems.Nodes.Count > 0)
             {
@@ -685,7 +674,6 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         private void RotateSelectedItem(object value)
         {
-            var arg = value as ChangeEventArgs;
             diagram.StartGroupAction();
             if (diagram.SelectedItems.Nodes.Count > 0)
             {
@@ -914,7 +902,6 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         private void onundostackcount()
         {
-            var count = diagram.HistoryManager.UndoStack.Count();
             EventValue += "UndoStacKCount:\n" + diagram.HistoryManager.UndoStack.Count().ToString();
         }
         private void OnClearEventTracker()
@@ -923,7 +910,6 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
         private void onredostackcount()
         {
-            var count = diagram.HistoryManager.RedoStack.Count();
             EventValue += "RedoStacKCount:\n" + diagram.HistoryManager.RedoStack.Count().ToString();
         }
 
@@ -954,11 +940,11 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// <summary>
         /// This pushes an External entry, which the library cannot revert on its own, so undoing
         /// and redoing it goes through onCustomUndo and onCustomRedo. The clone holds a new AddInfo
-        /// dictionary, so marker changes never touch node4's own AddInfo.
+        /// dictionary, so marker changes never touch node5's own AddInfo.
         /// </summary>
         private void onCustomentry()
         {
-            Node node = (this.node4.Clone()) as Node;
+            Node node = this.node5.Clone() as Node;
             node.AddInfo = new Dictionary<string, object>();
             ((Dictionary<string, object>)node.AddInfo).Add(node.ID, "Description");
             HistoryEntry entry = new HistoryEntry();
@@ -984,9 +970,9 @@ namespace WasmNativeImplementation.Pages.Interaction
                     {
                         Annotation.Style.Fill = "blue";
                     }
-                    foreach (PointPort ports in node.Ports)
+                    foreach (PointPort port in node.Ports)
                     {
-                        ports.Style.Fill = "red";
+                        port.Style.Fill = "red";
                     }
                 }
             }
@@ -1010,18 +996,18 @@ namespace WasmNativeImplementation.Pages.Interaction
 
         /// <summary>
         /// The input sends its value as a string, with a range of 100 to 500 in steps of 100.
-        /// Changing node4's offset moves that node in the diagram.
+        /// Changing node5's offset moves that node in the diagram.
         /// </summary>
         private void NodeOffsetXChange(ChangeEventArgs args)
         {
             if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetX)) return;
-            node4.OffsetX = offsetX;
+            node5.OffsetX = offsetX;
         }
 
         private void NodeOffsetYChange(ChangeEventArgs args)
         {
             if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double offsetY)) return;
-            node4.OffsetY = offsetY;
+            node5.OffsetY = offsetY;
         }
     }
 }
