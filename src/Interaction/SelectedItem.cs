@@ -174,20 +174,20 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         public string cursor(Actions action, bool active, string handle)
         {
-            string Custom1 = null;
+            string customCursor = null;
             if (handle == "handle1")
             {
-                Custom1 = "crosshair";
+                customCursor = "crosshair";
             }
             else if (handle == "handle2")
             {
-                Custom1 = "crosshair";
+                customCursor = "crosshair";
             }
             else if (action == Actions.Drag)
             {
-                Custom1 = "-webkit-grabbing";
+                customCursor = "-webkit-grabbing";
             }
-            return Custom1;
+            return customCursor;
         }
         /// <summary>
         /// The event handler for the getCustomTool
@@ -254,11 +254,10 @@ namespace WasmNativeImplementation.Pages.Interaction
                     horizontal = 100;
                     vertical += 200;
                 }
-                var str = nodes[i - 1].Style.GetType().ToString();
             }
             //Initialize the connector
             var nodeId = new[] { "node1", "node2", "node3" };
-            var sourcePortId = new[] { new Point() { X = 200, Y = 200 }, new Point() { X = 300, Y = 200 }, new Point() { X = 600, Y = 200 }, new Point() { X = 800, Y = 200 }, new Point() { X = 1000, Y = 200 }, new Point() { X = 1200, Y = 200 },
+            var sourcePoints = new[] { new Point() { X = 200, Y = 200 }, new Point() { X = 300, Y = 200 }, new Point() { X = 600, Y = 200 }, new Point() { X = 800, Y = 200 }, new Point() { X = 1000, Y = 200 }, new Point() { X = 1200, Y = 200 },
             new Point() { X = 200, Y = 400 },new Point() { X = 400, Y = 400 }, new Point() { X = 600, Y = 400 }, new Point() { X = 800, Y = 400 }, new Point() { X = 1000, Y = 400 },new Point() { X = 1200, Y = 400 },
             new Point() { X = 200, Y = 600 }, new Point() { X = 400, Y = 600 }, new Point() { X = 600, Y = 600 }, new Point() { X = 800, Y = 600 }, new Point() { X = 1000, Y = 600 }, new Point() { X = 1200, Y = 600 },
             new Point() { X = 200, Y = 800 }, new Point() { X = 400, Y = 800 }, new Point() { X = 600, Y = 800 }, new Point() { X = 800, Y = 800 }, new Point() { X = 1000, Y = 800 }, new Point() { X = 1200, Y = 800 },
@@ -275,7 +274,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                     ID = "connector" + i.ToString(),
                     Type = Segments.Straight,
                     TargetID = nodeId[i],
-                    SourcePoint = sourcePortId[i],
+                    SourcePoint = sourcePoints[i],
                 };
                 connectors.Add(connector);
                 j++;
@@ -478,7 +477,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             var index = int.Parse(args.Value.ToString());
             hand = handle[index];
         }
-        public void portVAlignment(ChangeEventArgs args)
+        public void handleVAlignment(ChangeEventArgs args)
         {
 
             // An unmatched value falls to the default case and leaves the alignment unchanged. The
@@ -529,7 +528,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                     break;
             }
         }
-        public void portHAlignment(ChangeEventArgs args)
+        public void handleHAlignment(ChangeEventArgs args)
         {
 
             string selectedValue = (string)args.Value;
@@ -566,12 +565,12 @@ namespace WasmNativeImplementation.Pages.Interaction
             Double width = double.Parse(args.Value.ToString());
             hand.Size = width;
         }
-        public void portFillColor(ChangeEventArgs args)
+        public void handleFillColor(ChangeEventArgs args)
         {
             string color = (string)args.Value;
             hand.BackgroundColor = color;
         }
-        public void portStrokeColor(ChangeEventArgs args)
+        public void handleStrokeColor(ChangeEventArgs args)
         {
             string color = (string)args.Value;
             hand.BorderColor = color;
@@ -581,13 +580,13 @@ namespace WasmNativeImplementation.Pages.Interaction
             string color = (string)args.Value;
             hand.PathColor = color;
         }
-        public void portStrokeWidth(ChangeEventArgs args)
+        public void handleStrokeWidth(ChangeEventArgs args)
         {
 
             Double width = double.Parse(args.Value.ToString());
             hand.BorderWidth = width;
         }
-        private void NodeVisibleChange(ChangeEventArgs args)
+        private void HandleVisibleChange(ChangeEventArgs args)
 {
             // The value is cast directly, so it must arrive as a boolean.
             hand.Visible = (bool)args.Value;
