@@ -1,4 +1,3 @@
-#pragma warning disable BL0005
 #pragma warning disable CS0114, CS8019, BL0005, CS1591
 namespace WasmNativeImplementation.Pages.Interaction
 {
