@@ -33,14 +33,14 @@ namespace WasmNativeImplementation.Pages.Interaction
         Rect scrollableArea { get; set; } = new Rect();
         bool canAutoScroll { get; set; }
         /// <summary>
-        /// These snap flags are the starting set. ValueChange1 restores exactly this set when
+        /// These snap flags are the starting set. SnapNone restores exactly this set when
         /// "None" is unchecked, so keep both lists in step.
         /// </summary>
         SnapConstraints Constraints = SnapConstraints.ShowLines | SnapConstraints.ShowHorizontalLines | SnapConstraints.ShowVerticalLines | SnapConstraints.SnapToLines | SnapConstraints.SnapToObject;
         SymbolMargin SymbolMargin = new SymbolMargin() { Left = 10, Right = 10, Top = 10, Bottom = 10 };
         string? paletteWidth, paletteHeight;
         DiagramObjectCollection<Palette> Palettes = new DiagramObjectCollection<Palette>();
-        DiagramObjectCollection<NodeBase> Tnodes = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> paletteSymbols = new DiagramObjectCollection<NodeBase>();
         DiagramTools diagramTools = DiagramTools.Default;
         DiagramObjectCollection<Node> nodes = new DiagramObjectCollection<Node>();
         DiagramObjectCollection<NodeBase> NodeBase = new DiagramObjectCollection<NodeBase>();
@@ -197,16 +197,16 @@ namespace WasmNativeImplementation.Pages.Interaction
             builder.AddMarkupContent(81, "<input type=\"text\" value=\"SnapConstraints\">\r\n    <br>\r\n    ");
             // Only the "checked" attribute is set at first render. Later changes to Constraints do
             // not re-tick or untick these boxes.
-            AddCheckBox(builder, 82, "None", "None", ValueChange1);
-            AddCheckBox(builder, 83, "ShowHorizontalLines", "ShowHorizontalLines", ValueChange2, true);
-            AddCheckBox(builder, 84, "ShowVerticalLines", "ShowVerticalLines", ValueChange3, true);
-            AddCheckBox(builder, 85, "ShowLines", "ShowLines", ValueChange4, true);
-            AddCheckBox(builder, 86, "SnapToHorizontalLines", "SnapToHorizontalLines", ValueChange5, true);
-            AddCheckBox(builder, 87, "SnapToVerticalLines", "SnapToVerticalLines", ValueChange6, true);
-            AddCheckBox(builder, 88, "SnapToLines", "SnapToLines", ValueChange7, true);
-            AddCheckBox(builder, 89, "SnapToObject", "SnapToObject", ValueChange8, true);
+            AddCheckBox(builder, 82, "None", "None", SnapNone);
+            AddCheckBox(builder, 83, "ShowHorizontalLines", "ShowHorizontalLines", ShowHorizontalLines, true);
+            AddCheckBox(builder, 84, "ShowVerticalLines", "ShowVerticalLines", ShowVerticalLines, true);
+            AddCheckBox(builder, 85, "ShowLines", "ShowLines", ShowLines, true);
+            AddCheckBox(builder, 86, "SnapToHorizontalLines", "SnapToHorizontalLines", SnapToHorizontalLines, true);
+            AddCheckBox(builder, 87, "SnapToVerticalLines", "SnapToVerticalLines", SnapToVerticalLines, true);
+            AddCheckBox(builder, 88, "SnapToLines", "SnapToLines", SnapToLines, true);
+            AddCheckBox(builder, 89, "SnapToObject", "SnapToObject", SnapToObject, true);
             // This is the only checkbox given an element id.
-            AddCheckBox(builder, 90, "All", "All", ValueChange9, true, "all");
+            AddCheckBox(builder, 90, "All", "All", SnapAll, true, "all");
 
             builder.AddMarkupContent(91, "<input type=\"text\" value=\"SelectorConstraints\">\r\n    <br>\r\n    ");
             // Selector checkboxes act on diagram.SelectedItems.Constraints, which is the selector
@@ -270,14 +270,14 @@ namespace WasmNativeImplementation.Pages.Interaction
 
             // These are the palette symbols, shown under the "Flow Shapes" palette built later in
             // this method.
-            Tnodes = new DiagramObjectCollection<NodeBase>();
+            paletteSymbols = new DiagramObjectCollection<NodeBase>();
             Node flow = new Node
             {
 
                 ID = "node1",
                 Shape = new FlowShape { Shape = FlowShapes.Process, Type = Shapes.Flow },
             };
-            Tnodes.Add(flow);
+            paletteSymbols.Add(flow);
 
 
             Node flow2 = new Node
@@ -285,7 +285,7 @@ namespace WasmNativeImplementation.Pages.Interaction
 
                 Shape = new FlowShape { Shape = FlowShapes.Decision, Type = Shapes.Flow },
             };
-            Tnodes.Add(flow2);
+            paletteSymbols.Add(flow2);
 
             // This must be assigned before n2 is constructed, because n2 takes this collection as
             // its Ports.
@@ -449,10 +449,10 @@ namespace WasmNativeImplementation.Pages.Interaction
             };
             node5.Constraints &= ~NodeConstraints.Resize;
             nodes.Add(node5);
-            // Form1 is reassigned below. Each Add has already stored its own Node, so reusing the
-            // variable does not affect node6.
-            Node Form1;
-            Form1 = new Node()
+            // The variable is reassigned below. Each Add has already stored its own Node, so reusing
+            // it does not affect node6.
+            Node node;
+            node = new Node()
             {
                 ID = "node6",
                 OffsetX = 2000,
@@ -471,9 +471,9 @@ namespace WasmNativeImplementation.Pages.Interaction
                 }
     }
             };
-            nodes.Add(Form1);
+            nodes.Add(node);
 
-            Form1 = new Node()
+            node = new Node()
             {
                 ID = "node7",
                 OffsetX = 300,
@@ -492,7 +492,7 @@ namespace WasmNativeImplementation.Pages.Interaction
                 }
     }
             };
-            nodes.Add(Form1);
+            nodes.Add(node);
             #endregion
 
             //connectors
@@ -582,13 +582,13 @@ namespace WasmNativeImplementation.Pages.Interaction
                     Y = 650
                 }
             });
-            // The palette shows the Tnodes built above. The assignment replaces the empty
+            // The palette shows the paletteSymbols built above. The assignment replaces the empty
             // initializer collection.
             Palettes = new DiagramObjectCollection<Palette>()
             {
                 new Palette()
             {
-                Symbols = Tnodes, Title = "Flow Shapes", Id = "Flow Shapes"
+                Symbols = paletteSymbols, Title = "Flow Shapes", Id = "Flow Shapes"
             }
                 ,};
 
@@ -677,7 +677,6 @@ namespace WasmNativeImplementation.Pages.Interaction
 
         private void InheritLineRouting(object value)
         {
-            var e = value as ChangeEventArgs;
             if (diagram.SelectedItems.Connectors.Count > 0)
             {
             }
@@ -802,7 +801,6 @@ namespace WasmNativeImplementation.Pages.Interaction
         /// </summary>
         private void DragSelectedItem(object value)
         {
-            var e = value as ChangeEventArgs;
             if (diagram.SelectedItems.Nodes.Count > 0)
             {
                 diagram.Drag(diagram.SelectedItems.Nodes[0], 10, 10);
@@ -957,7 +955,7 @@ namespace WasmNativeImplementation.Pages.Interaction
 
         //SnapConstraints
         // SnapConstraints None
-        private void ValueChange1(object value)
+        private void SnapNone(object value)
         {
             // Checking clears every snap flag. Unchecking restores the initial set of the
             // Constraints field, not the state before the box was checked.
@@ -969,7 +967,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //ShowHorizontalLines
-        private void ValueChange2(object value)
+        private void ShowHorizontalLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -979,7 +977,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //ShowVerticalLines
-        private void ValueChange3(object value)
+        private void ShowVerticalLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -989,7 +987,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         // ShowLines
-        private void ValueChange4(object value)
+        private void ShowLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -999,7 +997,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //SnapToHorizontalLines
-        private void ValueChange5(object value)
+        private void SnapToHorizontalLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -1009,7 +1007,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //SnapToVerticalLines
-        private void ValueChange6(object value)
+        private void SnapToVerticalLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -1019,7 +1017,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //SnapToLines
-        private void ValueChange7(object value)
+        private void SnapToLines(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -1029,7 +1027,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         // SnapConstraints  SnapToObject
-        private void ValueChange8(object value)
+        private void SnapToObject(object value)
         {
             var e = value as ChangeEventArgs;
             if ((bool)e.Value)
@@ -1039,7 +1037,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         }
 
         //SnapConstraints All
-        private void ValueChange9(object value)
+        private void SnapAll(object value)
         {
             var e = value as ChangeEventArgs;
             // Clearing removes every snap flag, since All covers them all.
@@ -1222,7 +1220,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             diagram.ClearSelection();
         }
 
-        private void OnRotate()
+        private void ResizeSelectedItem()
         {
             // Scales the selection by 1.2 horizontally and 1 vertically about its centre (pivot
             // 0.5, 0.5). A 100-wide item becomes 120 wide with its height unchanged.
