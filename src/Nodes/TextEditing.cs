@@ -24,33 +24,33 @@ namespace WasmNativeImplementation.Pages.Nodes
             // Each checkbox only flips state in its handler and never reads the checked value, so
             // the initial "checked" attribute must match the starting value of the flag it
             // controls.
-            builder.AddAttribute(3, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, NodeVisibleChange));
+            builder.AddAttribute(3, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, PageEditableChange));
             builder.CloseElement();
             builder.AddMarkupContent(4, " Page Editable\r\n");
 
             builder.OpenElement(5, "input");
             builder.AddAttribute(6, "type", "checkbox");
             builder.AddAttribute(7, "checked", "checked");
-            builder.AddAttribute(8, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, NodeVisibleChange1));
+            builder.AddAttribute(8, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, NodeEditableChange));
             builder.CloseElement();
             builder.AddMarkupContent(9, " Node Editable\r\n");
 
             builder.OpenElement(10, "input");
             builder.AddAttribute(11, "type", "checkbox");
-            builder.AddAttribute(12, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, NodeVisibleChange2));
+            builder.AddAttribute(12, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ZoomTextEditChange));
             builder.CloseElement();
             builder.AddMarkupContent(13, "ZoomTextEdit\r\n");
 
             builder.OpenElement(14, "input");
             builder.AddAttribute(15, "type", "checkbox");
-            builder.AddAttribute(16, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, NodeVisibleChange3));
+            builder.AddAttribute(16, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, CancelEditChange));
             builder.CloseElement();
             builder.AddMarkupContent(17, "Cancel Edit\r\n");
 
             builder.OpenElement(18, "input");
             builder.AddAttribute(19, "type", "button");
             builder.AddAttribute(20, "value", "starttextedit");
-            builder.AddAttribute(21, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Load1));
+            builder.AddAttribute(21, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnStartTextEdit));
             builder.CloseElement();
             builder.AddMarkupContent(22, "\r\n");
 
@@ -79,13 +79,13 @@ namespace WasmNativeImplementation.Pages.Nodes
             // discards every edit while the Cancel Edit box is ticked.
             args.Cancel = cancelEdit;
         }
-        void NodeVisibleChange3(ChangeEventArgs args)
+        void CancelEditChange(ChangeEventArgs args)
         {
             // Starts false, matching the unchecked Cancel Edit box, so each change event keeps the
             // flag and the box in step.
             cancelEdit = !cancelEdit;
         }
-        void NodeVisibleChange2(ChangeEventArgs args)
+        void ZoomTextEditChange(ChangeEventArgs args)
         {
             // Default is the starting value, and the ZoomTextEdit box starts unchecked; each
             // change flips the single bit and leaves all other diagram flags as they are.
@@ -99,7 +99,7 @@ namespace WasmNativeImplementation.Pages.Nodes
             }
         }
 
-        void NodeVisibleChange1(ChangeEventArgs args)
+        void NodeEditableChange(ChangeEventArgs args)
         {
             // With nothing selected the click is ignored, so Nodes[0] below is only read when at
             // least one node is selected.
@@ -116,7 +116,7 @@ namespace WasmNativeImplementation.Pages.Nodes
             else
                 diagram.SelectedItems.Nodes[0].Constraints = Syncfusion.Blazor.Diagrams.Wasm.NodeConstraints.Default;
         }
-        void NodeVisibleChange(ChangeEventArgs args)
+        void PageEditableChange(ChangeEventArgs args)
         {
             // ToolTip and PageEditable are switched as a pair; if only one of them is set, both
             // get set rather than both cleared.
@@ -285,7 +285,7 @@ namespace WasmNativeImplementation.Pages.Nodes
             await diagram.LoadDiagram(data);
         }
 
-        async Task Load1()
+        async Task OnStartTextEdit()
         {
             // A selected node takes precedence over a selected connector. For a node, editing
             // opens on its first annotation. For a connector, null is passed instead of an
