@@ -137,8 +137,8 @@ namespace WasmNativeImplementation.Pages.Nodes
             };
 
             // Base X step and first row Y for the layout grid.
-            int i1 = 100;
-            int j1 = 100;
+            int x = 100;
+            int y = 100;
 
             int Width=50;
             int Height = 50;
@@ -148,29 +148,29 @@ namespace WasmNativeImplementation.Pages.Nodes
             double count = 1;
             for (int i = 1; i <= nodes.Count; i++)
             {
-                // IDs are one-based ("node1" to "node15"), matching the names in sourceName below.
+                // IDs are one-based ("node1" to "node15"), matching the names in targetName below.
                 nodes[i - 1].ID = "node" + i;
-               (nodes[i - 1]).Width = Width;
-                (nodes[i - 1]).Height = Height;
-                (nodes[i - 1]).OffsetX = count * i1;
-                (nodes[i - 1]).OffsetY = j1;
+                nodes[i - 1].Width = Width;
+                nodes[i - 1].Height = Height;
+                nodes[i - 1].OffsetX = count * x;
+                nodes[i - 1].OffsetY = y;
                 count += 1.5;
                 // Six nodes per row: after every sixth node the column resets and Y moves down
                 // 200, giving rows at Y 100, 300 and 500, with the last row holding three nodes.
                 if (i % 6 == 0)
                 {
                     count = 1;
-                    i1 = 100;
-                    j1 += 200;
+                    x = 100;
+                    y += 200;
                 }
             }
            // Must name IDs given in the loop above; a name with no matching node leaves its
            // connector without a target.
-           string[] sourceName = new string[] {
+           string[] targetName = new string[] {
                 "node1", "node2", "node3", "node4","node5", "node6", "node7", "node8","node9", "node10", "node11", "node12","node13", "node14", "node15"
             };
 
-            // Start points laid out in rows 200 apart; only the first sourceName.Length entries
+            // Start points laid out in rows 200 apart; only the first targetName.Length entries
             // are read, so the loop below covers just the first fifteen.
             Syncfusion.Blazor.Diagrams.Wasm.Point[] sourcePoint = new Syncfusion.Blazor.Diagrams.Wasm.Point[] {
                 new Syncfusion.Blazor.Diagrams.Wasm.Point() { X= 200, Y= 200},
@@ -209,17 +209,17 @@ namespace WasmNativeImplementation.Pages.Nodes
                 new Syncfusion.Blazor.Diagrams.Wasm.Point() { X= 1200, Y= 1000},
 
             };
-            // Pairs entry i of sourceName with entry i of sourcePoint, so sourcePoint needs at
-            // least as many entries as sourceName. Connector IDs are zero-based ("connector0" to
+            // Pairs entry i of targetName with entry i of sourcePoint, so sourcePoint needs at
+            // least as many entries as targetName. Connector IDs are zero-based ("connector0" to
             // "connector14") while node IDs start at one.
-            for (int i = 0; i < sourceName.Length; i++)
+            for (int i = 0; i < targetName.Length; i++)
             {
                 var connector = new Connector()
                 {
 
                     ID = "connector" + i,
                      Type=Segments.Orthogonal ,
-                    TargetID = sourceName[i],
+                    TargetID = targetName[i],
                     SourcePoint = sourcePoint[i]
 
                 };
