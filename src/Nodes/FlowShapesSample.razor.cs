@@ -192,10 +192,10 @@ namespace WasmNativeImplementation.Pages.Nodes
                 },
             };
 
-            // count1 is the column spacing, count2 the current row's y, and w and h the size
-            // shared by every node.
-            int count1 = 100, count2 = 100, w = 50, h = 50;
-            double cnt = 1;
+            // x is the column spacing, y the current row's y, and w and h the size shared by
+            // every node.
+            int x = 100, y = 100, w = 50, h = 50;
+            double count = 1;
             // The loop is one-based so that IDs run node1 to node29 and the modulo test fires
             // after the sixth, twelfth and later nodes. Array access therefore uses i - 1.
             for (int i = 1; i <= nodes.Count; i++)
@@ -207,18 +207,18 @@ namespace WasmNativeImplementation.Pages.Nodes
                 nodes[i - 1].Height = h;
                 // Offsets are centres spaced 150 apart on 50-wide nodes, so each row holds x =
                 // 100, 250, 400, 550, 700, 850.
-                nodes[i - 1].OffsetX = cnt * count1;
-                nodes[i - 1].OffsetY = count2;
+                nodes[i - 1].OffsetX = count * x;
+                nodes[i - 1].OffsetY = y;
                 // The step must be applied before the row check, so that the reset below leaves
                 // the next node back at the first column.
-                cnt += 1.5;
+                count += 1.5;
                 // Every sixth node starts a new row 200 lower. With 29 nodes that gives rows at y
                 // = 100, 300, 500, 700 and 900, the last row holding five nodes.
                 if (i % 6 == 0)
                 {
-                    cnt = 1;
-                    count1 = 100;
-                    count2 += 200;
+                    count = 1;
+                    x = 100;
+                    y += 200;
                 }
                 // All nodes get the same fill, dashed red outline and opacity. To change the look
                 // of every node, change it here.
