@@ -95,7 +95,7 @@ namespace WasmNativeImplementation.Pages.Nodes
                         content.AddAttribute(4, "value", "Button2");
                         // The button is tied to OnClick, which widens nodes[0] whichever shape is
                         // selected.
-                        content.AddAttribute(5, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action<MouseEventArgs>(OnClick)));
+                        content.AddAttribute(5, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClick));
                         content.CloseElement();
                         content.CloseElement();
                     }
@@ -143,28 +143,28 @@ namespace WasmNativeImplementation.Pages.Nodes
             // Each node is 50 by 50. X steps by 1.5 times 100, giving 100, 250 and 400, all at Y
             // 100. After every sixth node the row resets and moves down 200. With three nodes that
             // reset never happens.
-            int k = 100;
-            int m = 100;
-            int left = 50;
-            int top = 50;
-            double id = 1;
+            int x = 100;
+            int y = 100;
+            int width = 50;
+            int height = 50;
+            double count = 1;
             for (int i = 1; i <= nodes.Count; i++)
             {
                 nodes[i - 1].ID = "node" + i;
-                nodes[i - 1].Width = left;
-                nodes[i - 1].Height = top;
-                nodes[i - 1].OffsetX = id * k;
-                nodes[i - 1].OffsetY = m;
-                id += 1.5;
+                nodes[i - 1].Width = width;
+                nodes[i - 1].Height = height;
+                nodes[i - 1].OffsetX = count * x;
+                nodes[i - 1].OffsetY = y;
+                count += 1.5;
                 if (i % 6 == 0)
                 {
-                    id = 1;
-                    k = 100;
-                    m += 200;
+                    count = 1;
+                    x = 100;
+                    y += 200;
                 }
             }
 
-            string[] sourceCluster = new string[] { "node1", "node2", "node3" };
+            string[] targetName = new string[] { "node1", "node2", "node3" };
             Point[] point = new Point[]
             {
                 new Point{ X= 200 , Y = 200},
@@ -203,7 +203,7 @@ namespace WasmNativeImplementation.Pages.Nodes
                 new Point{ X = 1200, Y = 1000}
             };
             //Connectors
-            for (int i = 0; i < sourceCluster.Length; i++)
+            for (int i = 0; i < targetName.Length; i++)
             {
                 // Connector i runs from point[i] to node(i+1). For example, "connector0" goes from
                 // (200,200) to node1. Only the first three points are used.
@@ -211,7 +211,7 @@ namespace WasmNativeImplementation.Pages.Nodes
                 {
                     ID = "connector" + i,
                     Type = Segments.Orthogonal,
-                    TargetID = sourceCluster[i],
+                    TargetID = targetName[i],
                     SourcePoint = point[i]
                 };
                 connectors.Add(connector);
@@ -397,8 +397,8 @@ namespace WasmNativeImplementation.Pages.Nodes
         {
             // Values that match no case leave the alignment unchanged. The same holds for side and
             // portHAlignment.
-            string port = (string)args.Value;
-            switch (port)
+            string selectedValue = (string)args.Value;
+            switch (selectedValue)
             {
                 case "Stretch":
                     hand.VerticalAlignment = VerticalAlignment.Stretch;
@@ -420,8 +420,8 @@ namespace WasmNativeImplementation.Pages.Nodes
         //Side for user handle
         public void side(ChangeEventArgs args)
         {
-            string port = (string)args.Value;
-            switch (port)
+            string selectedValue = (string)args.Value;
+            switch (selectedValue)
             {
                 case "Right":
                     hand.Side = Side.Right;
@@ -440,8 +440,8 @@ namespace WasmNativeImplementation.Pages.Nodes
         //HorizontalAlignment for customization
         public void portHAlignment(ChangeEventArgs args)
         {
-            string port = (string)args.Value;
-            switch (port)
+            string selectedValue = (string)args.Value;
+            switch (selectedValue)
             {
                 case "Stretch":
                     hand.HorizontalAlignment = HorizontalAlignment.Stretch;
@@ -473,20 +473,20 @@ namespace WasmNativeImplementation.Pages.Nodes
         //PortFillColor for customization
         public void portFillColor(ChangeEventArgs args)
         {
-            string port = (string)args.Value;
-            hand.BackgroundColor = port;
+            string color = (string)args.Value;
+            hand.BackgroundColor = color;
         }
         //PortStrokeColor for customization
         public void portStrokeColor(ChangeEventArgs args)
         {
-            string port = (string)args.Value;
-            hand.BorderColor = port;
+            string color = (string)args.Value;
+            hand.BorderColor = color;
         }
         //PathColor for customization
         public void pathColor(ChangeEventArgs args)
         {
-            string port = (string)args.Value;
-            hand.PathColor = port;
+            string color = (string)args.Value;
+            hand.PathColor = color;
         }
         //StrokeWidth for customization
         public void portStrokeWidth(ChangeEventArgs args)
@@ -541,13 +541,7 @@ namespace WasmNativeImplementation.Pages.Nodes
         public void OnClick(System.EventArgs args)
         {
             // Width grows by 20 on each click, for example 50 to 70. A null width stays null.
-            double? i = 20;
-            double? width = nodes[0].Width;
-            if (width == null)
-                width = default(double?);
-            else
-                width = width + i;
-            nodes[0].Width = width;
+            nodes[0].Width = nodes[0].Width + 20;
         }
         public string cursor(Actions action, bool active, string handle)
         {
@@ -608,17 +602,17 @@ namespace WasmNativeImplementation.Pages.Nodes
                 // shifted by 10.
                 if (diagram.SelectedItems.Nodes.Count > 0)
                 {
-                    Node obj = diagram.SelectedItems.Nodes[0];
-                    clone.OffsetX = obj.OffsetX;
-                    clone.OffsetY = obj.OffsetY;
-                    clone.Width = obj.Width;
-                    clone.Height = obj.Height;
-                    clone.MinWidth = obj.MinWidth;
-                    clone.MinHeight = obj.MinHeight;
-                    clone.MaxWidth = obj.MaxWidth;
-                    clone.MaxHeight = obj.MaxHeight;
+                    Node original = diagram.SelectedItems.Nodes[0];
+                    clone.OffsetX = original.OffsetX;
+                    clone.OffsetY = original.OffsetY;
+                    clone.Width = original.Width;
+                    clone.Height = original.Height;
+                    clone.MinWidth = original.MinWidth;
+                    clone.MinHeight = original.MinHeight;
+                    clone.MaxWidth = original.MaxWidth;
+                    clone.MaxHeight = original.MaxHeight;
                     // The clone takes the same Shape object, not a new one.
-                    clone.Shape = obj.Shape;
+                    clone.Shape = original.Shape;
                 }
                 // A shift of 10 in each direction keeps the copy from sitting exactly on top of
                 // the original.
