@@ -137,9 +137,9 @@ namespace WasmNativeImplementation.Pages.Nodes
             builder.AddAttribute(47, "Nodes", Nodes);
             // Keeps the field in step when the diagram raises a changed collection. Without it the
             // next render would pass the old reference back.
-            builder.AddAttribute(48, "NodesChanged", EventCallback.Factory.Create<DiagramObjectCollection<Node>>(this, new Action<DiagramObjectCollection<Node>>(value => Nodes = value)));
+            builder.AddAttribute(48, "NodesChanged", EventCallback.Factory.Create<DiagramObjectCollection<Node>>(this, value => Nodes = value));
             builder.AddAttribute(49, "Connectors", Connectors);
-            builder.AddAttribute(50, "ConnectorsChanged", EventCallback.Factory.Create<DiagramObjectCollection<Connector>>(this, new Action<DiagramObjectCollection<Connector>>(value => Connectors = value)));
+            builder.AddAttribute(50, "ConnectorsChanged", EventCallback.Factory.Create<DiagramObjectCollection<Connector>>(this, value => Connectors = value));
             // The capture runs after render, which is why Diagram is null during the first
             // OnInitializedAsync.
             builder.AddComponentReferenceCapture(51, value => Diagram = (SfDiagramWasm)value);
@@ -409,7 +409,7 @@ namespace WasmNativeImplementation.Pages.Nodes
                 textElement.Content = "aadsfasdfasdfa";
                 canvas.Children.Add(textElement);
                 var path = new PathElement();
-                (path as ICommonElement).Style.Fill = "green";
+                path.Style.Fill = "green";
                 path.Data = "M540.3643,137.9336L546.7973,159.7016L570.3633,159.7296L550.7723,171.9366L558.9053,194.9966L540.3643,179.4996L521.8223,194.9966L529.9553,171.9366L510.3633,159.7296L533.9313,159.7016L540.3643,137.9336z";
                 canvas.Children.Add(path);
                 return canvas;
