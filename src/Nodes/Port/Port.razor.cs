@@ -341,7 +341,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portVAlignment(ChangeEventArgs args)
 		{
 			var value = (string)args.Value;
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count > 0)
 			{
 				if (value == "Stretch")
@@ -370,7 +370,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portFillColor(ChangeEventArgs args)
 		{
 			var value = (string)args.Value;
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count == 0) return;
 			node.Ports[0].Style.Fill = value;
 		}
@@ -378,7 +378,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portStrokeColor(ChangeEventArgs args)
 		{
 			var value = (string)args.Value;
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count == 0) return;
 
 			node.Ports[0].Style.StrokeColor = value;
@@ -391,7 +391,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portStrokeWidth(ChangeEventArgs args)
 		{
 			double value = double.Parse(args.Value.ToString());
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count == 0) return;
 			node.Ports[0].Style.StrokeWidth = value;
 		}
@@ -399,7 +399,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portWidth(ChangeEventArgs args)
 		{
 			double value = double.Parse(args.Value.ToString());
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count == 0) return;
 			node.Ports[0].Width = value;
 		}
@@ -410,7 +410,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portOpacity(ChangeEventArgs args)
 		{
 			if (!double.TryParse(args.Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double value)) return;
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count == 0) return;
 			node.Ports[0].Style.Opacity = value;
 			this.opacity = value;
@@ -418,7 +418,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portDashArray(ChangeEventArgs args)
 		{
 			var value = (string)args.Value;
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count == 0) return;
 
 			node.Ports[0].Style.StrokeDashArray = value;
@@ -427,7 +427,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portHeight(ChangeEventArgs args)
 		{
 			double value = double.Parse(args.Value.ToString());
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count == 0) return;
 
 			node.Ports[0].Height = value;
@@ -435,7 +435,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portHAlignment(ChangeEventArgs args)
 		{
 			var value = (string)args.Value;
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count > 0)
 			{
 				if (value == "Stretch")
@@ -463,7 +463,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		public void portShapes(ChangeEventArgs args)
 		{
 			var value = (string)args.Value;
-			Node node = (Node)this.NodeCollection[0];
+			Node node = this.NodeCollection[0];
 			if (node.Ports.Count > 0)
 			{
 				if (value == "Circle")
@@ -503,8 +503,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 			// with "True".
 			var visibilty = (bool)args.Value;
 			if (diagram.SelectedItems.Nodes.Count == 0) return;
-			object actualObject = diagram.SelectedItems.Nodes[0];
-			Node node = actualObject as Node;
+			Node node = diagram.SelectedItems.Nodes[0];
 			if (node.Ports.Count > 0)
 			{
 				if (visibilty == true)
@@ -521,8 +520,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		{
 			var visibilty = args.Value.ToString();
 			if (diagram.SelectedItems.Nodes.Count == 0) return;
-			object actualObject = diagram.SelectedItems.Nodes[0];
-			Node node = actualObject as Node;
+			Node node = diagram.SelectedItems.Nodes[0];
 			if (node.Ports.Count > 0)
 			{
 				if (visibilty == "True")
@@ -539,8 +537,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		{
 			var visibilty = args.Value.ToString();
 			if (diagram.SelectedItems.Nodes.Count == 0) return;
-			object actualObject = diagram.SelectedItems.Nodes[0];
-			Node node = actualObject as Node;
+			Node node = diagram.SelectedItems.Nodes[0];
 			if (node.Ports.Count > 0)
 			{
 				if (visibilty == "True")
@@ -557,8 +554,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		{
 			var visibilty = args.Value.ToString();
 			if (diagram.SelectedItems.Nodes.Count == 0) return;
-			object actualObject = diagram.SelectedItems.Nodes[0];
-			Node node = actualObject as Node;
+			Node node = diagram.SelectedItems.Nodes[0];
 			if (node.Ports.Count > 0)
 			{
 				if (visibilty == "True")
@@ -603,7 +599,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		
         public void ConstraintsNone(ChangeEventArgs<bool> args)
         {
-            Node node = (Node)this.diagram.Nodes[0];
+            Node node = this.diagram.Nodes[0];
             if (node.Ports.Count > 0)
             {
                 if (args.Checked)
@@ -618,7 +614,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
         }
         public void ConstraintsDrag(ChangeEventArgs<bool> args)
         {
-            Node node = (Node)this.diagram.Nodes[0];
+            Node node = this.diagram.Nodes[0];
             if (node.Ports.Count > 0)
             {
             }
@@ -629,7 +625,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
         /// </summary>
         public void ConstraintsDraw(ChangeEventArgs<bool> args)
         {
-            Node node = (Node)this.diagram.Nodes[0];
+            Node node = this.diagram.Nodes[0];
             if (node.Ports.Count > 0)
             {
                 if (args.Checked)
@@ -645,7 +641,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
 		
         public void ConstraintsInconnect(ChangeEventArgs<bool> args)
         {
-            Node node = (Node)this.diagram.Nodes[0];
+            Node node = this.diagram.Nodes[0];
             if (node.Ports.Count > 0)
             {
                 if (args.Checked)
@@ -660,7 +656,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
         }
         public void ConstraintsOutConnect(ChangeEventArgs<bool> args)
         {
-            Node node = (Node)this.diagram.Nodes[0];
+            Node node = this.diagram.Nodes[0];
             if (node.Ports.Count > 0)
             {
                 if (args.Checked)
@@ -679,7 +675,7 @@ namespace WasmNativeImplementation.Pages.Nodes.Port
         /// </summary>
         public void ConstraintsDefault(ChangeEventArgs<bool> args)
         {
-            Node node = (Node)this.diagram.Nodes[0];
+            Node node = this.diagram.Nodes[0];
             if (node.Ports.Count > 0)
             {
                 if (args.Checked)
