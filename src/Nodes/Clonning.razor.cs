@@ -144,24 +144,24 @@ namespace WasmNativeImplementation.Pages.Nodes
         {
             // Insertion order in OnInitialized fixes the indexes: 0 is node6, 1 is node4, 2 is
             // node5 and 3 is group1, so this clones the decision node.
-            Node ref1 = NodeCollection[0].Clone() as Node;
+            Node clone = NodeCollection[0].Clone() as Node;
 
-            await diagram.AddDiagramElements(new DiagramObjectCollection<NodeBase> { ref1 });
+            await diagram.AddDiagramElements(new DiagramObjectCollection<NodeBase> { clone });
 
         }
         public async Task CloneGroup()
         {
-            Node ref1 = NodeCollection[1].Clone() as Node;
-            Node ref3 = NodeCollection[2].Clone() as Node;
+            Node node4Clone = NodeCollection[1].Clone() as Node;
+            Node node5Clone = NodeCollection[2].Clone() as Node;
             // Cast to Node so the three clones share one type, then cast back to Group so Children
             // can be replaced.
             Node group = NodeCollection[3].Clone() as Node;
 
-            (group as Group).Children = new string[] { ref1.ID, ref3.ID };
+            (group as Group).Children = new string[] { node4Clone.ID, node5Clone.ID };
             // The cloned group's Children are repointed to the IDs of the two cloned nodes rather
             // than left naming node4 and node5. The children are listed ahead of the group, the
             // same order OnInitialized uses.
-            await diagram.AddDiagramElements(new DiagramObjectCollection<NodeBase> { ref1, ref3, group });
+            await diagram.AddDiagramElements(new DiagramObjectCollection<NodeBase> { node4Clone, node5Clone, group });
         }
         public async Task CloneConnector()
         {
