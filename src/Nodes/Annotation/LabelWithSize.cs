@@ -1437,11 +1437,11 @@ namespace WasmNativeImplementation.Pages.Nodes.Annotation
     {
         // The option values are "0" to "10". The disabled first option cannot be chosen, so it
         // never raises this change.
-        int eventArgs = int.Parse(args.Value.ToString());
+        int index = int.Parse(args.Value.ToString());
         // The selected node is the item at the option's value as an index into NodeCollection.
         // Options 0 to 10 match the eleven Add calls in OnInitialized, in that order. Reordering,
         // adding or removing an Add call changes which shape each "Node N" option picks.
-        node = NodeCollection[eventArgs];
+        node = NodeCollection[index];
     }
 
     //Handle width property for label
