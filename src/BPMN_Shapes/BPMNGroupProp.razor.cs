@@ -1,5 +1,5 @@
 using Syncfusion.Blazor.Diagrams.Wasm;
-using Microsoft.AspNetCore.Components; // Ensure this namespace is included for ChangeEventArgs
+using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using System.Collections.Generic;
@@ -16,15 +16,15 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
     /// builder must stay unique and in rising order across the method, because Blazor diffs renders
     /// by these numbers.
     /// </summary>
-    [Microsoft.AspNetCore.Components.Route("/BPMNGroupProp")]
-    public class BPMNGroupPropertyChange : Microsoft.AspNetCore.Components.ComponentBase
+    [Route("/BPMNGroupProp")]
+    public class BPMNGroupPropertyChange : ComponentBase
     {
         private SfDiagramWasm diagram;
+        Clipboard clipboard;
         /// <summary>
         /// The node that the position and group handlers act on. It stays null until an entry is
         /// picked in the selection list.
         /// </summary>
-        Clipboard clipboard;
         Node node;
         BpmnAnnotation annotation;
         Connector connector;
@@ -165,7 +165,7 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
         {
             // Expanded transaction sub-process. Processes lists the IDs of its child nodes, so it
             // starts out containing the start event "new".
-            Syncfusion.Blazor.Diagrams.Wasm.Node node1 = new Syncfusion.Blazor.Diagrams.Wasm.Node()
+            Node subProcessNode = new Node()
             {
                 ID = "node2",
                 Width = 100,
@@ -185,16 +185,16 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
                             Collapsed = false,
                             Type = BpmnSubProcessTypes.Transaction,
                            
-                            Processes = new Syncfusion.Blazor.Diagrams.Wasm.DiagramObjectCollection<string> { "new" }
+                            Processes = new DiagramObjectCollection<string> { "new" }
                         }
                     }
                 }
             };
-            nodes.Add(node1);
+            nodes.Add(subProcessNode);
 
             // No offsets are set. As a child of the sub-process, its Margin of 200 left and 200
             // top places it relative to the group.
-            Syncfusion.Blazor.Diagrams.Wasm.Node node7 = new Syncfusion.Blazor.Diagrams.Wasm.Node()
+            Node childNode = new Node()
             {
                 ID = "new",
                 Width = 30,
@@ -210,11 +210,11 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
                     }
                 }
             };
-            nodes.Add(node7);
+            nodes.Add(childNode);
 
             // Starts outside the group at 100,100. Its Margin of 400 left and 250 top is the
             // placement used once process() adds its ID to the sub-process.
-            Syncfusion.Blazor.Diagrams.Wasm.Node node13 = new Syncfusion.Blazor.Diagrams.Wasm.Node()
+            Node node5 = new Node()
             {
                 ID = "node5",
                 Width = 30,
@@ -232,11 +232,11 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
                     }
                 }
             };
-            nodes.Add(node13);
+            nodes.Add(node5);
 
             // Default sequence flow from the child start event "new" to its own parent sub-process
             // "node2". Both IDs must match node IDs above.
-            Connector connector3 = new Connector()
+            Connector connector1 = new Connector()
             {
                 ID = "connector1",
                 SourceID = "new",
@@ -250,7 +250,7 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
                     Sequence = BpmnSequenceFlows.Default,
                 }
             };
-            connectors.Add(connector3);
+            connectors.Add(connector1);
         }
 
         private DiagramObjectCollection<Connector> connectors = new DiagramObjectCollection<Connector>()
