@@ -69,14 +69,14 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
             builder.OpenElement(23, "input");
             builder.AddAttribute(24, "type", "button");
             builder.AddAttribute(25, "value", "Save");
-            // Save is synchronous and is wrapped as an Action. Load awaits the diagram and is
-            // wrapped as a Func<Task>, so the callback waits for it to finish.
-            builder.AddAttribute(26, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(Save)));
+            // Save is synchronous. Load awaits the diagram, so the callback waits for it to
+            // finish.
+            builder.AddAttribute(26, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Save));
             builder.CloseElement();
             builder.OpenElement(27, "input");
             builder.AddAttribute(28, "type", "button");
             builder.AddAttribute(29, "value", "Load");
-            builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Func<Task>(Load)));
+            builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Load));
             builder.CloseElement();
             builder.CloseElement();
 
@@ -90,7 +90,7 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
             builder.AddAttribute(38, "Connectors", connectors);
             // This callback copies the diagram's connector collection back into the field. Without
             // it, the next render would pass the older collection back to the diagram.
-            builder.AddAttribute(39, "ConnectorsChanged", EventCallback.Factory.Create<DiagramObjectCollection<Connector>>(this, new Action<DiagramObjectCollection<Connector>>(value => connectors = value)));
+            builder.AddAttribute(39, "ConnectorsChanged", EventCallback.Factory.Create<DiagramObjectCollection<Connector>>(this, value => connectors = value));
             // The reference is only set once rendering has run. It is unset during OnInitialized
             // and the first BuildRenderTree, so it may only be used from event handlers or after a
             // render.
@@ -128,7 +128,7 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
         {
             // The node is 520 wide and 250 high around offset (350,350), so it spans x 90 to 610
             // and y 225 to 475.
-            Node node = new Node()
+            Node subProcessNode = new Node()
             {
                 ID = "node1",
                 OffsetX = 350,
@@ -154,7 +154,7 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
             // The order of these Add calls fixes each node's index for the selection list: 0 is
             // the sub-process, 1 the start event, 2 the error event and 3 the compensation event.
             // Reordering them changes what each option selects.
-            nodes.Add(node);
+            nodes.Add(subProcessNode);
             Node startNode = new Node()
             {
                 ID = "processesStart",
