@@ -133,16 +133,16 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
 		    // The selector value is treated as a position in the node list, not as a node ID.
 		    // Non-numeric input throws FormatException, and an out-of-range index throws when the
 		    // list is read.
-		    int id = int.Parse(args.Value.ToString());
-		    node = nodes[id];
+		    int index = int.Parse(args.Value.ToString());
+		    node = nodes[index];
 	    }
 	    private void OnSelectText(ChangeEventArgs args)
             {
-            int id = int.Parse(args.Value.ToString());
+            int index = int.Parse(args.Value.ToString());
             // Requires OnSelectNode to have run first, because node is null until then. The index
             // counts into the shape's Annotations list, so with the four initial notes the valid
             // range is 0 to 3.
-            annotation = ((node.Shape as BpmnShape).Annotations[id] as BpmnAnnotation);
+            annotation = (node.Shape as BpmnShape).Annotations[index];
             }
             private void NodeOffsetXChange(ChangeEventArgs args)
             {
@@ -169,58 +169,58 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
             {
             // Enum.Parse is case-sensitive here and throws on names that are not members of the
             // enum. The same holds for the other enum selectors below.
-            BpmnEvents id1 = (BpmnEvents)Enum.Parse(typeof(BpmnEvents), args.Value.ToString());
-            (node.Shape as BpmnShape).Events.Event = id1 ;
+            BpmnEvents eventType = (BpmnEvents)Enum.Parse(typeof(BpmnEvents), args.Value.ToString());
+            (node.Shape as BpmnShape).Events.Event = eventType ;
             }
             private void OnSegmentCollChange(ChangeEventArgs args)
             {
-            BpmnShapes id1 = (BpmnShapes)Enum.Parse(typeof(BpmnShapes), args.Value.ToString());
-            (node.Shape as BpmnShape).Shape = id1;
+            BpmnShapes shape = (BpmnShapes)Enum.Parse(typeof(BpmnShapes), args.Value.ToString());
+            (node.Shape as BpmnShape).Shape = shape;
             }
             private void Collections(ChangeEventArgs args)
             {
             // This is a direct cast, so the change event must carry a boxed bool, as a checkbox
             // does. String values throw InvalidCastException.
-            bool id1 = (bool)args.Value;
-            (node.Shape as BpmnShape).DataObject.Collection = id1;
+            bool collection = (bool)args.Value;
+            (node.Shape as BpmnShape).DataObject.Collection = collection;
             }
             private void Collapsed(ChangeEventArgs args)
             {
-            bool id1 = (bool)args.Value;
-            (node.Shape as BpmnShape).Activity.SubProcess.Collapsed = id1;
+            bool collapsed = (bool)args.Value;
+            (node.Shape as BpmnShape).Activity.SubProcess.Collapsed = collapsed;
             }
             private void Adhoc(ChangeEventArgs args)
             {
-            bool id1 = (bool)args.Value;
-            (node.Shape as BpmnShape).Activity.SubProcess.Adhoc = id1;
+            bool adhoc = (bool)args.Value;
+            (node.Shape as BpmnShape).Activity.SubProcess.Adhoc = adhoc;
             }
 
             private void Call(ChangeEventArgs args)
             {
-            bool id1 = (bool)args.Value;
-            (node.Shape as BpmnShape).Activity.Task.Call = id1;
+            bool call = (bool)args.Value;
+            (node.Shape as BpmnShape).Activity.Task.Call = call;
             }
 
             private void Compensation(ChangeEventArgs args)
             {
-            bool id1 = (bool)args.Value;
-            (node.Shape as BpmnShape).Activity.SubProcess.Compensation = id1;
+            bool compensation = (bool)args.Value;
+            (node.Shape as BpmnShape).Activity.SubProcess.Compensation = compensation;
             }
        
             private void OnChangeassociation(ChangeEventArgs args)
             {
-            BpmnActivities id1 = (BpmnActivities)Enum.Parse(typeof(BpmnActivities), args.Value.ToString());
-            (node.Shape as BpmnShape).Activity.Activity = id1 ;
+            BpmnActivities activity = (BpmnActivities)Enum.Parse(typeof(BpmnActivities), args.Value.ToString());
+            (node.Shape as BpmnShape).Activity.Activity = activity ;
             }
             private void OnChangemessage(ChangeEventArgs args)
             {
-            BpmnGateways id1 = (BpmnGateways)Enum.Parse(typeof(BpmnGateways), args.Value.ToString());
-            (node.Shape as BpmnShape).Gateway.Type = id1 ;
+            BpmnGateways gateway = (BpmnGateways)Enum.Parse(typeof(BpmnGateways), args.Value.ToString());
+            (node.Shape as BpmnShape).Gateway.Type = gateway ;
             }
             private void OnChangeDataobject(ChangeEventArgs args)
             {
-            BpmnDataObjects id1 = (BpmnDataObjects)Enum.Parse(typeof(BpmnDataObjects), args.Value.ToString());
-            (node.Shape as BpmnShape).DataObject.Type = id1;
+            BpmnDataObjects dataObject = (BpmnDataObjects)Enum.Parse(typeof(BpmnDataObjects), args.Value.ToString());
+            (node.Shape as BpmnShape).DataObject.Type = dataObject;
             }
 
    
@@ -241,8 +241,8 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
    
         private void group(ChangeEventArgs args)
         {
-            BpmnSubProcessTypes id1 = (BpmnSubProcessTypes)Enum.Parse(typeof(BpmnSubProcessTypes), args.Value.ToString());
-            (node.Shape as BpmnShape).Activity.SubProcess.Type = id1 ;
+            BpmnSubProcessTypes subProcessType = (BpmnSubProcessTypes)Enum.Parse(typeof(BpmnSubProcessTypes), args.Value.ToString());
+            (node.Shape as BpmnShape).Activity.SubProcess.Type = subProcessType ;
         }
 
         public void StrokeColorChange(ChangeEventArgs args)
@@ -269,32 +269,32 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
 
         private void OnChangeTrigger(ChangeEventArgs args)
         {
-            BpmnTriggers id1 = (BpmnTriggers)Enum.Parse(typeof(BpmnTriggers), args.Value.ToString());
-            (node.Shape as BpmnShape).Events.Trigger = id1 ;
+            BpmnTriggers trigger = (BpmnTriggers)Enum.Parse(typeof(BpmnTriggers), args.Value.ToString());
+            (node.Shape as BpmnShape).Events.Trigger = trigger ;
         }
 
         private void BpmnTaskschange(ChangeEventArgs args)
         {
-            BpmnTasks id1 = (BpmnTasks)Enum.Parse(typeof(BpmnTasks), args.Value.ToString());
-            (node.Shape as BpmnShape).Activity.Task.Type = id1 ;
+            BpmnTasks task = (BpmnTasks)Enum.Parse(typeof(BpmnTasks), args.Value.ToString());
+            (node.Shape as BpmnShape).Activity.Task.Type = task ;
         }
 
           private void OnChangeLoop(ChangeEventArgs args)
         {
-                BpmnLoops id1 = (BpmnLoops)Enum.Parse(typeof(BpmnLoops), args.Value.ToString());
-                (node.Shape as BpmnShape).Activity.Task.Loop = id1;
+                BpmnLoops loop = (BpmnLoops)Enum.Parse(typeof(BpmnLoops), args.Value.ToString());
+                (node.Shape as BpmnShape).Activity.Task.Loop = loop;
          }
 
          private void SubProcessBoundary(ChangeEventArgs args)
         {
-             BpmnBoundary id1 = (BpmnBoundary)Enum.Parse(typeof(BpmnBoundary), args.Value.ToString());
-                (node.Shape as BpmnShape).Activity.SubProcess.Boundary =id1 ;
+             BpmnBoundary boundary = (BpmnBoundary)Enum.Parse(typeof(BpmnBoundary), args.Value.ToString());
+                (node.Shape as BpmnShape).Activity.SubProcess.Boundary =boundary ;
         }
 
             private void OnChangeSubprocessLoop(ChangeEventArgs args)
         {
-                BpmnLoops id1 = (BpmnLoops)Enum.Parse(typeof(BpmnLoops), args.Value.ToString());
-                (node.Shape as BpmnShape).Activity.SubProcess.Loop = id1;
+                BpmnLoops loop = (BpmnLoops)Enum.Parse(typeof(BpmnLoops), args.Value.ToString());
+                (node.Shape as BpmnShape).Activity.SubProcess.Loop = loop;
         }
          private void NodeHeightChange(ChangeEventArgs args)
         {
@@ -327,22 +327,22 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
 		    // Uses the first selected node and does nothing when nothing is selected. Its shape must
 		    // be a BpmnShape or the Add call dereferences null.
 		    if (diagram.SelectedItems.Nodes.Count == 0) return;
-		    Node node1 = diagram.SelectedItems.Nodes[0];
-		    BpmnAnnotation annotation1 = new BpmnAnnotation()
+		    Node selectedNode = diagram.SelectedItems.Nodes[0];
+		    BpmnAnnotation newAnnotation = new BpmnAnnotation()
             {               
                         Angle = 140,
                         AnnotationType = AnnotationType.String,
                         Content = "New",
                         Length = 200};
-                (node1.Shape as BpmnShape).Annotations.Add(annotation1);
+                (selectedNode.Shape as BpmnShape).Annotations.Add(newAnnotation);
             }
 	    private void RemoveAnnotation()
     {
            // Removes the last note of the first selected node, where AddAnnotation adds its notes.
            // It does nothing when no node is selected or the node has no notes left.
            if (diagram.SelectedItems.Nodes.Count == 0) return;
-           Node node1 = diagram.SelectedItems.Nodes[0];
-	    var annotations = (node1.Shape as BpmnShape).Annotations;
+           Node selectedNode = diagram.SelectedItems.Nodes[0];
+	    var annotations = (selectedNode.Shape as BpmnShape).Annotations;
 	    if (annotations.Count > 0) annotations.RemoveAt(annotations.Count - 1);
     }
 
