@@ -227,7 +227,7 @@ namespace WasmNativeImplementation.Pages.BPMN_Shapes
             };
             nodes.Add(node7);
         }
-        private Syncfusion.Blazor.Diagrams.Wasm.SfDiagramWasm diagram;
+        private SfDiagramWasm diagram;
         Shared.Clipboard clipboard;
         /// <summary>
         /// Component references are only filled in once a render has finished, so the diagram is
