@@ -1090,7 +1090,7 @@ namespace WasmNativeImplementation.Pages.Connectors
         {
             diagram.ClearSelection();
         }
-        private void OnScale()
+        private void ResizeSelectedItem()
         {
             // This scales the selection by 1.2 across and 1 down, about its centre (0.5, 0.5). A
             // 100-wide node becomes 120 wide and keeps its height.

@@ -40,7 +40,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         SymbolMargin SymbolMargin = new SymbolMargin() { Left = 10, Right = 10, Top = 10, Bottom = 10 };
         string? paletteWidth, paletteHeight;
         DiagramObjectCollection<Palette> Palettes = new DiagramObjectCollection<Palette>();
-        DiagramObjectCollection<NodeBase> paletteSymbols = new DiagramObjectCollection<NodeBase>();
+        DiagramObjectCollection<NodeBase> flowSymbols = new DiagramObjectCollection<NodeBase>();
         DiagramTools diagramTools = DiagramTools.Default;
         DiagramObjectCollection<Node> nodes = new DiagramObjectCollection<Node>();
         DiagramObjectCollection<NodeBase> NodeBase = new DiagramObjectCollection<NodeBase>();
@@ -270,14 +270,14 @@ namespace WasmNativeImplementation.Pages.Interaction
 
             // These are the palette symbols, shown under the "Flow Shapes" palette built later in
             // this method.
-            paletteSymbols = new DiagramObjectCollection<NodeBase>();
+            flowSymbols = new DiagramObjectCollection<NodeBase>();
             Node flow = new Node
             {
 
                 ID = "node1",
                 Shape = new FlowShape { Shape = FlowShapes.Process, Type = Shapes.Flow },
             };
-            paletteSymbols.Add(flow);
+            flowSymbols.Add(flow);
 
 
             Node flow2 = new Node
@@ -285,7 +285,7 @@ namespace WasmNativeImplementation.Pages.Interaction
 
                 Shape = new FlowShape { Shape = FlowShapes.Decision, Type = Shapes.Flow },
             };
-            paletteSymbols.Add(flow2);
+            flowSymbols.Add(flow2);
 
             // This must be assigned before n2 is constructed, because n2 takes this collection as
             // its Ports.
@@ -582,13 +582,13 @@ namespace WasmNativeImplementation.Pages.Interaction
                     Y = 650
                 }
             });
-            // The palette shows the paletteSymbols built above. The assignment replaces the empty
+            // The palette shows the flowSymbols built above. The assignment replaces the empty
             // initializer collection.
             Palettes = new DiagramObjectCollection<Palette>()
             {
                 new Palette()
             {
-                Symbols = paletteSymbols, Title = "Flow Shapes", Id = "Flow Shapes"
+                Symbols = flowSymbols, Title = "Flow Shapes", Id = "Flow Shapes"
             }
                 ,};
 

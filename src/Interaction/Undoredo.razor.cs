@@ -43,7 +43,7 @@ namespace WasmNativeImplementation.Pages.Interaction
         Syncfusion.Blazor.SymbolPalette.Wasm.SymbolMargin SymbolMargin = new Syncfusion.Blazor.SymbolPalette.Wasm.SymbolMargin() { Left = 10, Right = 10, Top = 10, Bottom = 10 };
         string paletteWidth;
         string paletteHeight;
-        DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase> paletteSymbols = new DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase>();
+        DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase> flowSymbols = new DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase>();
         Syncfusion.Blazor.Diagrams.Wasm.Size SymbolPreview;
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -314,7 +314,7 @@ namespace WasmNativeImplementation.Pages.Interaction
             SymbolPreview.Height = 80;
             symbolSizeWidth = 80;
             symbolSizeHeight = 80;
-            paletteSymbols = new DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase>();
+            flowSymbols = new DiagramObjectCollection<Syncfusion.Blazor.Diagrams.Wasm.NodeBase>();
             // This node lives in the palette's symbol list, not in the diagram's nodes, so it is
             // kept apart from the diagram node that also has the ID "node1".
             Node node1 = new Node()
@@ -322,12 +322,12 @@ namespace WasmNativeImplementation.Pages.Interaction
                 ID = "node1",
                 Shape = new FlowShape() { Type = Syncfusion.Blazor.Diagrams.Wasm.Shapes.Flow, Shape = FlowShapes.Decision }
             };
-            paletteSymbols.Add(node1);
+            flowSymbols.Add(node1);
             Node symbolNode = new Node()
             {
                 Shape = new FlowShape() { Type = Syncfusion.Blazor.Diagrams.Wasm.Shapes.Flow, Shape = FlowShapes.Document }
             };
-            paletteSymbols.Add(symbolNode);
+            flowSymbols.Add(symbolNode);
             // Port offsets are fractions of the node's size. (0,0) is the top-left corner,
             // (0.5,0.5) is the centre and (1,0.5) is the middle of the right edge. On node2, which
             // is 50x50, port23 therefore sits 50 right and 25 down from its top-left corner.
@@ -603,9 +603,9 @@ namespace WasmNativeImplementation.Pages.Interaction
                 SourcePoint = new Point() { X = 270, Y = 450 },
                 TargetPoint = new Point() { X = 300, Y = 650 }
             });
-            // The symbol palette reads paletteSymbols, so the palette symbols are built before this point.
+            // The symbol palette reads flowSymbols, so the palette symbols are built before this point.
             Palettes = new DiagramObjectCollection<Syncfusion.Blazor.SymbolPalette.Wasm.Palette>();
-            Palettes.Add(new Syncfusion.Blazor.SymbolPalette.Wasm.Palette() { Symbols = paletteSymbols, Title = "Flow Shapes", Id = "Flow Shapes" });
+            Palettes.Add(new Syncfusion.Blazor.SymbolPalette.Wasm.Palette() { Symbols = flowSymbols, Title = "Flow Shapes", Id = "Flow Shapes" });
         }
 
 
